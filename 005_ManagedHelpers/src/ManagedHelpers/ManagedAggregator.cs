@@ -1,0 +1,38 @@
+namespace ManagedHelpers
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    [ProgId("ManagedHelpers.ManagedAggregator"), ClassInterface(ClassInterfaceType.None)]
+    internal class ManagedAggregator : WeldaVodAggregator
+    {
+        public void CreateAggregatedInstance(string assemblyName, string typeName, IComAggregator outerObject)
+        {
+            IntPtr ptr = IntPtr.Zero;
+            IntPtr ppvObj = IntPtr.Zero;
+            try
+            {
+                ptr = Marshal.GetIUnknownForObject(outerObject);
+                object objectForIUnknown = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(assemblyName, typeName);
+                // The outer IUnknown becomes the controlling unknown, so interface queries on the
+                // managed object are delegated to the native object.
+                ppvObj = Marshal.CreateAggregatedObject(ptr, objectForIUnknown);
+                outerObject.SetInnerPointer(ppvObj);
+            }
+            finally
+            {
+                if (ptr != IntPtr.Zero)
+                {
+                    Marshal.Release(ptr);
+                }
+                // Both pointers carry a reference that is released here even after an exception,
+                // and outerObject's runtime wrapper is released on every path.
+                if (ppvObj != IntPtr.Zero)
+                {
+                    Marshal.Release(ppvObj);
+                }
+                Marshal.ReleaseComObject(outerObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace CaldaTra;
+
+public class SubmissionByEmailEventArgs : EventArgs
+{
+    public string Address;
+
+    public DocumentSubmission.DataFormat Format;
+
+    /// <summary>
+    /// Nullable, so handlers must allow a submission without payload.
+    /// </summary>
+    public byte[]? Data;
+}
