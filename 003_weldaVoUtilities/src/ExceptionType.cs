@@ -36,6 +36,26 @@ namespace weldaVo.Utilities
     /// For fatal messages.
     /// Result is fatal, and desktop will crash.
     /// </summary>
-    Fatal = 5
+    Fatal = 5,
+    /// <summary>
+    /// Names the callers use for the levels above.
+    /// </summary>
+    Warning = Warnings,
+    Error = Errors,
+    ERROR = Errors,
+    EXCEPTION_ERROR = Errors,
+    Failure = Errors,
+    /// <summary>
+    /// Where the exception came from; logged at error level.
+    /// </summary>
+    ET_APPLICATION = 10,
+    DATA_PROCESSING = 11,
+    EXCEPTION_TYPE_EXTERNAL = 12,
+    Comm = 13,
+    HTTP = 14,
+    IWObjects = 15,
+    Local = 16,
+    System = 17,
+    iWay = 18
   }
 }

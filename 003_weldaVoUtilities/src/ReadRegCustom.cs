@@ -84,6 +84,19 @@ namespace weldaVo.Utilities
         }
 
         /// <summary>
+        /// The folder the Chromium binaries of e-mail management live in, under the user's local
+        /// application data.
+        /// </summary>
+        public string EMMChromiumDirectory
+        {
+            get
+            {
+                return System.IO.Path.Combine(IWorkEnvironment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData),
+                                              WConstants.Misc.DEFAULT_CHROMIUM_DIRECTORY, WConstants.Misc.EMM_CHROMIUM_SUBDIRECTORY);
+            }
+        }
+
+        /// <summary>
         /// Maps the SecurityProtocols bit mask to protocol flags. Bit 0 is Ssl3, bit 1 Tls, bit 2
         /// Tls11, bit 3 Tls12; for example 12 gives Tls11 | Tls12.
         /// </summary>

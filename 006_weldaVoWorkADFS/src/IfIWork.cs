@@ -17,50 +17,6 @@ using Microsoft.Win32;
 namespace weldaVo.Work.ADFS
 {
    /// <summary>
-   /// A generic assembly interface
-   /// </summary>
-
-   public interface IfIWorkAssembly
-   {
-      /// <summary>
-      /// Each wrapper in this file exposes the wrapped framework instance through Object, for calls
-      /// the interface does not forward.
-      /// </summary>
-      Assembly Object { get; }
-      string Location { get; }
-   }
-
-   /// <summary>
-   /// A generic directory information interface
-   /// </summary>
-
-   public interface IfIWorkDirectoryInfo
-   {
-      DirectoryInfo Object { get; }
-      bool Exists { get; }
-      /// <summary>
-      /// Returns wrappers rather than DirectoryInfo, so the results stay behind the interface.
-      /// </summary>
-      IfIWorkDirectoryInfo[] GetDirectories (String searchPattern);
-      /// <summary>
-      /// With recursive true, subdirectories and files are removed as well; with false, a non-empty
-      /// directory throws.
-      /// </summary>
-      void Delete (bool recursive);
-   }
-
-   /// <summary>
-   /// A generic file information interface
-   /// </summary>
-
-   public interface IfIWorkFileInfo
-   {
-      FileInfo Object { get; }
-      bool Exists { get; }
-      long Length { get; }
-   }
-
-   /// <summary>
    /// A generic type of html document interface
    /// </summary>
 
@@ -170,69 +126,6 @@ namespace weldaVo.Work.ADFS
    {
       ManagementObjectSearcher Object { get; }
       IfIWorkManagementObjectCollection Get();
-   }
-
-   /// <summary>
-   /// A generic interface for running process
-   /// </summary>
-
-   public interface IfIWorkProcess
-   {
-      Process Object { get; }
-      IfIWorkProcessModule MainModule { get; }
-      Int32 Id { get; }
-      string ProcessName { get; }
-      IntPtr MainWindowHandle { get; }
-      /// <summary>
-      /// MainWindowHandle is zero when the process has no main window.
-      /// </summary>
-      void Kill();
-   }
-
-   /// <summary>
-   /// A generic interface for running process module
-   /// </summary>
-
-   public interface IfIWorkProcessModule
-   {
-      ProcessModule Object { get; }
-      string FileName { get; }
-      FileVersionInfo FileVersionInfo { get; }
-   }
-
-   /// <summary>
-   /// A generic interface for registry key
-   /// </summary>
-
-   public interface IfIWorkRegistryKey : IDisposable
-   {
-      RegistryKey Key { get; set; }
-      /// <summary>
-      /// Keys returned by OpenSubKey and CreateSubKey are themselves IfIWorkRegistryKey and
-      /// IDisposable, so each one needs disposing.
-      /// </summary>
-      IfIWorkRegistryKey OpenSubKey (string name);
-      IfIWorkRegistryKey OpenSubKey (string name, bool writable);
-      IfIWorkRegistryKey OpenSubKey (String name, RegistryKeyPermissionCheck permissionCheck, RegistryRights rights);
-      string[] GetValueNames();
-      object GetValue (string name);
-      object GetValue (string name, Object defaultValue);
-      IfIWorkRegistryKey CreateSubKey (string subkey);
-      IfIWorkRegistryKey CreateSubKey (string subkey, RegistryKeyPermissionCheck permissionCheck);
-      void SetValue (string name, Object value);
-      void SetValue (string name, Object value, RegistryValueKind valueKind);
-      void DeleteSubKey (string subkey);
-      /// <summary>
-      /// These overloads take the parameters of the matching RegistryKey methods; the bool variants
-      /// choose whether a missing key or value throws.
-      /// </summary>
-      void DeleteSubKey (string subkey, bool throwOnMissingSubKey);
-      void DeleteSubKeyTree (string subkey);
-      void DeleteSubKeyTree (string subkey, bool throwOnMissingSubKey);
-      void DeleteValue (string name);
-      void DeleteValue (string name, bool throwOnMissingValue);
-      string[] GetSubKeyNames();
-      void Close();
    }
 
    /// <summary>

@@ -3,8 +3,8 @@ using System.Runtime.Serialization;
 using System.Text;
 using weldaVo.iwObjects;
 using weldaVo.Work.RestServices;
-using weldaVo.Work.RestServices.WRestRequestContracts;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestRequestContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 namespace weldaVo.Work.ADFS
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using weldaVo.IWInterfaces;
-using weldaVo.IWFoundationClasses;
 using System.Windows.Forms;
 namespace weldaVo.iwObjects
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using weldaVo.IWInterfaces;
 using weldaVo.Utilities;
 
 namespace weldaVo.iwObjects

@@ -52,7 +52,7 @@ namespace weldaVo.iwObjects
         {
             Log.TraceEnter();
             
-            if (!WDocument.IsWellFormedIdString(wObj.ID, WDocument.WDocumentIdKind.Online))
+            if (!WObject.IsWellFormedIdString(wObj.ID, WObject.WObjectIdKind.Online))
             {
                 Log.TraceExit("null; bad formed document id - " + wObj.ID);
                 return null;

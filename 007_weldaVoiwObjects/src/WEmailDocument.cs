@@ -1,5 +1,5 @@
 using weldaVo.IWInterfaces;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

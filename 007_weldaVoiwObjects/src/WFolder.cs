@@ -715,7 +715,7 @@ namespace weldaVo.iwObjects
         {
             // Empty JSON objects are replaced by empty strings first, so the string and nullable
             // casts below do not meet object tokens.
-            profileJson = WJsonConvert.ReplaceEmptyObjectsWithEmptyStrings(profileJson);
+            profileJson = WRestJsonConvert.ReplaceEmptyObjectsWithEmptyStrings(profileJson);
 
             for (var customIndex = 1; customIndex <= 30; customIndex++)
             {

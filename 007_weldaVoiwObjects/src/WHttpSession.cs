@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using weldaVo.Utilities;
 using weldaVo.IWInterfaces;
-using weldaVo.Utilities.JsonObj;
 using System.Net.NetworkInformation;
 
 namespace weldaVo.iwObjects
@@ -54,6 +53,13 @@ namespace weldaVo.iwObjects
     public string CustomerRestEndPoint { get; set; } //a portal for a Customer gateway node, default is null
 
     public string PreferredLibrary { get; set; }
+
+    public string CustomerId { get; set; } //set when user is logged-in
+
+    public string RestHostUrl
+    {
+      get { return new Uri(Url).GetLeftPart(UriPartial.Authority); }
+    }
 
     public bool RenewAuthToken()
     {

@@ -481,7 +481,7 @@ namespace weldaVo.iwObjects
         {
             switch (nEventType)
             {
-                case EventType.ApplicationRestart: return "workAgentRestart";
+                case EventType.WorkAgentRestart: return "workAgentRestart";
                 case EventType.ApplicationShutdown: return "%APPNAME%shutdown";
                 default: return null;
             }

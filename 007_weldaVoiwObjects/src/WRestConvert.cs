@@ -1,9 +1,8 @@
 using weldaVo.IWInterfaces;
 using weldaVo.Utilities;
 using weldaVo.Work.RestServices;
-using weldaVo.Work.RestServices.Utilities;
-using weldaVo.Work.RestServices.WRestRequestContracts;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestRequestContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -594,7 +593,7 @@ namespace weldaVo.iwObjects
             }
         }
 
-        public static IWACL ToWAcl(WRestDocumentSecurity.DocSecurity input)
+        public static IWACL ToWAcl(weldaVo.Work.RestServices.WRestDocumentSecurity.DocSecurity input)
         {
             IWACL result = null;
             if (input != null)
@@ -715,7 +714,7 @@ namespace weldaVo.iwObjects
             {
                 // The folder is built from a JSON round-trip of the node, so the WFolder
                 // constructor decides which fields survive.
-                result = new WFolder(WJsonConvert.ToJsonString(input));
+                result = new WFolder(WRestJsonConvert.ToJsonString(input));
             }
             return result;
         }
@@ -725,7 +724,7 @@ namespace weldaVo.iwObjects
             IWWorkspace result = null;
             if (input != null)
             {
-                result = new WWorkspace(WJsonConvert.ToJsonString(input));
+                result = new WWorkspace(WRestJsonConvert.ToJsonString(input));
             }
             return result;
         }

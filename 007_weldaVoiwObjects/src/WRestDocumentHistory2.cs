@@ -5,8 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using weldaVo.IWInterfaces;
 using weldaVo.Utilities;
-using Com.weldaVo.DataModel.SqlObjects;
-using Com.weldaVo.DataModel.SqlObjects.Enums;
 
 namespace weldaVo.iwObjects
 {

@@ -2,8 +2,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using weldaVo.IWInterfaces;
 using weldaVo.Utilities;
-using Com.weldaVo.DataModel.SqlObjects;
-using Com.weldaVo.DataModel.SqlObjects.Enums;
 using static weldaVo.iwObjects.WRestContracts;
 
 namespace weldaVo.iwObjects

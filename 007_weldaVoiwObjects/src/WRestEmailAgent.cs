@@ -59,7 +59,7 @@ namespace weldaVo.iwObjects
 			var docApi = new WRestFolderDocuments( wDestinationFolder.Database, wDestinationFolder.ID )
 			{ Connector = RestConnector };
 			// The return value is discarded; only the converted profile in emailProfile is used.
-			var _ = WRestConvert.From( wProfileDoc, auditComments, out var emailProfile );
+			WRestConvert.From( wProfileDoc, auditComments, out var emailProfile );
 
 			// Sets default operator if not provided through the profile
 			if ( string.IsNullOrEmpty( emailProfile.DocProfile.Operator ) )
@@ -138,7 +138,7 @@ namespace weldaVo.iwObjects
 
 			var docApi = new WRestFolderDocumentsImport( wDestinationFolder.Database, wDestinationFolder.ID )
 			{ Connector = RestConnector };
-			var _ = WRestConvert.From( wProfileDoc, auditComments, out var emailProfile );
+			WRestConvert.From( wProfileDoc, auditComments, out var emailProfile );
 
 			// Sets default operator if not provided through the profile
 			if ( string.IsNullOrEmpty( emailProfile.DocProfile.Operator ) )

@@ -4,7 +4,7 @@ using System.Linq;
 using weldaVo.IWInterfaces;
 using weldaVo.Utilities;
 using weldaVo.Work.RestServices;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 namespace weldaVo.iwObjects
 {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using weldaVo.Utilities;
 using weldaVo.Work.RestServices;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 using IW = weldaVo.IWInterfaces;
 
 namespace weldaVo.iwObjects
@@ -64,7 +64,7 @@ namespace weldaVo.iwObjects
                 return;
             }
 
-            var dataResult = WJsonConvert.FromJsonString<RestApiGetData>(restApiJsonData);
+            var dataResult = WRestJsonConvert.FromJsonString<RestApiGetData>(restApiJsonData);
 
             // The null-conditional covers only a missing result; a result whose data member is
             // absent throws here.
@@ -111,7 +111,7 @@ namespace weldaVo.iwObjects
             // The caption is asked for in the current UI language; for example an LCID of 1033 is
             // sent as the locale value.
             w.Query
-                .Add("alias", profileID.From())
+                .Add("alias", WRestConvert.From(profileID))
                 .Add("locale", Thread.CurrentThread.CurrentUICulture.LCID);
 
             var dbCaptionsResult = w.Get();
@@ -367,7 +367,7 @@ namespace weldaVo.iwObjects
 
             if (restGridColumns != null)
             {
-                gridColumns = (restGridColumns).ToWGridColumns();
+                gridColumns = WRestConvert.ToWGridColumns(restGridColumns);
             }
             Log.TraceExit($"{retValue}");
             return gridColumns;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using weldaVo.IWInterfaces;
 using weldaVo.Work.RestServices;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 using weldaVo.Utilities;
 
 namespace weldaVo.iwObjects

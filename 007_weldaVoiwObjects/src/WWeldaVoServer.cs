@@ -1416,6 +1416,14 @@ namespace weldaVo.iwObjects
 
         public string CustomerID => RestService.CustomerID;
 
+        /// <summary>
+        /// Usage analytics are on when the server's system configuration says so (EnableAnalytics).
+        /// </summary>
+        public bool IsAnalyticsEnabled()
+        {
+            return string.Equals(Convert.ToString(SysConfigurations?.ValueByName("EnableAnalytics")), "true", StringComparison.OrdinalIgnoreCase);
+        }
+
         private bool IsSelectedUrlValid(out string seltedServerUrl)
         {
             seltedServerUrl = Url;

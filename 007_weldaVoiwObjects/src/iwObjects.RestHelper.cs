@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using weldaVo.Work;
-using weldaVo.Work.RestServices.WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 using weldaVo.Work.RestServices;
 using weldaVo.IWInterfaces;
 
@@ -68,10 +68,10 @@ namespace weldaVo.iwObjects
                 throw new ArgumentNullException(nameof(database));
             }
 
-            WRestUsers request;
+            Work.RestServices.WRestUsers request;
             var list = new List<IWUser>();
 
-            request = new WRestUsers(database) {Connector = RestConnector};
+            request = new Work.RestServices.WRestUsers(database) {Connector = RestConnector};
             request.Query.Add(query);
 
             var gotData = request.Get();
@@ -355,7 +355,7 @@ namespace weldaVo.iwObjects
             var request = new WRestFolder(database, id) { Connector = RestConnector };
 
             var gotData = request.Get();
-            StatusCache.AddOrUpdate(request);
+            PostRequest(request);
 
             Utilities.Log.TraceExit();
             // Whatever Get returned is converted, including null.
@@ -551,11 +551,11 @@ namespace weldaVo.iwObjects
                 // other code is logged as a retrieval failure.
                 if (request != null && request.LastReturnCode == 200)
                 {
-                    Utilities.Log.PublishException(ExceptionType.iWay, e, "The flag indicating whether or not the user is allowed to add custom folders was not present.");
+                    Utilities.Log.PublishException(Utilities.ExceptionType.iWay, e, "The flag indicating whether or not the user is allowed to add custom folders was not present.");
                 }
                 else
                 {
-                    Utilities.Log.PublishException(ExceptionType.System, e, "There was a failure to retrieve a flag indicating whether or not the user is allowed to add custom folders.");
+                    Utilities.Log.PublishException(Utilities.ExceptionType.System, e, "There was a failure to retrieve a flag indicating whether or not the user is allowed to add custom folders.");
                 }
             }
 

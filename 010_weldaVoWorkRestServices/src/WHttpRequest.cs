@@ -20,6 +20,13 @@ namespace weldaVo.Work.RestServices
         protected const int BUFFER_SIZE = 81920; //80KB
         protected const int HTTP_TIMEOUT = 90 * 1000; //90 seconds
 
+        public const string HTTP_METHOD_GET = "GET";
+        public const string HTTP_METHOD_HEAD = "HEAD";
+        public const string HTTP_METHOD_POST = "POST";
+        public const string HTTP_METHOD_PUT = "PUT";
+        public const string HTTP_METHOD_PATCH = "PATCH";
+        public const string HTTP_METHOD_DELETE = "DELETE";
+
         // Constructor
         protected WHttpRequest()
         {

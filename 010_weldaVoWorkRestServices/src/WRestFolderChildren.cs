@@ -1,4 +1,3 @@
-using weldaVo.Work.SDK.Services;
 using weldaVo.Utilities;
 using System;
 using System.Runtime.Serialization;

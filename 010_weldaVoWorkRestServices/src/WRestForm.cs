@@ -1,10 +1,9 @@
 using weldaVo.Utilities;
-using weldaVo.Work.SDK.Services;
 using System.Runtime.Serialization;
 
 namespace weldaVo.Work.RestServices
 {
-    public class WRestForm : WRestApiBase
+    public class WRestForm : WRestApiBase, System.IDisposable
     {
         #region [ Constants ]
 
@@ -29,6 +28,11 @@ namespace weldaVo.Work.RestServices
 
         private string Operation { get; set; }
 
+        /// <summary>
+        /// What the last Get returned.
+        /// </summary>
+        public GetData FormData { get; private set; }
+
         #endregion
 
         #region [ Public Methods ]
@@ -39,11 +43,15 @@ namespace weldaVo.Work.RestServices
             Log.TraceEnter();
             var stopwatch = new System.Diagnostics.Stopwatch();
             stopwatch.Start();
-            var data = Get<GetData>(Operation, Query);
+            var data = FormData = Get<GetData>(Operation, Query);
             stopwatch.Stop();
             Log.Debug($"performance: {stopwatch.ElapsedMilliseconds} ms");
             Log.TraceExit();
             return data;
+        }
+
+        public void Dispose()
+        {
         }
 
         #endregion

@@ -1,4 +1,3 @@
-using weldaVo.Work.SDK.Services;
 using System.Runtime.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using weldaVo.Utilities;

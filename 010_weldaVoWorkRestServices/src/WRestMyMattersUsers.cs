@@ -1,5 +1,4 @@
 using weldaVo.Utilities;
-using weldaVo.Work.SDK.Services;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 

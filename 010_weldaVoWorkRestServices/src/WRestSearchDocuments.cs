@@ -3,7 +3,7 @@ using weldaVo.Utilities;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 namespace weldaVo.Work.RestServices
 {

@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 using weldaVo.Utilities;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 
 namespace weldaVo.Work.RestServices

@@ -1,5 +1,4 @@
 using weldaVo.Utilities;
-using weldaVo.Work.Common.InstrumentationLog;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 

@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using weldaVo.Utilities;
 using Newtonsoft.Json;
-using WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 namespace weldaVo.Work.RestServices
 {

@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using weldaVo.Utilities;
-using WRestResponseContracts;
+using static weldaVo.Work.RestServices.WRestResponseContracts;
 
 namespace weldaVo.Work.RestServices
 {

@@ -12,6 +12,9 @@ namespace weldaVo.IWInterfaces
         EnumSysConfig,
         EnumTypeMapping,
         EnumbOfficeIntegration,
-        EnumEmailTemplate
+        EnumEmailTemplate,
+        SystemConfigType = EnumSysConfig,
+        CaptionConfigType = EnumCaption,
+        AppTypeMapping = EnumTypeMapping
     }
 }

@@ -38,6 +38,10 @@ namespace weldaVo.IWInterfaces
         ///<summary>
         ///oauth2
         ///</summary>  
-        oauth2 = 5
+        oauth2 = 5,
+        IWNoAuthentication = unknown,
+        IWIntegrated = network,
+        IWADFS = SAML,
+        IWOauth2 = oauth2
     }
 }

@@ -40,6 +40,12 @@ namespace weldaVo.IWInterfaces
         /// <summary>
         /// Email
         /// </summary>
-        iwEmailType = 16UL
+        iwEmailType = 16UL,
+
+        IW_SEL_WORKSPACES = iwWorkspaceType,
+        IW_SEL_TABS = iwTabType,
+        IW_SEL_FOLDERS = iwFolderType,
+        IW_SEL_DOCUMENTS = iwDocumentType,
+        IW_SEL_EMAIL = iwEmailType
     }
 }

@@ -265,5 +265,11 @@ namespace weldaVo.IWInterfaces
         /// Peforms Silent authentication and confirms back if the user is authorized to perform DMS operations
         /// </summary>
         void SilentAuth();
+    
+        /// <summary>
+        /// True when the server's settings switch usage analytics on.
+        /// </summary>
+        bool IsAnalyticsEnabled();
     }
+
 }

@@ -10,7 +10,7 @@ using NetOffice;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.WordApi;
 using NetOffice.WordApi.Enums;
-using Welvitor.Logger;
+using Welvitor.OfficeAddin.Net.Common;
 using Welvitor.OfficeAddin.Net.UI.Properties;
 
 namespace Welvitor.OfficeAddin.Processing.Word
@@ -1362,9 +1362,9 @@ namespace Welvitor.OfficeAddin.Processing.Word
                         }
                         else
                         {
-                            var paragraphStart = paragraph.Range;
-                            paragraphStart.End = paragraphStart.Start;
-                            float paragraphStartY = Convert.ToSingle(paragraphStart.Information(WdInformation.wdVerticalPositionRelativeToPage));
+                            var paragraphStartRange = paragraph.Range;
+                            paragraphStartRange.End = paragraphStartRange.Start;
+                            float paragraphStartY = Convert.ToSingle(paragraphStartRange.Information(WdInformation.wdVerticalPositionRelativeToPage));
                             // A line is the paragraph's first line when its Y matches the
                             // paragraph start within 0.5pt, and only then does FirstLineIndent
                             // apply.

@@ -84,7 +84,7 @@ namespace SystemTrayApplication
 		{
 			// Only a fully activated license hides the footer; trial, expired or any other status
 			// shows it.
-			if (status == (LicenseInformationSWIG.ERegistrationStatus.LIT_Activated)) {
+			if (status == (LicenseInformationSWIG.ERegistrationStatus.kERegistrationStatusActivated)) {
 				FooterVisibility = System.Windows.Visibility.Collapsed;
 			} else {
 				FooterVisibility = System.Windows.Visibility.Visible;

@@ -30,14 +30,14 @@ namespace SystemTrayApplication
 
 				// Types not listed here fall through with no action besides the metrics event.
 				switch (n.Type) {
-				case NotificationsManager.NotificationType.PRODUCT_UPDATE:
+				case NotificationsManager.NotificationType.Update:
 					(System.Windows.Application.Current as App).LaunchWelvitorExe ();
 					break;
-				case NotificationsManager.NotificationType.NEW_WORKFLOWS:
+				case NotificationsManager.NotificationType.Discover:
 					(System.Windows.Application.Current.MainWindow as MainWindow).ShowDiscover ();
 					break;
-				case NotificationsManager.NotificationType.UNLOCK_PRODUCT_SCORE:
-				case NotificationsManager.NotificationType.PRODUCT_SCORE_MILESTONE:
+				case NotificationsManager.NotificationType.ProductScoreMilestone:
+				case NotificationsManager.NotificationType.ProductScoreMonthly:
 					(System.Windows.Application.Current.MainWindow as MainWindow).ShowProductScore ();
 					break;
 				}

@@ -96,7 +96,7 @@ namespace SystemTrayApplication
 			// Updates both the in-memory item and the stored status so the next refresh does not
 			// resurrect it as unread.
 			var notification = Notifications.FirstOrDefault (n => n.Id == id);
-			if (notification != null) {
+			if ((object)notification != null) {
 				notification.Status = NotificationStatus.Read;
 				notificationsManager.SetStatus(notification.Id, NotificationStatus.Read);
 				UpdateUnreadIcon();
@@ -122,10 +122,10 @@ namespace SystemTrayApplication
 		{
 			if (Notifications != null) {
 
-				// Both Unseen and Unread count as unread for the tray icon.
+				// Both New and Unread count as unread for the tray icon.
 				return Notifications.Any (n => 
 					n.Status == NotificationStatus.Unread
-					|| n.Status == NotificationStatus.Unseen);
+					|| n.Status == NotificationStatus.New);
 			}
 			return false;
 		}
@@ -137,9 +137,9 @@ namespace SystemTrayApplication
 			Notifications = new System.Collections.ObjectModel.ObservableCollection<Notification> (notificationsManager.GetAll ());
 			bool balloonShown = false;
 			foreach (var n in Notifications) {
-				// At most one balloon is shown per refresh; other unseen items stay Unseen and
+				// At most one balloon is shown per refresh; other new items stay New and
 				// each gets its own balloon on a later tick.
-				if (n.Status == NotificationStatus.Unseen && !balloonShown) {
+				if (n.Status == NotificationStatus.New && !balloonShown) {
 					n.Status = NotificationStatus.Unread;
 					notificationsManager.SetStatus (n.Id, n.Status);
 					(System.Windows.Application.Current as App).SystemTrayIcon.ShowBalloon (n);

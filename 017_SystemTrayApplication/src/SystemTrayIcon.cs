@@ -107,8 +107,8 @@ namespace SystemTrayApplication
         case NotificationType.Discover:
           eventLocation = "SysTrayDiscover";
           break;
-        case NotificationType.ScoreProductivity:
-        case NotificationType.ScoreOCR:
+        case NotificationType.ProductScoreMilestone:
+        case NotificationType.ProductScoreMonthly:
           eventLocation = "SysTrayProductScore";
           break;
         default:
@@ -241,8 +241,8 @@ namespace SystemTrayApplication
           break;
         }
 
-        case NotificationType.ScoreOCR: // Show Product Scores
-        case NotificationType.ScoreProductivity:
+        case NotificationType.ProductScoreMonthly: // Show Product Scores
+        case NotificationType.ProductScoreMilestone:
         {
           Action showProductScoresAction = () =>
           {

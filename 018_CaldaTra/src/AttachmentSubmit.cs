@@ -20,7 +20,10 @@ public enum NavigationType
     SetFocus,
     GotoPage,
     Launch,
-    Uri
+    Uri,
+    NavigateTo,
+    ToPage,
+
 }
 
 public enum PrintCopyAnnotations

@@ -1,14 +1,10 @@
 using System.Collections.Immutable;
-using GuidNet;
-using Messages;
-using Messages.DotNet;
 using Newtonsoft.Json;
 using Serilog;
 using TallComponents.PDF;
 using TallComponents.PDF.Actions;
 using TallComponents.PDF.JavaScript.Scripting;
 using TallComponents.PDF.Annotations;
-using IntermediateReturnXFA;
 using TallComponents.PDF.Annotations.Widgets;
 using TallComponents.PDF.Forms;
 using TallComponents.PDF.Forms.Fields;
@@ -179,11 +175,11 @@ public class ContentWithExtractedData {
   /// <summary>
   /// Shapes associated with widgets in the XFA document.
   /// </summary>
-  public IList<IList<ExtractedData.ExtractedShapeData>> ExtractedShapes { get; set; }
+  public IList<IList<ExtractedShapeData>> ExtractedShapes { get; set; }
   /// <summary>
   /// Annotations associated with pages in the XFA document.
   /// </summary>
-  public IList<IDictionary<int, ExtractedData.ExtractedAnnotationData>> ExtractedAnnotations { get; set; }
+  public IList<IDictionary<int, ExtractedAnnotationData>> ExtractedAnnotations { get; set; }
 }
 
 public class ContentHandler {
@@ -200,12 +196,12 @@ public class ContentHandler {
     this.changeDetector = changeDetector;
   }
 
-  public IList<IList<ExtractedData.ExtractedShapeData>> ExtractedShapes { 
+  public IList<IList<ExtractedShapeData>> ExtractedShapes { 
     get => contentWithExtractedData.ExtractedShapes; 
     set => contentWithExtractedData.ExtractedShapes = value; 
   }
 
-  public IList<IDictionary<int, ExtractedData.ExtractedAnnotationData>> ExtractedAnnotations { 
+  public IList<IDictionary<int, ExtractedAnnotationData>> ExtractedAnnotations { 
     get => contentWithExtractedData.ExtractedAnnotations; 
     set => contentWithExtractedData.ExtractedAnnotations = value; 
   }

@@ -46,7 +46,7 @@ namespace CaldaTra
             {
                 // The cached page only moves when the document accepts the navigation, so negative
                 // or refused pages leave it unchanged.
-                if (value >= 0 && doc.RequestNavigation(NavigationType.ToPage, pageIndex: value))
+                if (value >= 0 && doc.RequestNavigation(NavigationType.ToPage, null, pageNumber: value))
                 {
                     currentPage = value;
                 }

@@ -1,5 +1,5 @@
 using System.Drawing;
-using CaldaTra.Messages.DocumentModel.Enums;
+
 using Serilog;
 using TallComponents.PDF;
 using TallComponents.PDF.Annotations;
@@ -9,9 +9,9 @@ using TallComponents.PDF.Colors;
 using TallComponents.PDF.Forms.Fields.Barcodes.Properties;
 using TallComponents.PDF.JavaScript.Scripting.Dialog;
 using TallComponents.PDF.Shapes;
-using DialogAlignment = CaldaTra.Messages.DocumentModel.Enums.DialogAlignment;
-using DialogElementType = CaldaTra.Messages.DocumentModel.Enums.DialogElementType;
-using DialogFont = CaldaTra.Messages.DocumentModel.Enums.DialogFont;
+using DialogAlignment = CaldaTra.DialogAlignment;
+using DialogElementType = CaldaTra.DialogElementType;
+using DialogFont = CaldaTra.DialogFont;
 using TCAlignChildren = TallComponents.PDF.JavaScript.Scripting.Dialog.AlignChildren;
 using TCDialogElementType = TallComponents.PDF.JavaScript.Scripting.Dialog.DialogElementType;
 using TCDialogFont = TallComponents.PDF.JavaScript.Scripting.Dialog.DialogFont;

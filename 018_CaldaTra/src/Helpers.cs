@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using OpenShapeAnnotation.OpenShapeAnnotationTypes;
+using static CaldaTra.OpenShapeAnnotation.OpenShapeAnnotationTypes;
 using TallComponents.PDF;
 using TallComponents.PDF.Annotations.Markups;
-using LineEndStyle = OpenShapeAnnotation.OpenShapeAnnotationTypes.LineEndStyle;
+using LineEndStyle = CaldaTra.OpenShapeAnnotation.OpenShapeAnnotationTypes.LineEndStyle;
 
 namespace CaldaTra
 {

@@ -5,7 +5,11 @@ namespace CaldaTra;
 public enum FilePickerType
 {
 	Open,
-	SaveAs
+	SaveAs,
+	OpenFile,
+	SaveAsFile,
+	Save,
+
 }
 
 public enum UpdateEventType
@@ -23,7 +27,10 @@ public enum UpdateEventType
 	Exit = 7,
 	Change = 8,
 	// Should not appear in the actual payload to the host: it is used purely for an internal lookup.
-	Unknown = 9
+	Unknown = 9,
+	FullEnter = 10,
+	FullExit = 11,
+
 }
 
 /// <summary>
@@ -51,7 +58,9 @@ public enum MessageType
 	Error,
 	Warning,
 	Question,
-	Status
+	Status,
+	OK,
+
 }
 
 public enum BlendMode
@@ -72,7 +81,9 @@ public enum MenuItem
 {
 	Print,
 	SaveAs,
-	Unknown
+	Unknown,
+	About,
+
 }
 
 /**

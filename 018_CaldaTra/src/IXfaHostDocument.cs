@@ -1,3 +1,4 @@
+using CaldaTra.Messages.DocumentModel;
 using TallComponents.PDF.JavaScript.Scripting;
 
 namespace CaldaTra;

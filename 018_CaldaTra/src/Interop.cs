@@ -1,3 +1,4 @@
+using CaldaTra.Messages.DocumentModel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ namespace CaldaTra
 		public UpdateEventType EventType { get; set; }
 		public bool IsRawValue { get; set; }
 		public int? Uid { get; set; }
+		public bool IsPending { get; set; }
 	}
 
     public class SignParameters

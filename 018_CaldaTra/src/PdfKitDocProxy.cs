@@ -17,7 +17,7 @@ namespace CaldaTra
     public class PdfKitDocProxy
     {
         private Document document;
-        private OpenOptions openOptions;
+        private global::TallComponents.PDF.OpenOptions openOptions;
         private global::TallComponents.PDF.JavaScript.Scripting.JavaScriptFactory javascriptFactory;
         private WelvitorHostManager hostManager;
         private readonly FontSubstitutionRegistry _fontRegistry;
@@ -122,7 +122,7 @@ namespace CaldaTra
             return WriteForPrint(includeAnnotations ? PrintCopyAnnotations.Flatten : PrintCopyAnnotations.Omit);
         }
 
-        public MemoryStream WriteForPrint(PrintCopyAnnotations annotations, bool keepAttachments = false)
+        public MemoryStream WriteForPrint(PrintCopyAnnotations annotations, bool keepAttachments = false, bool flattenWidgetsForXfa = true)
         {
             var xfa = document.XfaInfo;
             // Pre-print and post-print actions always run as a pair; the finally block restores
@@ -130,7 +130,7 @@ namespace CaldaTra
             xfa?.PrePrintActions.Execute(null);
             try
             {
-                return BuildPrintCopy(annotations, keepAttachments);
+                return BuildPrintCopy(annotations, keepAttachments, flattenWidgetsForXfa);
             }
             finally
             {
@@ -138,7 +138,7 @@ namespace CaldaTra
             }
         }
 
-        private MemoryStream BuildPrintCopy(PrintCopyAnnotations annotations, bool keepAttachments)
+        private MemoryStream BuildPrintCopy(PrintCopyAnnotations annotations, bool keepAttachments, bool flattenWidgetsForXfa)
         {
             var stream = new MemoryStream();
             var target = new Document();
@@ -156,7 +156,7 @@ namespace CaldaTra
                         copy.Overlay.Add(shape);
                     }
 
-                    foreach (var widget in page.Widgets)
+                    foreach (var widget in page.Widgets.Where(_ => flattenWidgetsForXfa))
                     {
                         widget.Flatten(copy.VisualOverlay);
                     }
@@ -325,11 +325,11 @@ namespace CaldaTra
             }
         }
 
-        public bool LoadBinary(byte[] binary, bool overwriteExisting = true)
+        public bool LoadBinary(byte[] binary, bool overwriteExisting = true, bool forceReload = false)
         {
-            if (overwriteExisting || document == null)
+            if (overwriteExisting || forceReload || document == null)
             {
-                openOptions = new OpenOptions();
+                openOptions = new global::TallComponents.PDF.OpenOptions();
                 // The script factory is created once and reused across reloads, so every load
                 // shares the same host.
                 if (javascriptFactory == null)
@@ -424,11 +424,11 @@ namespace CaldaTra
             {
                 // Weight follows the bold flag only: bold maps to Bold and anything else to
                 // Normal.
-                var style = new Messages.FontStyle(false, false, Messages.FontWeight.Normal)
+                var style = new FontStyle(false, false, FontWeight.Normal)
                 {
                     IsBold = e.Bold,
                     IsItalic = e.Italic,
-                    Weight = e.Bold ? Messages.FontWeight.Bold : Messages.FontWeight.Normal
+                    Weight = e.Bold ? FontWeight.Bold : FontWeight.Normal
                 };
 
                 if (_fontRegistry.TryResolveSubstitution(e.FontName, style, out string substitutePath))

@@ -1,4 +1,4 @@
-using OpenShapeAnnotation.OpenShapeAnnotationTypes;
+using static CaldaTra.OpenShapeAnnotation.OpenShapeAnnotationTypes;
 using System.Linq;
 
 using TallComponents.PDF.Annotations.Markups;

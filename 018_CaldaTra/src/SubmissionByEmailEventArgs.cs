@@ -4,7 +4,7 @@ public class SubmissionByEmailEventArgs : EventArgs
 {
     public string Address;
 
-    public DocumentSubmission.DataFormat Format;
+    public SubmissionFormat Format;
 
     /// <summary>
     /// Nullable, so handlers must allow a submission without payload.

@@ -1,6 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using CaldaTra.Messages.Functions.Builders.Widget;
-using CaldaTra.Messages.Functions.Widget;
 using Serilog;
 using TallComponents.PDF.Annotations;
 using TallComponents.PDF.Annotations.Widgets;

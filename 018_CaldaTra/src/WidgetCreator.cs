@@ -69,7 +69,7 @@ namespace CaldaTra
         }
 
         public BaseWidget Create(TallComponents.PDF.Page page,
-            Widget widget, int? zIndex,
+            Widget widget, int? zIndex = null,
             WidgetAppearanceDrawings? drawings = null)
         {
             var w = CreateSpecific(page, widget);

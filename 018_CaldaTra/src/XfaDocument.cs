@@ -1,3 +1,4 @@
+using CaldaTra.Messages.DocumentModel;
 using CaldaTra;
 using Serilog;
 using System.Collections.Immutable;
@@ -1758,7 +1759,7 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
     {
         // Edits are matched by reference, so only those missing from the original state's list are
         // replayed, in the order they were made. Except also skips an instance listed twice.
-        foreach (var edit in pageEdits.Except(madeBefore, ReferenceEqualityComparer.Instance))
+        foreach (var edit in pageEdits.Except<PageEdit>(madeBefore, ReferenceEqualityComparer.Instance))
         {
             if (edit.PageIndex < docProxy.Pages.Count)
             {

@@ -9,6 +9,7 @@ namespace NotificationsManager
     Licence,
     Discover,
     ProductScoreMilestone,
-    ProductScoreMonthly
+    ProductScoreMonthly,
+    Update
   }
 }

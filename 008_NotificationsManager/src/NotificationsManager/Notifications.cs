@@ -82,7 +82,7 @@ namespace NotificationsManager
     public bool SetStatus(string notificationId, NotificationStatus notificationStatus)
     {
       var notification = notifications.Find(x => x.Id == notificationId);
-      if (notification != null)
+      if ((object)notification != null)
       {
         notification.Status = notificationStatus;
         notificationsStorage.StoreNotifications(notifications);

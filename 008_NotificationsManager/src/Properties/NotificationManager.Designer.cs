@@ -57,7 +57,7 @@ namespace Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to You processed %d pages in the last month..
+        ///   Looks up a localized string similar to You processed {0} pages in the last month..
         /// </summary>
         public static string NotificationProductScoreLastMonth {
             get {
@@ -66,7 +66,7 @@ namespace Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to You processed %d pages last month and %d so far this month..
+        ///   Looks up a localized string similar to You processed {0} pages last month and {1} so far this month..
         /// </summary>
         public static string NotificationProductScoreLastTwoMonths {
             get {
@@ -75,7 +75,7 @@ namespace Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to You have just reached %d pages processed..
+        ///   Looks up a localized string similar to You have just reached {0} pages processed..
         /// </summary>
         public static string NotificationProductScoreMilestone {
             get {
@@ -102,7 +102,7 @@ namespace Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to You have %d days remaining in your trial..
+        ///   Looks up a localized string similar to You have {0} days remaining in your trial..
         /// </summary>
         public static string NotificationTrialDayX {
             get {

@@ -1,4 +1,4 @@
-namespace Properties {
+namespace SystemTrayApplication.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -19,7 +19,19 @@ namespace CaldaTra.Server
         /// <summary>
         /// Deliver embedded fonts through the host.
         /// </summary>
-        EmbedHost
+        EmbedHost,
+
+        /// <summary>
+        /// Write the fonts of each document to a doc-&lt;id&gt; folder with a fonts.css.
+        /// </summary>
+        StaticDirectory,
+
+        /// <summary>
+        /// Engine hosts: fonts sent through the client sink, written to a static directory, or both.
+        /// </summary>
+        SignalR,
+        Static,
+        Both
     }
 
     public class EmbeddedFontsOptions

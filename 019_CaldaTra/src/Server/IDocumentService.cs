@@ -3,18 +3,6 @@ using CaldaTra.Messages;
 
 namespace CaldaTra.Server;
 
-/// <summary>
-/// Per-embedded-font delivery mode for a <c>Ready</c>'s inline preamble.
-/// </summary>
-public enum EmbeddedFontDelivery
-{
-    /// <summary>
-    /// The mode is chosen per embedded font, so one Ready preamble can mix delivery modes.
-    /// </summary>
-    SignalR,
-    Static,
-    Both,
-}
 
 /// <summary>
 /// Service managing XFA document sessions, keyed by connection id.

@@ -1002,6 +1002,7 @@ namespace CaldaTra.Server
 
 				var eventType = updateMessage.EventType switch
 				{
+					EventType.Update => UpdateEventType.Update,
 					EventType.Change => UpdateEventType.Change,
 					EventType.Exit => UpdateEventType.Exit,
 					EventType.FullExit => UpdateEventType.FullExit,
@@ -1069,7 +1070,7 @@ namespace CaldaTra.Server
 					signed = state.Document.SignWidget(new SignParameters
 					{
 						Name = signMessage.Name,
-						CertType = signMessage.CertType == CertType.pfx ? "pfx" : "store",
+						CertType = signMessage.CertType == CertType.Pfx ? "pfx" : "store",
 						SerialNumber = signMessage.SerialNumber,
 						Pfx = signMessage.Pfx,
 						Password = signMessage.Password,

@@ -156,7 +156,9 @@ namespace CaldaTra.Messages {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Sign")]
         Sign = 4,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Edit")]
+        Edit = 5,
     }
     
     /// <summary>
@@ -174,7 +176,6 @@ namespace CaldaTra.Messages {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "pfx")]
         Pfx = 1,
-    
     }
     
     /// <summary>
@@ -210,7 +211,21 @@ namespace CaldaTra.Messages {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "exit")]
         Exit = 7,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "change")]
+        Change = 8,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "fullEnter")]
+        FullEnter = 9,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "fullExit")]
+        FullExit = 10,
+
+        CLICK = Click,
+
+        MOUSE_ENTER = MouseEnter,
+
+        MOUSE_LEAVE = MouseExit,
     }
     
     /// <summary>
@@ -225,7 +240,9 @@ namespace CaldaTra.Messages {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Open")]
         Open = 1,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Save")]
+        Save = 2,
     }
     
     /// <summary>
@@ -236,7 +253,9 @@ namespace CaldaTra.Messages {
     {
         [global::System.Runtime.Serialization.EnumMember(Value = "SaveAs")]
         SaveAs = 0,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "About")]
+        About = 1,
     }
     
     /// <summary>
@@ -257,7 +276,9 @@ namespace CaldaTra.Messages {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "cancelled")]
         Cancelled = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "inProgress")]
+        InProgress = 3,
     }
 
 }
@@ -289,7 +310,21 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "documentSigned")]
         DocumentSigned = 4,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "attachmentNotFound")]
+        AttachmentNotFound = 5,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "invalidData")]
+        InvalidData = 6,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "noDocument")]
+        NoDocument = 7,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "typeNotAccepted")]
+        TypeNotAccepted = 8,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "unknown")]
+        Unknown = 9,
     }
     
     /// <summary>
@@ -303,7 +338,9 @@ namespace CaldaTra {
         /// </summary>
         [global::System.Runtime.Serialization.EnumMember(Value = "embeddedFile")]
         EmbeddedFile = 0,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "document")]
+        Document = 1,
     }
     
     /// <summary>
@@ -372,7 +409,30 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "AlignOffscreen")]
         AlignOffscreen = 7,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Left")]
+        Left = 8,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Center")]
+        Center = 9,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Right")]
+        Right = 10,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "CenterVert")]
+        CenterVert = 11,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Distribute")]
+        Distribute = 12,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Row")]
+        Row = 13,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "RowReverse")]
+        RowReverse = 14,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "VDistribute")]
+        VDistribute = 15,
     }
     
     /// <summary>
@@ -425,7 +485,39 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Gap")]
         Gap = 14,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Column")]
+        Column = 15,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "ComboBox")]
+        ComboBox = 16,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Divider")]
+        Divider = 17,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Edit")]
+        Edit = 18,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Group")]
+        Group = 19,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Image")]
+        Image = 20,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "PopupMenu")]
+        PopupMenu = 21,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "RadioButton")]
+        RadioButton = 22,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Row")]
+        Row = 23,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Spacer")]
+        Spacer = 24,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Static")]
+        Static = 25,
     }
     
     /// <summary>
@@ -442,7 +534,12 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Palette")]
         Palette = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Mono")]
+        Mono = 3,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "SansSerif")]
+        SansSerif = 4,
     }
     
     /// <summary>
@@ -459,7 +556,27 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "SaveAndOpen")]
         SaveAndOpen = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "TryLaunch")]
+        TryLaunch = 4,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "LaunchAnyway")]
+        LaunchAnyway = 8,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "DoNotTryLaunch")]
+        DoNotTryLaunch = 16,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "DoNotLaunchAnyway")]
+        DoNotLaunchAnyway = 32,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "TempFile")]
+        TempFile = 64,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Authorize")]
+        Authorize = 128,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "DoNotLaunch")]
+        DoNotLaunch = 256,
     }
     
     /// <summary>
@@ -476,7 +593,9 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Tiff")]
         Tiff = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Svg")]
+        Svg = 3,
     }
 
     /// <summary>
@@ -510,7 +629,15 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "logo")]
         Logo = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "nameOnly")]
+        NameOnly = 3,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "logoOnly")]
+        LogoOnly = 4,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "nameAndLogo")]
+        NameAndLogo = 5,
     }
     
     /// <summary>
@@ -545,7 +672,18 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "DashDotDot")]
         DashDotDot = 8,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "EtchedInset")]
+        EtchedInset = 9,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "EtchedOutset")]
+        EtchedOutset = 10,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "DoubleBroken")]
+        DoubleBroken = 11,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "DoubleRaised")]
+        DoubleRaised = 12,
     }
     
     /// <summary>
@@ -584,7 +722,54 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Fdf")]
         Fdf = 8,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XFA_XDP")]
+        XFA_XDP = 9,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "PDF")]
+        PDF = 10,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XML")]
+        XML = 11,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "HTML")]
+        HTML = 12,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XFDF")]
+        XFDF = 13,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XHTML")]
+        XHTML = 14,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "URLEncode")]
+        URLEncode = 15,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Text")]
+        Text = 16,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XFD")]
+        XFD = 17,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "FormDataDCNPHTML")]
+        FormDataDCNPHTML = 18,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "UrlEncodedHtml")]
+        UrlEncodedHtml = 19,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XDP")]
+        XDP = 20,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "URLEncoded")]
+        URLEncoded = 21,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "FDF")]
+        FDF = 22,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "XFDF_FDF")]
+        XFDF_FDF = 23,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "UrlEncodedPost")]
+        UrlEncodedPost = 24,
     }
     
     /// <summary>
@@ -621,7 +806,12 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Other")]
         Other = 2,
-    
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "Url")]
+        Url = 3,
+
+        [global::System.Runtime.Serialization.EnumMember(Value = "FileName")]
+        FileName = 4,
     }
 
 }

@@ -381,7 +381,8 @@ namespace CaldaTra
         }
 
         /// <summary>
-        /// The empty-path and extension checks use PathToOpen, while the existence check uses path.
+        /// Opens path, the one given at start or one handed through the pipe, which then becomes
+        /// PathToOpen.
         /// </summary>
         public bool Open(string path)
         {
@@ -391,7 +392,7 @@ namespace CaldaTra
                 Logger.Log(Logger.Level.Error, "Trying to open file while webview2 is still initializing");
                 return false;
             }
-            else if (string.IsNullOrEmpty(PathToOpen))
+            else if (string.IsNullOrEmpty(path))
             {
                 MetricsTool.RecordMetricsEvent("XFADocumentOpened", MetricsTool.MetricsStatus.error);
                 Logger.Log(Logger.Level.Error, "Trying to open an empty path");
@@ -403,13 +404,14 @@ namespace CaldaTra
                 Logger.Log(Logger.Level.Error, "Trying to open a file that doesn't exist");
                 return false;
             }
-            else if (!string.Equals(Path.GetExtension(PathToOpen), ".pdf", StringComparison.OrdinalIgnoreCase))
+            else if (!string.Equals(Path.GetExtension(path), ".pdf", StringComparison.OrdinalIgnoreCase))
             {
                 MetricsTool.RecordMetricsEvent("XFADocumentOpened", MetricsTool.MetricsStatus.error);
                 Logger.Log(Logger.Level.Error, "Trying to open file which isn't a PDF");
                 return false;
             }
 
+            PathToOpen = path;
             services.BrowserService.SendMessage(() => {
                 // The file is opened inside the generator, on the UI thread at send time, and file
                 // is assigned only there.

@@ -1,4 +1,5 @@
 using LibLicense.Enums;
+using LibLicense.Extentions;
 using LibLicense.Models;
 using LibLicense.Views;
 using Reactive.Bindings;

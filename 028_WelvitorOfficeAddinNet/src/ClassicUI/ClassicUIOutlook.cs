@@ -4,8 +4,6 @@ using Welvitor.OfficeAddin.Net.Common;
 using Welvitor.OfficeAddin.Net.Common.Enums;
 using Welvitor.OfficeAddin.Net.Common.Exceptions;
 using Welvitor.OfficeAddin.Net.Convertor.MSOutlook;
-using Welvitor.OfficeAddin.Net.Operations.Helper;
-using Welvitor.OfficeAddin.Net.Processing;
 using Welvitor.OfficeAddin.Net.UI.Properties;
 using Welvitor.OfficeAddin.Net.Utils;
 using NetOffice.OfficeApi;

@@ -6,28 +6,24 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NetOffice;
-using NetOffice.Tools;
 using _Exception = System.Exception;
 
 using NetOffice.OfficeApi;
-using NetOffice.OfficeApi.Tools.Utils;
 using NetOffice.OutlookApi.Enums;
 using System.Windows.Forms.VisualStyles;
 
-using NetOffice.OfficeApi.Tools;
 using NetOffice.OfficeApi.Enums;
 
 using Welvitor.OfficeAddin.Net.AddinManager;
 using Welvitor.OfficeAddin.Net.Common.Enums;
-using Welvitor.OfficeAddin.Net.Common.Platform.Enums;
 using Welvitor.OfficeAddin.Net.ClassicUI;
-using Welvitor.OfficeAddin.Net.UI.Dialogs;
 using Welvitor.OfficeAddin.Net.UI.Properties;
 using Welvitor.OfficeAddin.Net.Common;
 using Welvitor.OfficeAddin.Net.Common.Utils;
 using Welvitor.OfficeAddin.Net.Common.PDFSettings;
 using Welvitor.OfficeAddin.Net.Wrappers;
 using Welvitor.OfficeAddin.Net.Wrappers.ComUtils;
+using ComUtils = Welvitor.OfficeAddin.Net.Wrappers.ComUtils;
 using Welvitor.OfficeAddin.Net.Utils;
 
 namespace Welvitor.OfficeAddin.Net.Connect

@@ -1,6 +1,6 @@
 using NetOffice.WordApi;
 
-namespace ExtensionMethods
+namespace Welvitor.OfficeAddin.Net.ExtensionMethods
 {
 	public static class ApplicationExt
 	{

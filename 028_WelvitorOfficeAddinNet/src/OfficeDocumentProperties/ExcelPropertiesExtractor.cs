@@ -39,7 +39,7 @@ namespace Welvitor.OfficeAddin.Net.OfficeDocumentProperties
 
             try
             {
-                if (addinManager.ConnectBase.ApplicationVersion >= ApplicationVersion.Office2007)
+                if (addinManager.ConnectBase.ApplicationVersion >= Wrappers.OfficeVersion.Office2007)
                 {
                     // A workbook passed in is wrapped, not reopened. When only a path is given, a
                     // hidden Excel instance with alerts off is started so no dialog blocks the

@@ -40,7 +40,7 @@ namespace Welvitor.OfficeAddin.Net.OfficeDocumentProperties
 
             try
             {
-                if (addinManager.ConnectBase.ApplicationVersion >= ApplicationVersion.Office2007)
+                if (addinManager.ConnectBase.ApplicationVersion >= Wrappers.OfficeVersion.Office2007)
                 {
                     // A presentation passed in is wrapped. Given only a path, a hidden PowerPoint
                     // with alerts set to none is started so no prompt blocks the read.

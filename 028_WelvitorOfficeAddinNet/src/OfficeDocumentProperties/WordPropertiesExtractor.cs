@@ -41,7 +41,7 @@ namespace Welvitor.OfficeAddin.Net.OfficeDocumentProperties
 
             try
             {
-                if (addinManager.ConnectBase.ApplicationVersion >= ApplicationVersion.Office2007)
+                if (addinManager.ConnectBase.ApplicationVersion >= Wrappers.OfficeVersion.Office2007)
                 {
                     // A document passed in is wrapped. Given only a path, a hidden Word with
                     // alerts off opens the file without the repair dialog, so nothing waits on

@@ -11,7 +11,14 @@ namespace Welvitor.OfficeAddin.Net.Wrappers
         Office2003 = 11,
         Office2007 = 12,
         Office2010 = 14,
-        Office2013 = 15
+        Office2013 = 15,
+        VERSION_2003 = Office2003,
+        V12 = Office2007,
+        Office12 = Office2007,
+        OV2007 = Office2007,
+        V14 = Office2010,
+        Office14 = Office2010,
+        OV2010 = Office2010
     }
 
     /// <summary>

@@ -706,9 +706,12 @@ namespace SyteLix
             Process[] procs = Process.GetProcesses();
             foreach (var p in procs)
             {
+                // Mono reads the name only now: a process that exited since the list was taken is passed over.
+                string processName;
+                try { processName = p.ProcessName; } catch (InvalidOperationException) { continue; }
                 foreach (var name in _lPRocessesToKill)
                 {
-                    if (p.ProcessName == name.ProcessName)
+                    if (processName == name.ProcessName)
                     {
                         // Contains compares references, so the shared entry is added once and its
                         // Process is overwritten only on the first match.

@@ -209,13 +209,13 @@ namespace ToPDF.ViewModels
 			CopyPathFilesCommand.Subscribe(() =>
 			{
 				// This copies source paths, but only for items that completed conversion.
-				Clipboard.SetText(string.Join("\r\n", SelectedItems.Where(a => a.Status.Value == StatusTypes.Complete).Select(a => a.FileName)));
+				Clipboard.SetText(string.Join("\r\n", SelectedItems.Where(a => a.Status.Value == StatusTypes.Complete).Select(a => a.FileName.Value)));
 			});
 
 			CopyPathPdfFilesCommand = IsNormal.CombineLatest(IsAnyItems, (a, b) => a && b).ToReactiveCommand();
 			CopyPathPdfFilesCommand.Subscribe(() =>
 			{
-				Clipboard.SetText(string.Join("\r\n", SelectedItems.Where(a => a.Status.Value == StatusTypes.Complete).Select(a => a.FileNamePDF)));
+				Clipboard.SetText(string.Join("\r\n", SelectedItems.Where(a => a.Status.Value == StatusTypes.Complete).Select(a => a.FileNamePDF.Value)));
 			});
 
 			ClearAllFilesCommand = IsNormal.CombineLatest(IsAnyItems, (a, b) => a && b).ToReactiveCommand();
@@ -349,11 +349,10 @@ namespace ToPDF.ViewModels
 									// AppManager. For example, 10 files with a thread count of 3
 									// give a chunk size of 3, so the chunks are indexes 0-2, 3-5,
 									// 6-8 and 9, which makes four chunks. When a group has fewer
-									// items than the thread count, the chunk size becomes zero and
-									// the integer division throws.
+									// items than the thread count, the chunk size is kept at one.
 									Parallel.ForEach(
 										appGroup.Select((v, i) => new { v, i })
-											.GroupBy(a => a.i / (appGroup.Count() / AppManager.GetMultiThreadCount(appGroup.Key)), a => a.v),
+											.GroupBy(a => a.i / Math.Max(1, appGroup.Count() / AppManager.GetMultiThreadCount(appGroup.Key)), a => a.v),
 										(group) =>
 										{
 											// The AppManager is disposed when its chunk ends,
@@ -494,7 +493,7 @@ namespace ToPDF.ViewModels
 
 			AboutCommand.Subscribe(() =>
 			{
-				var vm = new LibLicense.ViewModels.AboutViewModel(LibLicense.Enums.ProductTypes.vTopdf);
+				var vm = new LibLicense.ViewModels.AboutViewModel(LibLicense.Enums.ProductTypes.ToPDF);
 				new LibLicense.Views.AboutView() { ViewModel = vm, Owner = Window }.ShowDialog();
 			});
 

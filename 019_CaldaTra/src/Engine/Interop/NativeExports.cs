@@ -6,6 +6,30 @@ namespace CaldaTra.Engine.Interop;
 /// <summary>Native-host UnmanagedCallersOnly surface for the engine library.</summary>
 public static unsafe class NativeExports
 {
+    /// <summary>
+    /// Starts the engine with its options as JSON; the host's callback receives each outbound
+    /// envelope as (session id, envelope JSON), both NUL-terminated UTF-8 valid for the call only.
+    /// </summary>
+    [UnmanagedCallersOnly(EntryPoint = "xfa_engine_initialize")]
+    public static int Initialize(byte* optionsJson, delegate* unmanaged<byte*, byte*, void> emit)
+    {
+        try
+        {
+            if (emit is null) return EngineErrorCode.InvalidOptions;
+            return XfaEngine.Initialize(Utf8.FromPointer(optionsJson), (sessionId, envelope) =>
+            {
+                fixed (byte* session = Utf8.ToNullTerminated(sessionId))
+                fixed (byte* json = Utf8.ToNullTerminated(envelope))
+                    emit(session, json);
+            });
+        }
+        catch (Exception ex)
+        {
+            Serilog.Log.Error(ex, "xfa_engine_initialize failed at the export boundary");
+            return EngineErrorCode.InternalError;
+        }
+    }
+
     [UnmanagedCallersOnly(EntryPoint = "xfa_engine_create_session")]
     public static int CreateSession(byte* outSessionId, int outCapacity)
     {

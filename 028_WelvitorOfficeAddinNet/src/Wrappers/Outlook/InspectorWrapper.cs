@@ -1,7 +1,7 @@
 using System;
 using NetOffice.OutlookApi;
 
-namespace Welvitor.OfficeAddin.Net.Wrappers.Outlook
+namespace Welvitor.OfficeAddin.Net.Wrappers
 {
     internal delegate void InspectorWrapperActivatedEventHandler(NetOffice.OutlookApi.Inspector inspector, Guid id);
 

@@ -1,0 +1,6 @@
+namespace weldaVo.iwObjects
+{
+    public class WServerReachableWrapper : ServerConnectionStatus, IWServerReachableWrapper
+    {
+    }
+}

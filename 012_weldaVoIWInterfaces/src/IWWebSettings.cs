@@ -1,0 +1,10 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace weldaVo.IWInterfaces
+{
+    [ComVisible(true)]
+    public interface IWWebSettings
+    {
+    }
+}

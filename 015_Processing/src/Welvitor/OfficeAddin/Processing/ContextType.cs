@@ -1,0 +1,9 @@
+namespace Welvitor.OfficeAddin.Processing
+{
+    public enum ContextType
+    {
+        Body,
+        HeaderFooter,
+        TextBox
+    }
+}

@@ -1,0 +1,10 @@
+namespace Welvitor.OfficeAddin.Processing.Enum
+{
+    public enum NoteType
+    {
+        None,
+        FootNote,
+        EndNoteSection,
+        EndNoteDocument
+    }
+}

@@ -1,0 +1,9 @@
+namespace CaldaTra;
+
+public enum DocumentHistoryAction
+{
+    Update,
+    Undo,
+    Redo,
+    Reset
+}

@@ -1,0 +1,3 @@
+namespace CaldaTra;
+
+public record SquareAnnotation : ClosedShapeAnnotation;

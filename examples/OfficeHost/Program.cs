@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+
+namespace OfficeHost
+{
+    /// <summary>
+    /// OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...]
+    /// Loads the PDF add-in into a stand-in Office application holding FILE (for Outlook: a message file
+    /// or a folder of them), sets the given options through the add-in's automation object, invokes the
+    /// ribbon action and unloads the add-in.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length < 3)
+            {
+                Console.Error.WriteLine("usage: OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...]");
+                return 2;
+            }
+            var host = new Host(args[0], Host.CreateApplication(args[0], Path.GetFullPath(args[1])));
+            host.Start();
+            Console.WriteLine("Ribbon tab: {0}", host.Get("WelvitorTab", "getLabel"));
+            for (int i = 3; i < args.Length; i++)
+            {
+                string[] option = args[i].Split(new[] { '=' }, 2);
+                Console.WriteLine("SetOption {0}: {1}", option[0], host.Utilities.SetOption(option[0], option.Length > 1 ? option[1] : string.Empty));
+            }
+            Console.WriteLine("Invoking {0}", args[2]);
+            host.Invoke(args[2]);
+            host.Stop();
+            foreach (string pdf in Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(args[1])), "*.pdf"))
+                Console.WriteLine("PDF: {0}", pdf);
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,370 @@
+// Stand-in for TallComponents PDFKit.NET: embedded files, XFA information and events, form data
+// export, actions, signing handlers, barcodes and licensing.
+using PdfSharp.Pdf;
+using TallComponents.PDF.Forms.Fields;
+
+namespace TallComponents
+{
+    public class ApplicationException : System.ApplicationException
+    {
+        public ApplicationException(string message) : base(message) { }
+    }
+}
+
+namespace TallComponents.Licensing
+{
+    /// <summary>
+    /// Licence keys by product name. The stand-in knows no valid key, so nothing registered here
+    /// unlocks anything.
+    /// </summary>
+    public static class LicenseCollection
+    {
+        private static readonly Dictionary<string, string> Keys = new();
+        public static void Add(string product, string key) => Keys[product] = key;
+    }
+
+    public static class LicenseManager
+    {
+        private static readonly HashSet<string> Keys = new();
+        public static void RegisterKey(string key) { if (!string.IsNullOrEmpty(key)) Keys.Add(key); }
+        public static bool IsRegistered => false;
+    }
+}
+
+namespace TallComponents.PDF
+{
+    public class Bitmap
+    {
+        public enum FileFormat { Png, Jpeg, Tiff }
+        public Bitmap(byte[] data) { Data = data; }
+        public Bitmap(Stream stream) { var ms = new MemoryStream(); stream.CopyTo(ms); Data = ms.ToArray(); }
+        public byte[] Data { get; }
+        public void Save(Stream stream, FileFormat format, int quality) => stream.Write(Data, 0, Data.Length);
+    }
+
+    public class EmbeddedFile
+    {
+        private byte[] _data;
+        public EmbeddedFile(Stream stream, string fileName) : this(stream, fileName, fileName) { }
+
+        public EmbeddedFile(Stream stream, string fileName, string name)
+        {
+            var ms = new MemoryStream();
+            stream.CopyTo(ms);
+            _data = ms.ToArray();
+            FileName = fileName;
+            Name = name ?? fileName;
+        }
+        public string FileName { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string MimeType { get; set; }
+        public DateTime CreationDate { get; set; }
+        public DateTime ModificationDate { get; set; }
+        public int Size => _data.Length;
+        public byte[] Data => _data;
+        public void Write(Stream stream) => stream.Write(_data, 0, _data.Length);
+    }
+
+    public class EmbeddedFileCollection : IEnumerable<EmbeddedFile>
+    {
+        private readonly List<EmbeddedFile> _files = new();
+        public int Count => _files.Count;
+        public EmbeddedFile this[int index] => _files[index];
+        public EmbeddedFile this[string name] => _files.FirstOrDefault(f => f.Name == name);
+        internal event Action Modified;
+        public void Add(EmbeddedFile file) { _files.Add(file); Modified?.Invoke(); }
+        public bool Remove(EmbeddedFile file) { Modified?.Invoke(); return _files.Remove(file); }
+        public void RemoveAt(int index) { _files.RemoveAt(index); Modified?.Invoke(); }
+        public IEnumerator<EmbeddedFile> GetEnumerator() => _files.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
+        internal void Load(PdfDocument pdf)
+        {
+            var names = pdf.Internals.Catalog.Elements.GetDictionary("/Names")?.Elements.GetDictionary("/EmbeddedFiles")?.Elements.GetArray("/Names");
+            if (names == null) return;
+            for (int i = 0; i + 1 < names.Elements.Count; i += 2)
+            {
+                var name = names.Elements.GetString(i);
+                if (Document.Resolve(names.Elements[i + 1]) is not PdfDictionary spec) continue;
+                var ef = spec.Elements.GetDictionary("/EF");
+                var streamDict = ef == null ? null : Document.Resolve(ef.Elements["/F"]) as PdfDictionary;
+                var bytes = streamDict?.Stream?.UnfilteredValue ?? Array.Empty<byte>();
+                _files.Add(new EmbeddedFile(new MemoryStream(bytes), spec.Elements.GetString("/F"), name)
+                {
+                    Description = spec.Elements.GetString("/Desc"),
+                    MimeType = streamDict?.Elements.GetName("/Subtype")?.TrimStart('/')
+                });
+            }
+        }
+
+        internal void Store(PdfDocument pdf)
+        {
+            var catalog = pdf.Internals.Catalog;
+            var namesDict = catalog.Elements.GetDictionary("/Names");
+            if (_files.Count == 0)
+            {
+                namesDict?.Elements.Remove("/EmbeddedFiles");
+                return;
+            }
+            if (namesDict == null)
+            {
+                namesDict = new PdfDictionary(pdf);
+                catalog.Elements["/Names"] = namesDict;
+            }
+            var array = new PdfArray(pdf);
+            foreach (var file in _files.OrderBy(f => f.Name, StringComparer.Ordinal))
+            {
+                var stream = new PdfDictionary(pdf);
+                stream.Elements.SetName("/Type", "/EmbeddedFile");
+                stream.CreateStream(file.Data);
+                pdf.Internals.AddObject(stream);
+                var ef = new PdfDictionary(pdf);
+                ef.Elements["/F"] = stream.Reference;
+                var spec = new PdfDictionary(pdf);
+                spec.Elements.SetName("/Type", "/Filespec");
+                spec.Elements.SetString("/F", file.FileName ?? file.Name);
+                spec.Elements.SetString("/UF", file.FileName ?? file.Name);
+                if (file.Description != null) spec.Elements.SetString("/Desc", file.Description);
+                spec.Elements["/EF"] = ef;
+                array.Elements.Add(new PdfString(file.Name));
+                array.Elements.Add(spec);
+            }
+            var tree = new PdfDictionary(pdf);
+            tree.Elements["/Names"] = array;
+            namesDict.Elements["/EmbeddedFiles"] = tree;
+        }
+    }
+}
+
+namespace TallComponents.PDF
+{
+    public class XfaAction { }
+
+    public class XfaActionCollection : List<XfaAction>
+    {
+        public void Execute(object args) { }
+    }
+
+    public class XfaActionArgs
+    {
+        public string PrevText { get; set; }
+        public int SelStart { get; set; }
+        public int SelEnd { get; set; }
+        public string Change { get; set; }
+        public string FullText { get; set; }
+        public string NewText { get; set; }
+    }
+
+}
+
+namespace TallComponents.PDF.Actions
+{
+    public abstract class Action { }
+    public class JavaScriptAction : Action
+    {
+        public string JavaScript { get; set; }
+    }
+    public class ActionCollection : List<Action> { }
+    public class UriAction : Action
+    {
+        public UriAction(string uri) { Uri = uri; }
+        public string Uri { get; set; }
+    }
+    public class LaunchAction : Action
+    {
+        public string Path { get; set; }
+    }
+    public class GoToAction : Action
+    {
+        public TallComponents.PDF.Navigation.Destination Destination { get; set; }
+    }
+}
+
+namespace TallComponents.PDF.Navigation
+{
+    public abstract class Destination { }
+    public class InternalDestination : Destination
+    {
+        public Page Page { get; set; }
+    }
+}
+
+namespace TallComponents.PDF.DynamicXfa
+{
+    public class XfaInfo
+    {
+        public XfaActionCollection PrePrintActions { get; } = new();
+        public XfaActionCollection PostPrintActions { get; } = new();
+        public XfaActionCollection PreSaveActions { get; } = new();
+        public XfaActionCollection PostSaveActions { get; } = new();
+        public string Xdp { get; set; }
+        internal Document Document { get; set; }
+
+        /// <summary>
+        /// The widgets of a page in the order they are drawn; XFA layout objects are not rebuilt.
+        /// </summary>
+        public IEnumerable<XfaPageObject> GetPageObjectsInZOrder(int pageIndex)
+            => Document.Pages[pageIndex].Widgets.Select(w => new XfaPageObject { Widget = w });
+    }
+
+    public class XfaFontSubstitutionEventArgs : EventArgs
+    {
+        public string FontName { get; set; }
+        public bool Bold { get; set; }
+        public bool Italic { get; set; }
+        public string Text { get; set; }
+        public string FontPath { get; set; }
+    }
+
+    public class XfaDocumentChangedEventArgs : EventArgs
+    {
+        public Dictionary<string, object> ChangedWidgets { get; } = new();
+    }
+
+    public class XfaFieldValueChangedEventArgs : EventArgs
+    {
+        public Field Field { get; set; }
+    }
+
+    public enum XfaSubmitFormat { FormData_XML, FormData_PDF, FormData_URLEncoded, XFD, XDP, Html }
+    public enum XfaTextEncoding { Utf8, Utf16 }
+
+    public class XfaSubmitEventArgs : EventArgs
+    {
+        public string Target { get; set; }
+        public XfaSubmitFormat Format { get; set; }
+        public XfaTextEncoding TextEncoding { get; set; }
+        public string XdpContent { get; set; }
+    }
+
+    public class XfaWriteOptions
+    {
+        public TallComponents.PDF.XfaDocumentMode DocumentMode { get; set; }
+    }
+
+    public class XfaPageObject
+    {
+        public TallComponents.PDF.Shapes.Shape Shape { get; set; }
+        public TallComponents.PDF.Annotations.Widgets.Widget Widget { get; set; }
+    }
+
+    public delegate void XfaEventHandler<T>(Document sender, T e);
+
+    public class XfaOpenOptions
+    {
+        public string FontFolder { get; set; }
+        public bool SimulateUserEvents { get; set; }
+        public event XfaEventHandler<XfaFontSubstitutionEventArgs> ResolveFontSubstitution;
+        public event XfaEventHandler<XfaDocumentChangedEventArgs> DocumentChanged;
+        public event XfaEventHandler<XfaFieldValueChangedEventArgs> FieldValueChanged;
+    }
+}
+
+namespace TallComponents.PDF.Forms.Data
+{
+    public enum SubmitFormat { Fdf, Xfa, Xfdf, Xhtml, Xml, Html }
+
+    public class FormData
+    {
+        public SubmitFormat Format { get; set; }
+        public Dictionary<string, string> Values { get; } = new();
+        public IEnumerable<string> FullNames => Values.Keys;
+        public string this[string fullName] => Values.TryGetValue(fullName, out var v) ? v : null;
+
+        internal static FormData FromFields(FieldCollection fields, SubmitFormat format, bool exportEmpty)
+        {
+            var data = new FormData { Format = format };
+            foreach (var field in fields.OfType<ValueField>())
+                if (exportEmpty || !string.IsNullOrEmpty(field.Value))
+                    data.Values[field.FullName] = field.Value ?? "";
+            return data;
+        }
+
+        public void Write(Stream stream)
+        {
+            string text = Format switch
+            {
+                SubmitFormat.Html => string.Join("&", Values.Select(v => Uri.EscapeDataString(v.Key) + "=" + Uri.EscapeDataString(v.Value))),
+                _ => new System.Xml.Linq.XElement("fields", Values.Select(v => new System.Xml.Linq.XElement("field", new System.Xml.Linq.XAttribute("name", v.Key), v.Value))).ToString()
+            };
+            var bytes = System.Text.Encoding.UTF8.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+    }
+}
+
+namespace TallComponents.PDF.DigitalSignatures
+{
+    public abstract class SignatureHandler
+    {
+        public abstract string Filter { get; }
+        public abstract string SubFilter { get; }
+        public abstract string Name { get; }
+        public abstract string DistinguishedName { get; }
+        public abstract byte[][] Certificates { get; }
+        public abstract DateTime SignDate { get; }
+        public abstract int MaxDigestLength { get; }
+        public abstract bool CanSign { get; }
+        public abstract bool CanVerify { get; }
+        public abstract byte[] Sign(byte[] bytesToSign);
+        public abstract bool Verify(byte[] bytesToVerify, byte[] digest, byte[][] certificates);
+    }
+}
+
+namespace TallComponents.PDF.Forms.Fields.Barcodes.Properties
+{
+    public enum UpsMode { None, Mode2, Mode3, Mode4, Mode5, Mode6,
+    StandardSymbol,
+    SecureSymbol,
+    UsCarrier,
+    InternationalCarrier,
+ }
+    public enum DataPreprocessing { Unspecified, None, Tilde,
+    FlateCompress,
+ }
+    public enum Checksum { Unspecified, None, Auto, Mod10, Mod43,
+    OneMod10,
+    OneMod10OneMod11,
+    TwoMod10,
+ }
+    public enum CharEncoding { Unspecified, UTF8, Latin1,
+    None,
+    FontSpecific,
+    BigFive,
+    GBK,
+    ShiftJIS,
+    UTF16,
+    GB18030,
+    GB2312,
+    ISO88591,
+    ISO88592,
+    ISO88597,
+    KSC5601,
+    UCS2,
+
+ }
+    public enum TextLocation { None, Above, AboveEmbedded, Below, BelowEmbedded }
+
+    public class BarcodeProperties
+    {
+        public TextLocation? TextLocation { get; set; }
+        public string Type { get; set; }
+        public CharEncoding CharEncoding { get; set; }
+        public Checksum Checksum { get; set; }
+        public int DataColumnCount { get; set; }
+        public int DataLength { get; set; }
+        public DataPreprocessing DataPreprocessing { get; set; }
+        public int DataRowCount { get; set; }
+        public string EndChar { get; set; }
+        public string ErrorCorrectionLeven { get; set; }
+        public double ModuleHeight { get; set; }
+        public double ModuleWidth { get; set; }
+        public bool PrintCheckDigit { get; set; }
+        public string RowColumnRatio { get; set; }
+        public string StartChar { get; set; }
+        public bool Truncate { get; set; }
+        public UpsMode UpsMode { get; set; }
+        public string WideNarrowRatio { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the PDF engine the add-in drives (native, not in the tree).
+public interface IOutlookConverterSettings : IConverterSettings
+{
+    void SetLinks(bool convertLinks);
+    void SetBookmarks(bool bookmarks);
+}

@@ -1,0 +1,102 @@
+using Microsoft.AspNetCore.SignalR.Client;
+using Newtonsoft.Json.Linq;
+using System.Text;
+using Xunit;
+
+namespace CaldaTra.Server.Tests;
+
+[Collection(ServerCollection.Name)]
+public class AnnotationTests(ServerFixture server)
+{
+    private static object Square(string uid = null) => new
+    {
+        annotationType = "SquareAnnotation",
+        uid,
+        position = new { x = 100, y = 100 },
+        dimensions = new { width = 50, height = 30 },
+        borderColor = "#FF0000",
+        borderWidth = 1,
+        interiorColor = "#FFFFFF",
+        contents = "Look here",
+        author = "Ann",
+        opacity = 1,
+        print = true,
+    };
+
+    private static async Task<(TestClient Client, JToken Added)> OpenWithSquareAsync(ServerFixture server, params string[] more)
+    {
+        var client = await TestClient.ConnectAsync(server, ["ReceiveInfo", "ReceivePagesRequested", "ReceiveUpdated", .. more]);
+        await client.OpenAsync(TestPdf.Form("Annotations", ("name", "Ann")));
+        await client.Connection.InvokeAsync("SendGetPages", new { firstPage = 0, numPages = 1 });
+        await client.NextAsync("ReceivePagesRequested");
+        await client.Connection.InvokeAsync("AddMarkup", new { pageIndex = 0, markup = Square() });
+        var added = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["added"].Single();
+        return (client, added);
+    }
+
+    [Fact]
+    public async Task MarkupIsAddedUpdatedAndDeleted()
+    {
+        var (client, added) = await OpenWithSquareAsync(server);
+        await using var _ = client;
+        Assert.Equal("SquareAnnotation", (string)added["annotationType"]);
+        Assert.Equal("Look here", (string)added["contents"]);
+
+        var changed = (JObject)added.DeepClone();
+        changed["contents"] = "Changed";
+        await client.Connection.InvokeAsync("UpdateAnnotation", new { pageIndex = 0, annotation = changed });
+        var updated = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["updated"].Single();
+        Assert.Equal("Changed", (string)updated["contents"]);
+
+        await client.Connection.InvokeAsync("DeleteAnnotation", new { pageIndex = 0, uid = (string)added["uid"] });
+        var removed = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["removed"].Single();
+        Assert.Equal((string)added["uid"], (string)removed["uid"]);
+    }
+
+    [Fact]
+    public async Task FlattenTakesTheAnnotationOffThePage()
+    {
+        var (client, added) = await OpenWithSquareAsync(server);
+        await using var _ = client;
+        await client.Connection.InvokeAsync("FlattenAnnotation", new { flattenAll = false, pageIndex = 0, uid = (string)added["uid"] });
+        var removed = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["removed"].Single();
+        Assert.Equal((string)added["uid"], (string)removed["uid"]);
+    }
+
+    [Fact]
+    public async Task FileAttachmentAnnotationOpensAsLaunchFile()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceivePagesRequested", "ReceiveUpdated", "ReceiveLaunchFile");
+        await client.OpenAsync(TestPdf.Form("Attached", ("name", "Ann")));
+        await client.Connection.InvokeAsync("SendGetPages", new { firstPage = 0, numPages = 1 });
+        await client.NextAsync("ReceivePagesRequested");
+        var markup = new
+        {
+            annotationType = "FileAttachmentAnnotation",
+            position = new { x = 20, y = 20 },
+            dimensions = new { width = 16, height = 16 },
+            fileName = "data.txt",
+            fileData = "data:text/plain;base64," + Convert.ToBase64String("payload"u8.ToArray()),
+            icon = "PushPin",
+            opacity = 1,
+        };
+        await client.Connection.InvokeAsync("AddMarkup", new { pageIndex = 0, markup });
+        var added = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["added"].Single();
+
+        await client.Connection.InvokeAsync("OpenFileAttachmentAnnotation", new { pageIndex = 0, uid = (string)added["uid"], launchType = "Open", serialize = true });
+        var launched = await client.NextAsync("ReceiveLaunchFile");
+        Assert.Equal("data.txt", (string)launched["filename"]);
+        Assert.Equal("payload", Encoding.UTF8.GetString(Convert.FromBase64String((string)launched["base64Data"])));
+    }
+
+    [Fact]
+    public async Task MarkupAppearanceIsRenderedFromTheSourcePdf()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveRenderedMarkupAppearance");
+        var source = new { isBinary = true, data = TestPdf.DataUrl(TestPdf.Form("Stamp", ("stamp", "Approved"))), pageIndex = 0, id = "stamp-1" };
+        await client.Connection.InvokeAsync("RenderMarkupAppearance", new { appearanceSource = source });
+        var page = (await client.NextAsync("ReceiveRenderedMarkupAppearance"))["pages"].Single();
+        Assert.Equal(612, (int)page["width"]);
+        Assert.Equal("Approved", (string)page["widgets"]["added"].Single()["value"]);
+    }
+}

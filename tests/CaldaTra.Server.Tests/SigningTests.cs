@@ -1,0 +1,50 @@
+using System.Security.Cryptography;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.SignalR.Client;
+using Xunit;
+
+namespace CaldaTra.Server.Tests;
+
+[Collection(ServerCollection.Name)]
+public class SigningTests(ServerFixture server)
+{
+    private static string Pfx(string password)
+    {
+        using var key = RSA.Create(2048);
+        var request = new CertificateRequest("CN=Test Signer", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        using var certificate = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(30));
+        return Convert.ToBase64String(certificate.Export(X509ContentType.Pkcs12, password));
+    }
+
+    [Fact]
+    public async Task SignProducesAVerifiableSignature()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ActionCompleted", "ReceiveFetched");
+        await client.OpenAsync(TestPdf.Form("Sign", ("name", "Ann"), ("signature", null)));
+        await client.Connection.InvokeAsync("SendSign", new { name = "signature", certType = "pfx", pfx = Pfx("secret"), password = "secret", reason = "Approved" });
+        var completed = await client.NextAsync("ActionCompleted");
+        Assert.Equal("Sign", (string)completed["action"]);
+        Assert.True((bool)completed["succeeded"]);
+
+        await client.Connection.InvokeAsync("SendSave");
+        var pdf = Convert.FromBase64String(((string)(await client.NextAsync("ReceiveFetched"))["data"]).Replace("data:application/pdf;base64,", ""));
+        var text = Encoding.Latin1.GetString(pdf);
+        var range = Regex.Match(text, @"/ByteRange\s*\[0 (\d+) (\d+) (\d+)\s*\]");
+        Assert.True(range.Success);
+        int start = int.Parse(range.Groups[1].Value), resume = int.Parse(range.Groups[2].Value), rest = int.Parse(range.Groups[3].Value);
+        var signed = pdf.Take(start).Concat(pdf.Skip(resume).Take(rest)).ToArray();
+        var cms = new SignedCms(new ContentInfo(signed), detached: true);
+        cms.Decode(Trim(Convert.FromHexString(text.Substring(start + 1, resume - start - 2))));
+        cms.CheckSignature(verifySignatureOnly: true);
+        Assert.Equal("CN=Test Signer", cms.SignerInfos[0].Certificate!.Subject);
+    }
+
+    private static byte[] Trim(byte[] contents)
+    {
+        System.Formats.Asn1.AsnDecoder.ReadEncodedValue(contents, System.Formats.Asn1.AsnEncodingRules.BER, out _, out _, out var length);
+        return contents[..length];
+    }
+}

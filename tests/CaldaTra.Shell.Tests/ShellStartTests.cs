@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CaldaTra.Shell.Tests
+{
+    /// <summary>
+    /// One shell for the class, started as Program.Main does on a window thread, since the pipe name is fixed.
+    /// </summary>
+    public class ShellFixture : IDisposable
+    {
+        public string Dir { get; } = Path.Combine(Path.GetTempPath(), "caldatra-start-" + Guid.NewGuid().ToString("N"));
+        public string Pdf => Path.Combine(Dir, "form.pdf");
+        public const string PdfText = "%PDF-1.4 start";
+        public TestBrowser Browser { get; } = new TestBrowser();
+        public MainForm Form { get; private set; }
+        private readonly Thread uiThread;
+
+        public ShellFixture()
+        {
+            Directory.CreateDirectory(Dir);
+            File.WriteAllText(Pdf, PdfText);
+            var started = new ManualResetEventSlim();
+            uiThread = new Thread(() =>
+            {
+                Form = new MainForm(new Panel());
+                Program.Start(new[] { Pdf }, Form, Browser);
+                started.Set();
+                Application.Run(Form);
+            });
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+            started.Wait();
+            // The page has loaded: the front end says it is ready.
+            OnWindowThread(() => Browser.Receive(Constants.Ready));
+        }
+
+        public void OnWindowThread(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        public void Dispose()
+        {
+            // The front end answers the close question with nothing to save.
+            OnWindowThread(() => Browser.Receive(Constants.SaveOnExit));
+            uiThread.Join(10000);
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    public class ShellStartTests : IClassFixture<ShellFixture>
+    {
+        private readonly ShellFixture shell;
+
+        public ShellStartTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(50);
+        }
+
+        [Fact]
+        public void Start_WindowOpens_AndTheReadyFrontEndGetsThePdf()
+        {
+            Assert.True(shell.Form.Visible);
+            var open = shell.Browser.Sent[0];
+            Assert.Equal(Constants.Open, open.GetProperty("response").GetString());
+            Assert.Equal("form.pdf", open.GetProperty("name").GetString());
+            Assert.Equal(Constants.PdfDataPrefix + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(ShellFixture.PdfText)), open.GetProperty("data").GetString());
+        }
+
+        [Fact]
+        public void Pipe_OpensAPdf_AndRefusesEmptyMissingAndOtherFiles()
+        {
+            string text = Path.Combine(shell.Dir, "notes.txt");
+            File.WriteAllText(text, "not a pdf");
+            string piped = Path.Combine(shell.Dir, "piped.pdf");
+            File.WriteAllText(piped, "%PDF-1.4 piped");
+
+            foreach (string path in new[] { "", Path.Combine(shell.Dir, "missing.pdf"), text, piped })
+            {
+                using (var client = new NamedPipeClientStream(".", "caldatra-pipe", PipeDirection.InOut))
+                {
+                    client.Connect(5000);
+                    var writer = new StreamWriter(client);
+                    writer.WriteLine(path);
+                    writer.Flush();
+                    // The shell closes its end (an end or a reset here) once it has taken the line.
+                    try { client.ReadByte(); } catch (IOException) { }
+                }
+                // Gives the shell time to listen anew, so that no client reaches the pipe it is closing.
+                Thread.Sleep(300);
+            }
+            WaitFor(() => shell.Browser.SentOf(Constants.Open).Exists(m => m.GetProperty("name").GetString() == "piped.pdf"));
+
+            var names = shell.Browser.SentOf(Constants.Open).ConvertAll(m => m.GetProperty("name").GetString());
+            Assert.Contains("piped.pdf", names);
+            Assert.DoesNotContain("", names);
+            Assert.DoesNotContain("missing.pdf", names);
+            Assert.DoesNotContain("notes.txt", names);
+        }
+    }
+}

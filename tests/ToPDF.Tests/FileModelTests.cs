@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using PdfSharp.Pdf.IO;
+using ToPDF.Enums;
+using ToPDF.Models;
+using Xunit;
+
+namespace ToPDF.Tests
+{
+    public class FileModelTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "topdf-" + Guid.NewGuid().ToString("N"));
+
+        public FileModelTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private string Image(string name, ImageFormat format)
+        {
+            var path = Path.Combine(dir, name);
+            using (var bmp = new Bitmap(40, 30))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.SteelBlue);
+                bmp.Save(path, format);
+            }
+            return path;
+        }
+
+        private string Text(string name, string text)
+        {
+            var path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        private static int PageCount(string pdf)
+        {
+            using (var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import)) return doc.PageCount;
+        }
+
+        [Theory]
+        [InlineData("picture.png")]
+        [InlineData("picture.jpg")]
+        [InlineData("picture.bmp")]
+        public void ImageBecomesPdfBesideIt(string name)
+        {
+            var format = name.EndsWith(".png") ? ImageFormat.Png : name.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Bmp;
+            var model = new FileModel(Image(name, format));
+            using (var app = new AppManager()) model.ToPdf(app);
+
+            Assert.Equal(StatusTypes.Complete, model.Status);
+            Assert.Equal(Path.Combine(dir, "picture.pdf"), Path.GetFullPath(model.FileNamePdf));
+            Assert.Equal(1, PageCount(model.FileNamePdf));
+        }
+
+        [Theory]
+        [InlineData("letter.txt", ApplicationTypes.Word)]
+        [InlineData("table.csv", ApplicationTypes.Excel)]
+        [InlineData("mail.msg", ApplicationTypes.Outlook)]
+        public void OfficeFileBecomesPdfThroughItsProgram(string name, ApplicationTypes type)
+        {
+            var model = new FileModel(Text(name, "Quarterly figures\r\nline two"));
+            Assert.Equal(type, model.AppType);
+            using (var app = new AppManager()) model.ToPdf(app);
+
+            Assert.Equal(StatusTypes.Complete, model.Status);
+            Assert.True(PageCount(Path.Combine(dir, Path.GetFileNameWithoutExtension(name) + ".pdf")) >= 1);
+            // The mail's temporary web page is removed again.
+            Assert.False(File.Exists(Path.Combine(dir, "mail.html")));
+        }
+
+        [Fact]
+        public void TypeWithNoExporterIsMarkedError()
+        {
+            var model = new FileModel(Text("animation.gif", "GIF89a"));
+            using (var app = new AppManager()) model.ToPdf(app);
+
+            Assert.Equal(StatusTypes.Error, model.Status);
+            Assert.False(File.Exists(Path.Combine(dir, "animation.pdf")));
+        }
+
+        [Fact]
+        public void OutputIsNamedAndPlacedAndSourceIsMoved()
+        {
+            var source = Image("scan.png", ImageFormat.Png);
+            var model = new FileModel(source);
+            var input = new ArgInputModel { Folder = InputFolderEnum.SpecifiedFolder, FolderName = Path.Combine(dir, "done"), PreFix = "ok_" };
+            var output = new ArgOutputModel { Folder = OutputFolderEnum.SpecifiedFolder, FolderName = Path.Combine(dir, "pdf"), PreFix = "pre_", PostFix = "_post" };
+            using (var app = new AppManager()) model.ToPdf(app, input, output);
+
+            Assert.Equal(StatusTypes.Complete, model.Status);
+            Assert.True(File.Exists(Path.Combine(dir, "pdf", "pre_scan_post.pdf")));
+            Assert.False(File.Exists(source));
+            Assert.True(File.Exists(Path.Combine(dir, "done", "ok_scan.png")));
+            Assert.Equal(Path.Combine(dir, "done", "ok_scan.png"), Path.GetFullPath(model.FileName));
+        }
+
+        [Fact]
+        public void SourceIsRenamedInPlaceOrRecycled()
+        {
+            var renamed = new FileModel(Image("a.png", ImageFormat.Png));
+            var recycled = new FileModel(Image("b.png", ImageFormat.Png));
+            using (var app = new AppManager())
+            {
+                renamed.ToPdf(app, new ArgInputModel { PostFix = "_done" }, new ArgOutputModel());
+                recycled.ToPdf(app, new ArgInputModel { Folder = InputFolderEnum.TrashFolder }, new ArgOutputModel());
+            }
+
+            Assert.True(File.Exists(Path.Combine(dir, "a_done.png")));
+            Assert.False(File.Exists(Path.Combine(dir, "a.png")));
+            Assert.Equal(StatusTypes.Complete, recycled.Status);
+            Assert.False(File.Exists(Path.Combine(dir, "b.png")));
+            Assert.True(File.Exists(Path.Combine(dir, "b.pdf")));
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.IO;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace Welvitor.OfficeAddin.Net.Tests
+{
+    public class ExcelAndPowerPointTests
+    {
+        [Fact]
+        public void ExcelCreatesAPdfOfTheWholeWorkbookWhenIncludeSaysWorkbook()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("excel", office.Write("budget.csv", "=== Sales ===\nRegion,Amount\nNorth,10\n=== Costs ===\nItem,Amount\nRent,5\n"));
+                host.Invoke("Excel_Settings_Include_ComboBox", index: 1);
+
+                host.Invoke("Button_CreatePDF");
+
+                using (var document = PdfReader.Open(Path.Combine(office.Folder, "budget.pdf"), PdfDocumentOpenMode.Import))
+                    Assert.Equal(2, document.PageCount);
+            }
+        }
+
+        [Fact]
+        public void PowerPointLayoutReachesThePdf()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                string slides = string.Join("\n\n", new[] { "One", "Two", "Three", "Four", "Five", "Six" });
+                var host = office.Start("powerpoint", office.Write("talk.pptx", slides));
+                host.Invoke("PowerPoint_Settings_Layout_ComboBox", index: 2);
+
+                host.Invoke("Button_CreatePDF");
+
+                using (var document = PdfReader.Open(Path.Combine(office.Folder, "talk.pdf"), PdfDocumentOpenMode.Import))
+                    Assert.Equal(1, document.PageCount);
+            }
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using weldaVo.IWInterfaces;
+using weldaVo.iwObjects;
+using weldaVo.Utilities;
+using Xunit;
+
+namespace weldaVo.iwObjects.Tests
+{
+    [Collection("process state")]
+    public class AdministrativeDownloadTests : IDisposable
+    {
+        private readonly ServerFixture _server;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "iwobjects-admin-" + Guid.NewGuid().ToString("N"));
+        private readonly Func<Environment.SpecialFolder, string> _getFolderPath = IWorkEnvironment.GetFolderPath;
+
+        public AdministrativeDownloadTests(ServerFixture server)
+        {
+            _server = server;
+            IWorkEnvironment.GetFolderPath = folder => Path.Combine(_folder, folder.ToString());
+            SysWorkFolder.Reset();
+        }
+
+        public void Dispose()
+        {
+            IWorkEnvironment.GetFolderPath = _getFolderPath;
+            SysWorkFolder.Reset();
+            if (Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+        }
+
+        [Fact]
+        public void EmailTemplates_AreFetchedFromTheFilesTheServerLists()
+        {
+            var client = _server.Client("JSMITH", "secret");
+            var agency = WRestAgency.CreateInstance(client);
+            string file = Path.Combine(_folder, "reply.oft");
+            Directory.CreateDirectory(_folder);
+            File.WriteAllText(file, "template body");
+            var doc = agency.DocumentAgent.CreateNewDocument(WObject.FromID("ACTIVE!502"),
+                new WDocument { Class = "DOC", Type = "WORD", Description = "Reply template", DocExtension = "oft" }, file, null, false);
+            string url = $"{_server.RestEndpoint}/libraries/ACTIVE/documents/{doc.ID}/download";
+            agency.SettingAgent.SetUserAppSetting("work", "JSMITH",
+                new WAppSetting { ID = "email.template", Type = "json", Value = "[{\"name\":\"reply.oft\",\"url\":\"" + url + "\"}]" });
+
+            var download = (WAdministrativeDownload)WEmailTemplateDownload.GetInstance(client, "srv", true);
+            download.DownloadAsync(0, new WAdministrativeDownloadCookie()).Wait();
+
+            Assert.Equal("template body", File.ReadAllText(Path.Combine(SysWorkFolder.Root, "Templates\\srv", "reply.oft")));
+        }
+    }
+}

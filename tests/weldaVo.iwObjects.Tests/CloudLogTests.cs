@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using weldaVo.iwObjects;
+using weldaVo.Utilities;
+using Xunit;
+
+namespace weldaVo.iwObjects.Tests
+{
+    [Collection("process state")]
+    public class CloudLogTests : IDisposable
+    {
+        private const string ClientKey = @"Software\weldaVo\Work\10.0\Client\";
+        private readonly string _outbox = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "cloudlog.jsonl");
+
+        public CloudLogTests()
+        {
+            CloudLog.FilePath = _outbox;
+        }
+
+        public void Dispose()
+        {
+            RegistryHandler.DeleteStringValue(ClientKey, "EnableCloudLogFiltering");
+            if (File.Exists(_outbox))
+            {
+                Directory.Delete(Path.GetDirectoryName(_outbox), true);
+            }
+        }
+
+        private JObject[] Entries() => File.ReadAllLines(_outbox).Select(JObject.Parse).ToArray();
+
+        [Fact]
+        public void InfoErrorAndMetricsLandInTheCloudLog()
+        {
+            RegistryHandler.SetDWORDValue(ClientKey, "EnableCloudLogFiltering", 0);
+
+            WProdCloudLog.Info(null, "signed in", false);
+            WProdCloudLog.Error(null, "upload failed", new InvalidOperationException("disk full"));
+            WProdCloudLog.TrackPerformance(PerformanceMetric.FileOpenTime, 12.5);
+
+            var entries = Entries();
+            Assert.Equal(new[] { "Info", "Error", "Metric" }, entries.Select(e => (string)e["level"]));
+            Assert.Equal("signed in", (string)entries[0]["message"]);
+            Assert.Contains("disk full", (string)entries[1]["exception"]);
+            Assert.Equal("webFileOpenTime", (string)entries[2]["eventName"]);
+            Assert.Equal(12.5, (double)entries[2]["measurements"]["webFileOpenTime"]);
+            Assert.NotNull(entries[2]["properties"]["Architecture"]);
+        }
+
+        [Fact]
+        public void LocalServersLogOnlyLocallyByDefault()
+        {
+            WProdCloudLog.Info("https://127.0.0.1:8443", "local only", true);
+            WProdCloudLog.TrackPerformance(PerformanceMetric.FileOpenTime, 1);
+
+            Assert.False(File.Exists(_outbox));
+        }
+    }
+}
