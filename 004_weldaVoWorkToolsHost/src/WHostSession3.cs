@@ -298,6 +298,11 @@ namespace weldaVo.Work.Tools.Host
         {
             throw new NotImplementedException();
         }
+
+        public bool IsAnalyticsEnabled()
+        {
+            return _innerServer.IsAnalyticsEnabled();
+        }
         #endregion
 
         private IWCaptionInfos GetCaptionInfos()

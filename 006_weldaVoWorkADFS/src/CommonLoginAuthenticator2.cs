@@ -20,7 +20,7 @@ namespace weldaVo.Work.ADFS
 	[Guid("60D7703B-F996-4C75-81BD-6FC8AFF60026")]
 	[ProgId("welriLor.CommonLoginAuthenticator2")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public sealed class CommonLoginAuthenticator2 : CommonLoginAuthBase, ICommonLoginAuthenticator2
+	public sealed partial class CommonLoginAuthenticator2 : CommonLoginAuthBase, ICommonLoginAuthenticator2
     {
 		// unique IDs issued to the integrations for each supported host process
 		private static Dictionary<string, (string, bool)> _processMap = new Dictionary<string, (string, bool)>
@@ -350,6 +350,7 @@ namespace weldaVo.Work.ADFS
 			DateTime expireTime;
 			bool HasRefreshTokenExpired;
 			accessToken = agent.GetAppToken(ClientProcName, out expireTime, out HasRefreshTokenExpired);
+			TokenExpiry = expireTime;
 			if (HasRefreshTokenExpired)
 			{
 				Logger.LogMessage($"Current refresh token revoked");
@@ -359,6 +360,7 @@ namespace weldaVo.Work.ADFS
 				{
 					LoginType = agent.LoginType;
 					accessToken = agent.GetAppToken(ClientProcName, out expireTime, out HasRefreshTokenExpired);
+					TokenExpiry = expireTime;
 					if (string.IsNullOrEmpty(accessToken))
 					{
 						LastErrorCode = agent.LastErrorCode;
@@ -413,6 +415,7 @@ namespace weldaVo.Work.ADFS
 				LoginAgent = agent;
 			}
 			agent.SilentLogin = _silentLogin;
+			agent.TimeOut = TimeOut;
 			(agent as IWRegisteredAgent)?.UpdateRegisteredIDs(RegisteredClientID, RegisteredExtensionID);
 
 			return agent;

@@ -81,7 +81,12 @@ namespace weldaVo.Work.ADFS
       Trusted = Network | Kerberos | Saml,
       Auto = Virtual | Network | Kerberos | Saml,
       Explicit = Virtual | Network,
-      Auto2 = Auto | Saml | OAuth2
+      Auto2 = Auto | Saml | OAuth2,
+      /// <summary>
+      /// The login type the tools host asks for: every method the server and the caller allow,
+      /// as Auto2.
+      /// </summary>
+      EWSO = Auto2
 
    }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using weldaVo.IWInterfaces;
 
 namespace weldaVo.iwObjects
 {
@@ -25,6 +26,42 @@ namespace weldaVo.iwObjects
         public IWLink(string serverName)
         {
             _parts.Add("dms=" + serverName);
+        }
+
+        private IWLink(IEnumerable<string> parts)
+        {
+            _parts.AddRange(parts);
+        }
+
+        /// <summary>
+        /// The link in the text ("iwl:..." or "!iwl:..."); null when the text holds none.
+        /// </summary>
+        public static IWLink FromIWL(string iwl)
+        {
+            int start = iwl?.IndexOf("iwl:", StringComparison.OrdinalIgnoreCase) ?? -1;
+            if (start < 0 || iwl.Length == start + 4)
+            {
+                return null;
+            }
+
+            return new IWLink(iwl.Substring(start + 4).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        /// <summary>
+        /// The link to a document version: dms=server&amp;lib=database&amp;num=number&amp;ver=version.
+        /// </summary>
+        public static IWLink FromDocument(IWDocument doc)
+        {
+            if (doc == null || string.IsNullOrEmpty(doc.Database) || doc.DocNum <= 0)
+            {
+                return null;
+            }
+
+            var link = new IWLink(doc.Server?.Display_name ?? doc.ServerName);
+            link._parts.Add("lib=" + doc.Database);
+            link._parts.Add("num=" + doc.DocNum);
+            link._parts.Add("ver=" + doc.VersionNumber);
+            return link;
         }
 
         public IWLink AppendVerb(string verb)

@@ -1,62 +1,30 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using weldaVo.IWInterfaces;
 
 namespace weldaVo.iwObjects
 {
     /// <summary>
-    /// Look-ups over the server's type mapping. Extensions match without a leading dot and without
-    /// regard to case.
+    /// The type mapping of one server, as the server object hands it out.
     /// </summary>
     public class WAppTypesEx : IWAppTypes
     {
-        private readonly List<WAppType> _types;
+        private readonly WAppTypes _appTypes;
 
         public WAppTypesEx(WAppTypes appTypes, IiClientV2 restService)
         {
-            _types = appTypes?.data?.Where(t => t != null).ToList() ?? new List<WAppType>();
+            _appTypes = appTypes ?? new WAppTypes();
             RestService = restService;
         }
 
         public IiClientV2 RestService { get; }
 
-        public IWAppType ItemByApp_Extension(string ext)
-        {
-            return FindAppTypesByExtension(ext).FirstOrDefault();
-        }
+        public IWAppType ItemByApp_Extension(string ext) => _appTypes.ItemByApp_Extension(ext);
 
-        public IWAppType ItemByApp_ID(string ID)
-        {
-            return _types.FirstOrDefault(t => string.Equals(t.ID, ID, StringComparison.OrdinalIgnoreCase));
-        }
+        public IWAppType ItemByApp_ID(string ID) => _appTypes.ItemByApp_ID(ID);
 
-        public IWAppType[] GetAppTypesByExtensions(string commaSeparated)
-        {
-            return SplitList(commaSeparated).Select(ItemByApp_Extension).Where(t => t != null).Distinct().ToArray();
-        }
+        public IWAppType[] GetAppTypesByExtensions(string commaSeparated) => _appTypes.GetAppTypesByExtensions(commaSeparated);
 
-        public string GetCommaSeparatedTypeIDsByExtensions(string commaSeparated)
-        {
-            return string.Join(",", GetAppTypesByExtensions(commaSeparated).Select(t => t.ID));
-        }
+        public string GetCommaSeparatedTypeIDsByExtensions(string commaSeparated) => _appTypes.GetCommaSeparatedTypeIDsByExtensions(commaSeparated);
 
-        public IWAppType[] FindAppTypesByExtension(string extension)
-        {
-            string ext = Normalize(extension);
-            return string.IsNullOrEmpty(ext)
-                ? new IWAppType[0]
-                : _types.Where(t => string.Equals(Normalize(t.App_Extension), ext, StringComparison.OrdinalIgnoreCase)).ToArray<IWAppType>();
-        }
-
-        private static IEnumerable<string> SplitList(string commaSeparated)
-        {
-            return (commaSeparated ?? string.Empty).Split(',').Select(Normalize).Where(e => !string.IsNullOrEmpty(e));
-        }
-
-        private static string Normalize(string extension)
-        {
-            return extension?.Trim().TrimStart('.');
-        }
+        public IWAppType[] FindAppTypesByExtension(string extension) => _appTypes.FindAppTypesByExtension(extension);
     }
 }

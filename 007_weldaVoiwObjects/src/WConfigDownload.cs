@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -39,36 +40,49 @@ namespace weldaVo.iwObjects
                 return;
             }
 
-            var agency = WRestAgency.CreateInstance(WebAPIService);
+            string staging = !string.IsNullOrEmpty(cookie?.DestinationFolder) ? cookie.DestinationFolder : ConfigRepo.GetDownloadRootFolder();
+            var names = DownloadFiles(WRestAgency.CreateInstance(WebAPIService), staging);
+            if (names == null)
+            {
+                // Nothing is moved and the download time stays, so the next run tries again.
+                return;
+            }
+
+            foreach (var name in names)
+            {
+                string target = ConfigRepo.GetConfigurationPath(name);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(Path.Combine(staging, name), target, true);
+                File.Delete(Path.Combine(staging, name));
+            }
+
+            SetRetrievalDateTime(ConfigRepo.ConfigFieldName, DateTime.Now);
+        }
+
+        /// <summary>
+        /// Downloads the files the server's setting lists into the staging folder and returns their
+        /// names; null when nothing is listed or a file fails.
+        /// </summary>
+        protected virtual IList<string> DownloadFiles(IWRestAgency agency, string staging)
+        {
             var setting = agency.SettingAgent.GetUserAppSetting(SETTINGS_APP_ID, WebAPIService.UserID, ConfigRepo.SettingCategory);
             if (string.IsNullOrEmpty(setting?.Value))
             {
                 Log.Debug("no files listed for " + ConfigRepo.SettingCategory);
-                return;
+                return null;
             }
 
-            string staging = !string.IsNullOrEmpty(cookie?.DestinationFolder) ? cookie.DestinationFolder : ConfigRepo.GetDownloadRootFolder();
             var files = JArray.Parse(setting.Value).Select(f => new { name = (string)f["name"], url = (string)f["url"] }).ToList();
             foreach (var file in files)
             {
-                // A failed file leaves everything staged and the download time unchanged, so the
-                // next run tries again.
                 if (!agency.FileAgent.DownloadFile(file.url, Path.Combine(staging, file.name)))
                 {
                     Log.Warn("download failed: " + file.url);
-                    return;
+                    return null;
                 }
             }
 
-            foreach (var file in files)
-            {
-                string target = ConfigRepo.GetConfigurationPath(file.name);
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(Path.Combine(staging, file.name), target, true);
-                File.Delete(Path.Combine(staging, file.name));
-            }
-
-            SetRetrievalDateTime(ConfigRepo.ConfigFieldName, DateTime.Now);
+            return files.Select(f => f.name).ToList();
         }
 
         protected DateTime GetRetrievalDateTime(string fieldName)

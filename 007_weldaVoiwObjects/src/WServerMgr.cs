@@ -35,25 +35,6 @@ namespace weldaVo.iwObjects
 
         public IWOptions Options { get; set; }
 
-        public void AddUpdateServer(IWWeldaVoServer server)
-        {
-            var known = GetServerByUrl((server as WConnector)?.Url);
-            if (known != null && !ReferenceEquals(known, server))
-            {
-                var list = AllServers.Cast<IWWeldaVoServer>().Select(s => ReferenceEquals(s, known) ? server : s).ToList();
-                AllServers.Clear();
-                list.ForEach(AllServers.Add);
-                if (ReferenceEquals(_preferredServer, known))
-                {
-                    _preferredServer = server;
-                }
-
-                return;
-            }
-
-            AllServers.Add(server);
-        }
-
         public IWWeldaVoServer GetServerByUrl(string url)
         {
             return string.IsNullOrEmpty(url) ? null : AllServers.ItemByID(url);

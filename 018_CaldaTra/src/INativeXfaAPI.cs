@@ -6,10 +6,9 @@ public enum FilePickerType
 {
 	Open,
 	SaveAs,
-	OpenFile,
-	SaveAsFile,
-	Save,
-
+	OpenFile = Open,
+	SaveAsFile = SaveAs,
+	Save = SaveAs,
 }
 
 public enum UpdateEventType

@@ -30,8 +30,12 @@ public class SignatureWidgetCreator : WidgetCreator
             SignatureData = new SignatureData
             {
                 Signed = field?.IsSigned ?? false,
-                SignedName = handler?.Name,
-                SignedDate = handler?.SignDate.ToString("o"),
+                Valid = field?.IsSigned == true && field.Verify(),
+                SignedName = field?.SignerName ?? handler?.Name,
+                SignedDate = field?.SignDate ?? handler?.SignDate.ToString("o"),
+                Reason = field?.Reason,
+                Location = field?.Location,
+                Contact = field?.ContactInfo,
             }
         };
     }

@@ -27,7 +27,7 @@ namespace OfficeHost
             switch (Kind)
             {
                 case "word": Connect = new ConnectWord(); AddIn = new AddInInstance(ConnectWord.ProdId); RibbonId = "Microsoft.Word.Document"; break;
-                case "excel": Connect = new ConnectExcel(); AddIn = new AddInInstance("WelvitorPDFProfessional.MSExcelAddin12"); RibbonId = "Microsoft.Excel.Workbook"; break;
+                case "excel": Connect = new ConnectExcel(); AddIn = new AddInInstance(ConnectExcel.ProdId); RibbonId = "Microsoft.Excel.Workbook"; break;
                 case "powerpoint": Connect = new ConnectPowerPoint(); AddIn = new AddInInstance(ConnectPowerPoint.ProdId); RibbonId = "Microsoft.PowerPoint.Presentation"; break;
                 case "outlook": Connect = new ConnectOutlook(); AddIn = new AddInInstance(ConnectOutlook.ProdId); RibbonId = "Microsoft.Outlook.Explorer"; break;
                 default: throw new ArgumentException("Unknown host: " + kind);

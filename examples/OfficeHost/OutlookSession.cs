@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using NetOffice.OutlookApi;
 using NetOffice.OutlookApi.Enums;
 
@@ -14,7 +15,7 @@ namespace OfficeHost
         {
             var application = new Application();
             var folder = new Folder { Name = "Inbox", DefaultItemType = OlItemType.olMailItem };
-            var files = Directory.Exists(path) ? Directory.GetFiles(path, "*.msg") : new[] { path };
+            var files = Directory.Exists(path) ? Directory.GetFiles(path, "*.msg").OrderBy(f => f).ToArray() : new[] { path };
             foreach (string file in files)
                 folder.Items.Add(application.GetNamespace("MAPI").OpenSharedItem(file));
             var explorer = application.ShowExplorer(folder);

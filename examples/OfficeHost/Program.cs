@@ -30,7 +30,8 @@ namespace OfficeHost
             Console.WriteLine("Invoking {0}", args[2]);
             host.Invoke(args[2]);
             host.Stop();
-            foreach (string pdf in Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(args[1])), "*.pdf"))
+            string folder = Directory.Exists(args[1]) ? args[1] : Path.GetDirectoryName(Path.GetFullPath(args[1]));
+            foreach (string pdf in Directory.GetFiles(folder, "*.pdf"))
                 Console.WriteLine("PDF: {0}", pdf);
             return 0;
         }

@@ -81,6 +81,8 @@ namespace TallComponents.PDF
             foreach (var (fullName, dict, widgetDicts) in WalkFields(Pdf))
             {
                 var field = Field.FromDictionary(dict, fullName, Inherited(dict, "/FT"));
+                if (field is SignatureField signatureField)
+                    signatureField.SourceBytes = _source;
                 foreach (var wd in widgetDicts)
                 {
                     var page = Pages.FirstOrDefault(p => p.OwnsAnnotation(wd)) ?? (Pages.Count > 0 ? Pages[0] : null);
@@ -91,6 +93,7 @@ namespace TallComponents.PDF
                 Fields.Add(field);
             }
             EmbeddedFiles.Load(Pdf);
+            MarkupStore.Read(this, Pdf);
             Fields.Changed += (_, _) => _changed = true;
             EmbeddedFiles.Modified += () => _changed = true;
         }
@@ -154,6 +157,8 @@ namespace TallComponents.PDF
             if (pdf.Internals.Catalog.Elements.GetDictionary("/AcroForm") is PdfDictionary acro)
                 acro.Elements["/NeedAppearances"] = new PdfBoolean(true);
             EmbeddedFiles.Store(pdf);
+            if (_source != null)
+                MarkupStore.Write(pdf, this);
             var signing = _source != null ? PrepareSignatures(pdf) : new List<(SignatureField, string)>();
             var buffer = new MemoryStream();
             pdf.Save(buffer, false);

@@ -294,9 +294,41 @@ namespace TallComponents.PDF.Forms.Fields
     {
         public DigitalSignatures.SignatureHandler SignatureHandler { get; set; }
         public bool IsSigned => Dictionary?.Elements["/V"] != null;
-        public string Reason { get; set; }
-        public string Location { get; set; }
-        public string ContactInfo { get; set; }
+        private PdfDictionary Signature => Document.Resolve(Dictionary?.Elements["/V"]) as PdfDictionary;
+        public string SignerName => Signature?.Elements.GetString("/Name");
+        public string SignDate => Signature?.Elements.GetString("/M");
+        internal byte[] SourceBytes { get; set; }
+
+        /// <summary>
+        /// Checks the signature's CMS over the byte range it names in the loaded bytes.
+        /// </summary>
+        public bool Verify()
+        {
+            var signature = Signature;
+            var range = signature?.Elements.GetArray("/ByteRange");
+            if (range == null || range.Elements.Count != 4 || SourceBytes == null)
+                return false;
+            try
+            {
+                int start = range.Elements.GetInteger(1), resume = range.Elements.GetInteger(2), rest = range.Elements.GetInteger(3);
+                var signed = SourceBytes.Take(start).Concat(SourceBytes.Skip(resume).Take(rest)).ToArray();
+                var contents = Convert.FromHexString(System.Text.Encoding.Latin1.GetString(SourceBytes, start + 1, resume - start - 2));
+                System.Formats.Asn1.AsnDecoder.ReadEncodedValue(contents, System.Formats.Asn1.AsnEncodingRules.BER, out _, out _, out var length);
+                var cms = new System.Security.Cryptography.Pkcs.SignedCms(new System.Security.Cryptography.Pkcs.ContentInfo(signed), detached: true);
+                cms.Decode(contents.AsSpan(0, length));
+                cms.CheckSignature(verifySignatureOnly: true);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        private string _reason, _location, _contactInfo;
+        public string Reason { get => _reason ?? NullIfEmpty(Signature?.Elements.GetString("/Reason")); set => _reason = value; }
+        public string Location { get => _location ?? NullIfEmpty(Signature?.Elements.GetString("/Location")); set => _location = value; }
+        public string ContactInfo { get => _contactInfo ?? NullIfEmpty(Signature?.Elements.GetString("/ContactInfo")); set => _contactInfo = value; }
+        private static string NullIfEmpty(string text) => string.IsNullOrEmpty(text) ? null : text;
         public TallComponents.PDF.Shapes.ShapeCollection Appearance { get; set; }
     }
     public class ImageField : Field

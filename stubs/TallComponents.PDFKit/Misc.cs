@@ -265,12 +265,20 @@ namespace TallComponents.PDF.Forms.Data
 {
     public enum SubmitFormat { Fdf, Xfa, Xfdf, Xhtml, Xml, Html }
 
+    /// <summary>
+    /// Field values exported in one of the submit formats.
+    /// </summary>
     public class FormData
     {
         public SubmitFormat Format { get; set; }
         public Dictionary<string, string> Values { get; } = new();
         public IEnumerable<string> FullNames => Values.Keys;
-        public string this[string fullName] => Values.TryGetValue(fullName, out var v) ? v : null;
+
+        /// <summary>
+        /// A field's exported value; XFDF values come as their value element.
+        /// </summary>
+        public string this[string fullName] => !Values.TryGetValue(fullName, out var v) ? null
+            : Format == SubmitFormat.Xfdf ? new System.Xml.Linq.XElement("value", v).ToString() : v;
 
         internal static FormData FromFields(FieldCollection fields, SubmitFormat format, bool exportEmpty)
         {
@@ -283,13 +291,51 @@ namespace TallComponents.PDF.Forms.Data
 
         public void Write(Stream stream)
         {
+            System.Xml.Linq.XNamespace xfdf = "http://ns.adobe.com/xfdf/";
             string text = Format switch
             {
+                SubmitFormat.Xfa => Xdp().ToString(),
+                SubmitFormat.Xfdf => new System.Xml.Linq.XElement(xfdf + "xfdf",
+                    new System.Xml.Linq.XElement(xfdf + "fields", Values.Select(v => new System.Xml.Linq.XElement(xfdf + "field",
+                        new System.Xml.Linq.XAttribute("name", v.Key), new System.Xml.Linq.XElement(xfdf + "value", v.Value))))).ToString(),
                 SubmitFormat.Html => string.Join("&", Values.Select(v => Uri.EscapeDataString(v.Key) + "=" + Uri.EscapeDataString(v.Value))),
-                _ => new System.Xml.Linq.XElement("fields", Values.Select(v => new System.Xml.Linq.XElement("field", new System.Xml.Linq.XAttribute("name", v.Key), v.Value))).ToString()
+                SubmitFormat.Xhtml => new System.Xml.Linq.XElement("html", new System.Xml.Linq.XElement("body",
+                    Values.Select(v => new System.Xml.Linq.XElement("p", new System.Xml.Linq.XAttribute("id", v.Key), v.Value)))).ToString(),
+                SubmitFormat.Fdf => "%FDF-1.2\n1 0 obj\n<< /FDF << /Fields [" + string.Concat(Values.Select(v => $"<< /T ({Escape(v.Key)}) /V ({Escape(v.Value)}) >>")) + "] >> >>\nendobj\ntrailer\n<< /Root 1 0 R >>\n%%EOF\n",
+                _ => new System.Xml.Linq.XElement("fields", Values.Select(v => new System.Xml.Linq.XElement("field", new System.Xml.Linq.XAttribute("name", v.Key), v.Value))).ToString(),
             };
             var bytes = System.Text.Encoding.UTF8.GetBytes(text);
             stream.Write(bytes, 0, bytes.Length);
+        }
+
+        private static string Escape(string text) => text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+
+        /// <summary>
+        /// XDP datasets: the dotted field names become nested elements under one root.
+        /// </summary>
+        private System.Xml.Linq.XElement Xdp()
+        {
+            System.Xml.Linq.XNamespace xdp = "http://ns.adobe.com/xdp/";
+            System.Xml.Linq.XNamespace xfa = "http://www.xfa.org/schema/xfa-data/1.0/";
+            var data = new System.Xml.Linq.XElement(xfa + "data");
+            foreach (var (name, value) in Values)
+            {
+                var parent = data;
+                var parts = name.Split('.').Select(p => System.Xml.XmlConvert.EncodeLocalName(System.Text.RegularExpressions.Regex.Replace(p, @"\[\d+\]$", ""))).ToArray();
+                foreach (var part in parts[..^1])
+                    parent = parent.Element(part) ?? Add(parent, new System.Xml.Linq.XElement(part));
+                parent.Add(new System.Xml.Linq.XElement(parts[^1], value));
+            }
+            if (data.Elements().Count() != 1)
+                data = new System.Xml.Linq.XElement(xfa + "data", new System.Xml.Linq.XElement("form1", data.Elements()));
+            return new System.Xml.Linq.XElement(xdp + "xdp", new System.Xml.Linq.XAttribute(System.Xml.Linq.XNamespace.Xmlns + "xdp", xdp),
+                new System.Xml.Linq.XElement(xfa + "datasets", new System.Xml.Linq.XAttribute(System.Xml.Linq.XNamespace.Xmlns + "xfa", xfa), data));
+        }
+
+        private static System.Xml.Linq.XElement Add(System.Xml.Linq.XElement parent, System.Xml.Linq.XElement child)
+        {
+            parent.Add(child);
+            return child;
         }
     }
 }

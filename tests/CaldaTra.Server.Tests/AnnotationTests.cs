@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using Newtonsoft.Json.Linq;
-using System.Text;
 using Xunit;
 
 namespace CaldaTra.Server.Tests;
@@ -54,6 +53,24 @@ public class AnnotationTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task AddedMarkupIsSavedAndComesBackOnRedo()
+    {
+        var (client, added) = await OpenWithSquareAsync(server, "ReceiveFetched");
+        await using var _ = client;
+        await client.Connection.InvokeAsync("SendUndo");
+        Assert.Single((await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["removed"]);
+        await client.Connection.InvokeAsync("SendRedo");
+        var back = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["annotations"]["added"].Single();
+        Assert.Equal("Look here", (string)back["contents"]);
+
+        await client.Connection.InvokeAsync("SendSave");
+        var pdf = Convert.FromBase64String(((string)(await client.NextAsync("ReceiveFetched"))["data"]).Replace("data:application/pdf;base64,", ""));
+        using var document = UglyToad.PdfPig.PdfDocument.Open(pdf);
+        var square = document.GetPage(1).ExperimentalAccess.GetAnnotations().Single(a => a.Type == UglyToad.PdfPig.Annotations.AnnotationType.Square);
+        Assert.Equal("Look here", square.Content);
+    }
+
+    [Fact]
     public async Task FlattenTakesTheAnnotationOffThePage()
     {
         var (client, added) = await OpenWithSquareAsync(server);
@@ -86,7 +103,7 @@ public class AnnotationTests(ServerFixture server)
         await client.Connection.InvokeAsync("OpenFileAttachmentAnnotation", new { pageIndex = 0, uid = (string)added["uid"], launchType = "Open", serialize = true });
         var launched = await client.NextAsync("ReceiveLaunchFile");
         Assert.Equal("data.txt", (string)launched["filename"]);
-        Assert.Equal("payload", Encoding.UTF8.GetString(Convert.FromBase64String((string)launched["base64Data"])));
+        Assert.Equal("data:text/plain;base64," + Convert.ToBase64String("payload"u8.ToArray()), (string)launched["base64Data"]);
     }
 
     [Fact]

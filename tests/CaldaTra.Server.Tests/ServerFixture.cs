@@ -15,18 +15,21 @@ public sealed class ServerFixture : IDisposable
 {
     public int Port { get; }
     public string LogDirectory { get; } = Directory.CreateTempSubdirectory("caldatra-logs").FullName;
-    private readonly Process _process;
+    private Process _process;
 
     public ServerFixture()
     {
         Port = FreePort();
-        _process = Start(Port);
         var deadline = DateTime.UtcNow.AddSeconds(30);
+        _process = Start(Port);
         while (!Listening(Port))
         {
-            if (_process.HasExited || DateTime.UtcNow > deadline)
+            // A server of an earlier run that is still shutting down makes this one leave at once.
+            if (_process.HasExited && DateTime.UtcNow < deadline)
+                _process = Start(Port);
+            if (DateTime.UtcNow > deadline)
                 throw new InvalidOperationException("The server did not start: " + _process.StandardOutput.ReadToEnd());
-            Thread.Sleep(100);
+            Thread.Sleep(200);
         }
     }
 

@@ -22,12 +22,18 @@ public class SigningTests(ServerFixture server)
     [Fact]
     public async Task SignProducesAVerifiableSignature()
     {
-        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ActionCompleted", "ReceiveFetched");
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceivePagesRequested", "ReceiveUpdated", "ActionCompleted", "ReceiveFetched");
         await client.OpenAsync(TestPdf.Form("Sign", ("name", "Ann"), ("signature", null)));
+        await client.Connection.InvokeAsync("SendGetPages", new { firstPage = 0, numPages = 1 });
+        await client.NextAsync("ReceivePagesRequested");
         await client.Connection.InvokeAsync("SendSign", new { name = "signature", certType = "pfx", pfx = Pfx("secret"), password = "secret", reason = "Approved" });
         var completed = await client.NextAsync("ActionCompleted");
         Assert.Equal("Sign", (string)completed["action"]);
         Assert.True((bool)completed["succeeded"]);
+        var widget = (await client.NextAsync("ReceiveUpdated"))["pages"][0]["widgets"]["updated"].Single(w => (string)w["name"] == "signature");
+        Assert.True((bool)widget["signatureData"]["signed"]);
+        Assert.True((bool)widget["signatureData"]["valid"]);
+        Assert.Equal("Approved", (string)widget["signatureData"]["reason"]);
 
         await client.Connection.InvokeAsync("SendSave");
         var pdf = Convert.FromBase64String(((string)(await client.NextAsync("ReceiveFetched"))["data"]).Replace("data:application/pdf;base64,", ""));

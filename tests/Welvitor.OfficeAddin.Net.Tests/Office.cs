@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using OfficeHost;
 using Welvitor.OfficeAddin.Net.Common;
 
@@ -23,6 +24,17 @@ namespace Welvitor.OfficeAddin.Net.Tests
 
         public string Folder { get; private set; }
 
+        /// <summary>Where the Outlook tests' PDFs go (the settings' specific folder).</summary>
+        public string Output
+        {
+            get { return Path.Combine(Folder, "pdf"); }
+        }
+
+        public string[] Pdfs
+        {
+            get { return Directory.Exists(Output) ? Directory.GetFiles(Output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0]; }
+        }
+
         public string Log
         {
             get { return File.Exists(Logger.LogFile) ? File.ReadAllText(Logger.LogFile) : string.Empty; }
@@ -38,11 +50,25 @@ namespace Welvitor.OfficeAddin.Net.Tests
         /// <summary>Starts the host with the add-in loaded and set for unattended runs into the document's folder.</summary>
         public Host Start(string kind, string documentPath)
         {
-            var host = new Host(kind, Host.CreateApplication(kind, documentPath));
+            return Start(kind, Host.CreateApplication(kind, documentPath));
+        }
+
+        public Host Start(string kind, object application)
+        {
+            var host = new Host(kind, application);
             host.Start();
             host.Utilities.SetOption("PromptForFilename", false);
             host.Utilities.SetOption("OpenPDFFileAfterCreation", false);
-            host.Utilities.SetOption("TargetFolderType", 3);
+            if (kind == "outlook")
+            {
+                Directory.CreateDirectory(Output);
+                host.Utilities.SetOption("TargetFolderType", 1);
+                host.Utilities.SetOption("SpecificFolder", Output);
+            }
+            else
+            {
+                host.Utilities.SetOption("TargetFolderType", 3);
+            }
             return host;
         }
 

@@ -80,6 +80,35 @@ namespace Welvitor.OfficeAddin.Net.Tests
         }
 
         [Fact]
+        public void UnknownOptionsAreRefused()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("word", office.Write("report.docx", Report));
+
+                Assert.False(host.Utilities.SetOption("NoSuchOption", true));
+                Assert.True(host.Utilities.SetOption("userpassword", "x"));
+            }
+        }
+
+        [Fact]
+        public void Office2007GetsTheRibbonInTheOlderSchemaWithoutContextMenus()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var word = new NetOffice.WordApi.Application { Version = "12.0" };
+                word.Documents.Open(office.Write("report.docx", Report));
+                var host = office.Start("word", word);
+
+                Assert.Contains("http://schemas.microsoft.com/office/2006/01/customui", host.RibbonXml);
+                Assert.DoesNotContain("contextMenu", host.RibbonXml);
+                Assert.NotNull(host.Control("Button_CreatePDF"));
+            }
+        }
+
+        [Fact]
         public void CreatePdfWithoutAnActiveDocumentMakesNoPdf()
         {
             using (var office = new Office())

@@ -50,5 +50,20 @@ namespace weldaVo.iwObjects.Tests
 
             Assert.Equal("template body", File.ReadAllText(Path.Combine(SysWorkFolder.Root, "Templates\\srv", "reply.oft")));
         }
+    
+        [Fact]
+        public void Captions_AreKeptWhereTheServerObjectReadsThem()
+        {
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            Environment.SetEnvironmentVariable("WELDAVO_REST_USER", "JSMITH");
+            Environment.SetEnvironmentVariable("WELDAVO_REST_PASSWORD", "secret");
+            var server = new WWeldaVoServer("test") { Url = _server.Url };
+            Assert.Equal(0, server.AutoLogin(out _, out _));
+
+            new WCaptionConfig(server.RestService, server.Display_name, "ACTIVE") { IgnoreTimeThreshold = true }
+                .ExecuteDownload(0, new WAdministrativeDownloadCookie { Server = server });
+
+            Assert.Equal("Title", server.Captions.GetLabelByID("description"));
+        }
     }
 }

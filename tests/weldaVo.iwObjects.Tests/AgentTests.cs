@@ -95,6 +95,15 @@ namespace weldaVo.iwObjects.Tests
             var web = (WWebSettings)settings.GetWebSettings("web", "ui");
             Assert.Equal(3, web.WebVersion);
             Assert.True(web.LisenceAccept);
+
+            IWGridViewField[] none = new IWGridViewField[0];
+            settings.UpdateConfiguredFields(new CWGridViewColumn
+            {
+                DocumentList = new IWGridViewField[] { new CWGridViewField(WSProfileAttributeID.WSP_DOC_NAME, "name"), new CWGridViewField(WSProfileAttributeID.WSP_DOC_AUTHOR, "author") },
+                FolderList = none, EMailList = none, Custom1List = none, WorkspaceList = none, Workspace_ShortcutList = none, Document_ShortcutList = none
+            }, "JSMITH");
+            var grid = settings.GetGridColumnHeaders("JSMITH");
+            Assert.Equal(new[] { "name", "author" }, grid.DocumentList.Select(f => f.Name));
         }
 
         [Fact]

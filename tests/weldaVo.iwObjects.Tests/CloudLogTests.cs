@@ -13,6 +13,7 @@ namespace weldaVo.iwObjects.Tests
     {
         private const string ClientKey = @"Software\weldaVo\Work\10.0\Client\";
         private readonly string _outbox = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "cloudlog.jsonl");
+        private readonly string _filePath = CloudLog.FilePath;
 
         public CloudLogTests()
         {
@@ -21,6 +22,7 @@ namespace weldaVo.iwObjects.Tests
 
         public void Dispose()
         {
+            CloudLog.FilePath = _filePath;
             RegistryHandler.DeleteStringValue(ClientKey, "EnableCloudLogFiltering");
             if (File.Exists(_outbox))
             {

@@ -52,7 +52,8 @@ namespace weldaVo.iwObjects.Tests
             Assert.True(server.IsReachable);
             Assert.Equal("JSMITH", server.LoginUserID);
             Assert.Contains("ACTIVE", server.Databases);
-            Assert.NotNull(server.RestAgency.SettingAgent.GetAppFeature());
+            Assert.True(server.RestAgency.SettingAgent.GetAppFeature().MailboxSync);
+            Assert.False(server.RestAgency.SettingAgent.GetAppFeature().Forms);
 
             var token = server.Token;
             server.TokenExpiry = DateTime.Now.AddMinutes(-1);

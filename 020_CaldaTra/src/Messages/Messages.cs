@@ -241,8 +241,7 @@ namespace CaldaTra.Messages {
         [global::System.Runtime.Serialization.EnumMember(Value = "Open")]
         Open = 1,
 
-        [global::System.Runtime.Serialization.EnumMember(Value = "Save")]
-        Save = 2,
+        Save = SaveAs,
     }
     
     /// <summary>
@@ -722,48 +721,28 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Fdf")]
         Fdf = 8,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "XFA_XDP")]
-        XFA_XDP = 9,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "PDF")]
-        PDF = 10,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "XML")]
-        XML = 11,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "HTML")]
-        HTML = 12,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "XFDF")]
-        XFDF = 13,
+        XFA_XDP = Xdp,
+        PDF = Pdf,
+        XML = Xml,
+        HTML = Html,
+        XFDF = Xfdf,
 
         [global::System.Runtime.Serialization.EnumMember(Value = "XHTML")]
         XHTML = 14,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "URLEncode")]
-        URLEncode = 15,
+        URLEncode = UrlEncoded,
 
         [global::System.Runtime.Serialization.EnumMember(Value = "Text")]
         Text = 16,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "XFD")]
-        XFD = 17,
+        XFD = Xfd,
 
         [global::System.Runtime.Serialization.EnumMember(Value = "FormDataDCNPHTML")]
         FormDataDCNPHTML = 18,
 
         [global::System.Runtime.Serialization.EnumMember(Value = "UrlEncodedHtml")]
         UrlEncodedHtml = 19,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "XDP")]
-        XDP = 20,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "URLEncoded")]
-        URLEncoded = 21,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "FDF")]
-        FDF = 22,
+        XDP = Xdp,
+        URLEncoded = UrlEncoded,
+        FDF = Fdf,
 
         [global::System.Runtime.Serialization.EnumMember(Value = "XFDF_FDF")]
         XFDF_FDF = 23,

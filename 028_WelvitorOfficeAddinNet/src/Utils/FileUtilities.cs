@@ -131,13 +131,14 @@ namespace Welvitor.OfficeAddin.Net.Utils
         }
 
         /// <summary>
-        /// Replaces characters a file name may not hold (when escape is set) and tells whether the full
-        /// path stays under the Windows path limit.
+        /// Replaces characters a file name may not hold, gives the name the ".pdf" extension when asked
+        /// (pdfExtension) and tells whether the full path stays under the Windows path limit.
         /// </summary>
-        public static bool ValidateFilePath(string folder, ref string fileName, bool escape)
+        public static bool ValidateFilePath(string folder, ref string fileName, bool pdfExtension)
         {
-            if (escape)
-                fileName = EscapeInvalidFilePath(fileName, "_");
+            fileName = EscapeInvalidFilePath(fileName, "_");
+            if (pdfExtension && !string.IsNullOrEmpty(fileName) && !fileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+                fileName += ".pdf";
             return Path.Combine(folder ?? string.Empty, fileName ?? string.Empty).Length < MaxPath;
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -23,9 +24,19 @@ namespace Welvitor.OfficeAddin.Net.Utils
             }
         }
 
+        /// <summary>
+        /// The OLE picture of an image; where OLE is missing (Mono) a picture that holds the image.
+        /// </summary>
         public static IPictureDisp ImageToPictureDisp(Image image)
         {
-            return PictureConverter.ToPictureDisp(image);
+            try
+            {
+                return PictureConverter.ToPictureDisp(image);
+            }
+            catch (NotImplementedException)
+            {
+                return new ImagePicture(image);
+            }
         }
 
         private class PictureConverter : AxHost

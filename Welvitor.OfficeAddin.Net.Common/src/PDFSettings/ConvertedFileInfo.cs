@@ -59,9 +59,15 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
             get { return Path.Combine(TempFolder, Path.GetFileName(SourceFileName)); }
         }
 
+        /// <summary>The portfolio is made in a folder of its own: its name may be an item's name too.</summary>
         public string TargetTempPortfolioFileName
         {
-            get { return Path.Combine(TempFolder, TargetPortfolioFileName); }
+            get
+            {
+                string folder = Path.Combine(TempFolder, "Portfolio");
+                Directory.CreateDirectory(folder);
+                return Path.Combine(folder, TargetPortfolioFileName);
+            }
         }
     }
 }

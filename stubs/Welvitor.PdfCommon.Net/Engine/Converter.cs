@@ -210,19 +210,30 @@ namespace Welvitor.PdfCommon.Net.Engine
             }
         }
 
+        /// <summary>
+        /// Keeps a copy of each item in a folder beside the portfolio and writes the portfolio anew: a cover
+        /// page listing the items, and the items embedded.
+        /// </summary>
         private void AddToPortfolio(string itemFileName)
         {
             string portfolio = settings.PortfolioFileName;
-            var document = File.Exists(portfolio) ? PdfReader.Open(portfolio, PdfDocumentOpenMode.Modify) : new PdfDocument();
-            using (document)
+            string items = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(portfolio)), "." + Path.GetFileName(portfolio) + ".items");
+            Directory.CreateDirectory(items);
+            File.Copy(itemFileName, Path.Combine(items, Path.GetFileName(itemFileName)), true);
+
+            using (var document = new PdfDocument())
             {
-                if (document.PageCount == 0)
+                var cover = document.AddPage();
+                var font = new XFont("Sans", 12);
+                double y = 60;
+                using (var gfx = XGraphics.FromPdfPage(cover))
                 {
-                    var cover = document.AddPage();
-                    using (var gfx = XGraphics.FromPdfPage(cover))
-                        gfx.DrawString("Portfolio", new XFont("Sans", 14), XBrushes.Black, new XPoint(50, 60));
+                    gfx.DrawString("Portfolio", new XFont("Sans", 16), XBrushes.Black, new XPoint(50, y));
+                    foreach (string item in Directory.GetFiles(items))
+                        gfx.DrawString(Path.GetFileName(item), font, XBrushes.Black, new XPoint(50, y += 20));
                 }
-                document.AddEmbeddedFile(Path.GetFileName(itemFileName), itemFileName);
+                foreach (string item in Directory.GetFiles(items))
+                    document.AddEmbeddedFile(Path.GetFileName(item), item);
                 document.Save(portfolio);
             }
         }

@@ -1,0 +1,7 @@
+namespace weldaVo.Work.Tools
+{
+	public interface IWFilePicker : IWPicker
+	{
+		WPickerData.WObjects SelectedDocuments { get; }
+	}
+}

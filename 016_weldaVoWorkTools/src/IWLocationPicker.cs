@@ -1,0 +1,7 @@
+namespace weldaVo.Work.Tools
+{
+	public interface IWLocationPicker : IWPicker
+	{
+		WPickerData.WObjects SelectedLocations { get; }
+	}
+}
