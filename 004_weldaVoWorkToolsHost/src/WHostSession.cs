@@ -110,15 +110,14 @@ namespace weldaVo.Work.Tools.Host {
             Log.Debug($"connect to server: {serverUrl}");
 
             // The 60-second timeout is handed over as whole seconds, that is 60.
-            var loginAuthenticator = new CommonLoginAuthenticator {
-                AppCookie = MiscUtility.RestoreString("APP_COOKIE_PLACEHOLDER"),
-                AppID = string.Empty,
-                ClientProcId = System.Diagnostics.Process.GetCurrentProcess().Id,
-                HostUri = serverUrl,
-                LoginType = CommonLoginTypes.EWSO,
-                RestApiVersion = (long)RestApiVersion,
-                TimeOut = (int)TimeSpan.FromSeconds(60).TotalSeconds
-            };
+            ICommonLoginAuthenticator loginAuthenticator = new CommonLoginAuthenticator2();
+            loginAuthenticator.AppCookie = MiscUtility.RestoreString("APP_COOKIE_PLACEHOLDER");
+            loginAuthenticator.AppID = string.Empty;
+            loginAuthenticator.ClientProcId = System.Diagnostics.Process.GetCurrentProcess().Id;
+            loginAuthenticator.HostUri = serverUrl;
+            loginAuthenticator.LoginType = CommonLoginTypes.EWSO;
+            loginAuthenticator.RestApiVersion = (long)RestApiVersion;
+            loginAuthenticator.TimeOut = (int)TimeSpan.FromSeconds(60).TotalSeconds;
 
             var authToken = loginAuthenticator.Execute();
             // The error fields are copied on every attempt, so a failed connect overwrites the

@@ -225,8 +225,8 @@ namespace weldaVo.Work.Tools.Host
             CustomerId = Convert.ToString(user["customer_id"]);
             PreferredLibrary = api.Data["preferred_library"] as string;
 
-            var versions = api.Data["versions"] as object[];
-            var restUrl = versions != null && versions.Length > 0 ? (versions[0] as Dictionary<string, object>)?["url"] as string : null;
+            var versions = api.Data["versions"] as System.Collections.IList;
+            var restUrl = versions != null && versions.Count > 0 ? (versions[0] as Dictionary<string, object>)?["url"] as string : null;
             if (!string.IsNullOrEmpty(restUrl))
             {
                 RestHostUrl = new Uri(restUrl).GetLeftPart(UriPartial.Authority);
@@ -249,7 +249,7 @@ namespace weldaVo.Work.Tools.Host
 
         private Dictionary<string, object> PostForm(string operation, string body)
         {
-            var request = new WHttpFormPostRequest();
+            var request = new WHttpFormPostRequest { AuthTokenRequired = false };
             string json = string.Empty;
             request.Execute(_url.TrimEnd('/') + "/" + operation, body, ref json);
             if (request.LastReturnCode != 200)

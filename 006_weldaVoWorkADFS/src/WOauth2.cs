@@ -101,6 +101,22 @@ namespace weldaVo.Work.ADFS
                 return;     // listener closed
             }
 
+            try
+            {
+                Complete(context);
+            }
+            catch (Exception ex)
+            {
+                LastError = ex.Message;
+                Logger.LogMessage("failed to handle the OAuth2 redirect: " + ex.Message, nameof(OnRequest));
+                context.Response.Abort();
+                AuthComplete?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void Complete(HttpListenerContext context)
+        {
+            var listener = _listener;
             var query = context.Request.QueryString;
             string code = query[WConstants.OAUTH2.KEYWORD_CODE];
             string state = query[WConstants.OAUTH2.KEYWORD_STATE];
@@ -109,7 +125,7 @@ namespace weldaVo.Work.ADFS
                 // not the redirect (e.g. favicon): answer and keep listening
                 context.Response.StatusCode = 404;
                 context.Response.Close();
-                listener.BeginGetContext(OnRequest, listener);
+                listener?.BeginGetContext(OnRequest, listener);
                 return;
             }
 

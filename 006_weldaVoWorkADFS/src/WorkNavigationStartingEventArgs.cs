@@ -20,8 +20,6 @@ namespace weldaVo.Work.ADFS
             set { _uri = value; }
         }
 
-        public bool IsRedirected { get; set; }
-
         public bool Cancel
         {
             get { return TargetObject != null ? TargetObject.Cancel : _cancel; }

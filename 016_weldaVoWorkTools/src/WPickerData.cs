@@ -119,9 +119,9 @@ namespace weldaVo.Work.Tools
 							return innerValue;
 						}
 					}
-					else if (property.Value is object[])
+					else if (property.Value is object[] || property.Value is ArrayList)
 					{
-						object innerValue = GetValueByName(name, property.Value as object[]);
+						object innerValue = GetValueByName(name, property.Value is ArrayList ? ((ArrayList) property.Value).ToArray() : property.Value as object[]);
 						if (innerValue != null)
 						{
 							return innerValue;
@@ -134,7 +134,8 @@ namespace weldaVo.Work.Tools
 
 			/// <summary>
 			/// This version is reached only for arrays, which the deserializer produces from JSON
-			/// lists. Scalar elements are skipped, so a list of strings never matches a name.
+			/// lists (object[] at the top, ArrayList when nested). Scalar elements are skipped, so a
+			/// list of strings never matches a name.
 			/// </summary>
 			protected object GetValueByName(string name, object[] properties)
 			{
@@ -148,9 +149,9 @@ namespace weldaVo.Work.Tools
 							return innerValue;
 						}
 					}
-					else if (property is object[])
+					else if (property is object[] || property is ArrayList)
 					{
-						object innerValue = GetValueByName(name, property as object[]);
+						object innerValue = GetValueByName(name, property is ArrayList ? ((ArrayList) property).ToArray() : property as object[]);
 						if (innerValue != null)
 						{
 							return innerValue;

@@ -113,12 +113,14 @@ namespace TallComponents.PDF.Annotations.Widgets
             widget.Field = field;
             widget.Page = page;
             widget.ReadRect(dict);
-            if (dict.Elements.GetString("/DA") is string da && da.Length > 0)
+            if ((dict.Elements.GetString("/DA") is { Length: > 0 } ownDa ? ownDa : field.Dictionary?.Elements.GetString("/DA")) is { Length: > 0 } da)
             {
                 var parts = da.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                 int tf = Array.IndexOf(parts, "Tf");
                 if (tf >= 1 && double.TryParse(parts[tf - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var size) && size > 0)
                     widget.FontSize = size;
+                if (tf >= 2 && page?.Document?.FormFont(parts[tf - 2]) is Font font)
+                    widget.Font = font;
             }
             widget.HorizontalAlignment = (HorizontalAlignment)Math.Clamp(dict.Elements.GetInteger("/Q"), 0, 2);
             if (widget is RadioButtonWidget radio)

@@ -106,6 +106,24 @@ namespace TallComponents.PDF
         /// </summary>
         private readonly byte[] _source;
 
+        /// <summary>
+        /// A font of the form's default resources (/DR) by resource name, such as "/Helv"; each is
+        /// read once and listed in <see cref="Fonts"/>.
+        /// </summary>
+        internal Fonts.Font FormFont(string resourceName)
+        {
+            if (_formFonts.TryGetValue(resourceName, out var known))
+                return known;
+            var dict = Resolve(Pdf?.Internals.Catalog.Elements.GetDictionary("/AcroForm")?.Elements.GetDictionary("/DR")?.Elements.GetDictionary("/Font")?.Elements[resourceName]) as PdfDictionary;
+            var font = dict == null ? null : TallComponents.PDF.Fonts.Font.FromDictionary(dict);
+            _formFonts[resourceName] = font;
+            if (font != null)
+                Fonts.Add(font);
+            return font;
+        }
+
+        private readonly Dictionary<string, Fonts.Font> _formFonts = new();
+
         private static PdfDocument Open(byte[] bytes) => PdfReader.Open(new MemoryStream(bytes), PdfDocumentOpenMode.Modify);
 
         internal static PdfItem Resolve(PdfItem item) => item is PdfSharp.Pdf.Advanced.PdfReference r ? r.Value : item;

@@ -7,6 +7,30 @@ namespace CaldaTra.Server.Tests;
 [Collection(ServerCollection.Name)]
 public class FontTests(ServerFixture server)
 {
+    /// <summary>
+    /// A TrueType program with one 8-byte table.
+    /// </summary>
+    private static readonly byte[] TrueType =
+    [
+        0, 1, 0, 0, 0, 1, 0, 16, 0, 0, 0, 0,
+        (byte)'h', (byte)'e', (byte)'a', (byte)'d', 0, 0, 0, 42, 0, 0, 0, 28, 0, 0, 0, 8,
+        1, 2, 3, 4, 5, 6, 7, 8,
+    ];
+
+    [Fact]
+    public async Task EmbeddedFontIsListedAndSentAsWoff()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveEmbeddedFontIds", "ReceiveEmbeddedFont");
+        await client.OpenAsync(TestPdf.FormWithEmbeddedFont(TrueType));
+        var font = (await client.NextAsync("ReceiveEmbeddedFontIds"))["fonts"].Single();
+        Assert.Equal("ABCDEF+TestSans", (string)font["baseName"]);
+
+        await client.Connection.InvokeAsync("SendGetEmbeddedFont", new { fontId = (string)font["id"] });
+        var woff = Convert.FromBase64String((string)(await client.NextAsync("ReceiveEmbeddedFont"))["base64Woff"]);
+        Assert.Equal("wOFF"u8.ToArray(), woff[..4]);
+        Assert.Equal(TrueType[^8..], woff[^8..]);
+    }
+
     [Fact]
     public async Task UnknownEmbeddedFontIsReportedAsNotFound()
     {

@@ -68,6 +68,39 @@ public static class TestPdf
         return stream.ToArray();
     }
 
+    /// <summary>
+    /// A form whose text field is set in an embedded TrueType font (resource /F0 of the form's
+    /// default resources) with the given program.
+    /// </summary>
+    public static byte[] FormWithEmbeddedFont(byte[] trueType)
+    {
+        var bytes = Form("Fonts", ("name", "Ann"));
+        using var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(bytes), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        var program = new PdfDictionary(document);
+        program.CreateStream(trueType);
+        document.Internals.AddObject(program);
+        var descriptor = new PdfDictionary(document);
+        descriptor.Elements.SetName("/Type", "/FontDescriptor");
+        descriptor.Elements.SetName("/FontName", "/ABCDEF+TestSans");
+        descriptor.Elements["/FontFile2"] = program.Reference;
+        document.Internals.AddObject(descriptor);
+        var font = new PdfDictionary(document);
+        font.Elements.SetName("/Type", "/Font");
+        font.Elements.SetName("/Subtype", "/TrueType");
+        font.Elements.SetName("/BaseFont", "/ABCDEF+TestSans");
+        font.Elements["/FontDescriptor"] = descriptor.Reference;
+        document.Internals.AddObject(font);
+        var fonts = new PdfDictionary(document);
+        fonts.Elements["/F0"] = font.Reference;
+        var acroForm = (PdfDictionary)((PdfReference)document.Internals.Catalog.Elements["/AcroForm"]).Value;
+        acroForm.Elements["/DR"] = new PdfDictionary(document) { Elements = { ["/Font"] = fonts } };
+        var field = (PdfDictionary)((PdfReference)acroForm.Elements.GetArray("/Fields")!.Elements[0]).Value;
+        field.Elements.SetString("/DA", "/F0 12 Tf 0 g");
+        var stream = new MemoryStream();
+        document.Save(stream, false);
+        return stream.ToArray();
+    }
+
     public static string DataUrl(byte[] pdf) => "data:application/pdf;base64," + Convert.ToBase64String(pdf);
 
     /// <summary>

@@ -97,7 +97,9 @@ namespace CaldaTra.Shell.Tests
 
                 Assert.Equal("%PDF mailed", File.ReadAllText(copy));
                 // Simple MAPI is a Windows library: the send fails here as on a machine without it.
-                Assert.Contains("MAPI32.DLL", File.ReadAllText(Welvitor.Logger.LogFile).Substring((int)logLength));
+                // Shared for writing: Mono refuses the shell's append to a log open with FileShare.Read.
+                using (var log = new StreamReader(new FileStream(Welvitor.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    Assert.Contains("MAPI32.DLL", log.ReadToEnd().Substring((int)logLength));
                 Assert.Single(browser.SentOf(Constants.EmailClientClosed));
             }
             finally

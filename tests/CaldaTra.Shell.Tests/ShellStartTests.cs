@@ -24,30 +24,52 @@ namespace CaldaTra.Shell.Tests
             Directory.CreateDirectory(Dir);
             File.WriteAllText(Pdf, PdfText);
             var started = new ManualResetEventSlim();
+            Exception failure = null;
             uiThread = new Thread(() =>
             {
-                Form = new MainForm(new Panel());
-                Program.Start(new[] { Pdf }, Form, Browser);
-                started.Set();
-                Application.Run(Form);
+                // The test host swallows exceptions on other threads, so a failed start is handed back.
+                try
+                {
+                    Form = new MainForm(new Panel());
+                    Program.Start(new[] { Pdf }, Form, Browser);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                finally
+                {
+                    started.Set();
+                }
+                if (failure == null)
+                    Application.Run(Form);
             });
             uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.IsBackground = true;
             uiThread.Start();
-            started.Wait();
+            if (!started.Wait(Timeout))
+                throw new TimeoutException("The window thread did not start the shell.");
+            if (failure != null)
+                throw new InvalidOperationException("The shell did not start: " + failure.Message, failure);
             // The page has loaded: the front end says it is ready.
             OnWindowThread(() => Browser.Receive(Constants.Ready));
         }
 
+        public static readonly TimeSpan Timeout = TimeSpan.FromMinutes(1);
+
         public void OnWindowThread(Action action)
         {
-            Form.Invoke(action);
+            var call = Form.BeginInvoke(action);
+            if (!call.AsyncWaitHandle.WaitOne(Timeout))
+                throw new TimeoutException("The window thread did not run the call.");
+            Form.EndInvoke(call);
         }
 
         public void Dispose()
         {
             // The front end answers the close question with nothing to save.
             OnWindowThread(() => Browser.Receive(Constants.SaveOnExit));
-            uiThread.Join(10000);
+            uiThread.Join(Timeout);
             Directory.Delete(Dir, true);
         }
     }
@@ -63,7 +85,8 @@ namespace CaldaTra.Shell.Tests
 
         private static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed < ShellFixture.Timeout)
                 Thread.Sleep(50);
         }
 
@@ -89,15 +112,13 @@ namespace CaldaTra.Shell.Tests
             {
                 using (var client = new NamedPipeClientStream(".", "caldatra-pipe", PipeDirection.InOut))
                 {
-                    client.Connect(5000);
+                    client.Connect((int)ShellFixture.Timeout.TotalMilliseconds);
                     var writer = new StreamWriter(client);
                     writer.WriteLine(path);
                     writer.Flush();
                     // The shell closes its end (an end or a reset here) once it has taken the line.
-                    try { client.ReadByte(); } catch (IOException) { }
+                    try { client.ReadAsync(new byte[1], 0, 1).Wait(ShellFixture.Timeout); } catch (AggregateException e) when (e.InnerException is IOException) { }
                 }
-                // Gives the shell time to listen anew, so that no client reaches the pipe it is closing.
-                Thread.Sleep(300);
             }
             WaitFor(() => shell.Browser.SentOf(Constants.Open).Exists(m => m.GetProperty("name").GetString() == "piped.pdf"));
 

@@ -59,7 +59,7 @@ namespace weldaVo.Work.ADFS.Tests
             if (location == null)
                 return;
 
-            _ui.Post(_ => WorkNavigationStarting?.Invoke(this, new WorkNavigationStartingEventArgs { Uri = location, IsRedirected = true }), null);
+            _ui.Post(_ => WorkNavigationStarting?.Invoke(this, new WorkNavigationStartingEventArgs { Uri = location }), null);
             Request(location, null, out _);
         }
 

@@ -8,8 +8,10 @@ namespace weldaVo.Work.ADFS.Tests
 {
     /// <summary>
     /// The jobs that stay on this machine: the token store over the credential seams and the
-    /// translation dictionary.
+    /// translation dictionary. In the server collection, so the credential seams it swaps are not
+    /// swapped under the sign-in tests.
     /// </summary>
+    [Collection("server")]
     public class LocalJobTests
     {
         [Fact]

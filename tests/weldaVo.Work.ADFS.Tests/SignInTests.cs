@@ -35,12 +35,13 @@ namespace weldaVo.Work.ADFS.Tests
         /// <summary>The user at the credentials prompt.</summary>
         private sealed class TypedCredentials : IfWUserCredentialsForm
         {
+            private readonly string _user;
             private readonly string _password;
             private readonly DialogResult _result;
-            public TypedCredentials(string user, string password, DialogResult result = DialogResult.OK) { UserId = user; _password = password; _result = result; }
+            public TypedCredentials(string user, string password, DialogResult result = DialogResult.OK) { _user = user; _password = password; _result = result; }
             public string UserId { get; set; }
             public System.Security.SecureString Password => null;
-            public DialogResult ShowForm() => _result;
+            public DialogResult ShowForm() { UserId = _user; return _result; }
             public string PasswordToString() => _password;
             public void Dispose() { }
         }

@@ -62,6 +62,16 @@ namespace weldaVo.Work.Tools.Host.Tests
         }
 
         [Fact]
+        public void LegacySessionSignInIsRefused()
+        {
+            var session = WHostFactory.CreateSession(_server.Url);
+
+            Assert.False(session.Connect());
+            Assert.Equal(1, session.LastErrorCode);
+            Assert.False(session.Connected);
+        }
+
+        [Fact]
         public void CacheableSessionIsSharedByCookie()
         {
             var cookie = Guid.NewGuid();

@@ -13,7 +13,7 @@ namespace weldaVo.Work.Tools.Tests
 		public void WObjectsReadPickerJsonWithCaseInsensitiveNestedLookup()
 		{
 			string json = "[{\"ID\":\"lib!12.1\",\"name\":\"Memo\",\"extension\":\"docx\"},"
-				+ "{\"wstype\":\"document\",\"profile\":{\"Document_Number\":13,\"Id\":\"lib!13.2\"}}]";
+				+ "{\"wstype\":\"document\",\"profile\":[{\"Document_Number\":13,\"Id\":\"lib!13.2\"}]}]";
 
 			WPickerData.WObjects objects = new WPickerData.WObjects(json);
 

@@ -118,12 +118,12 @@ namespace weldaVo.iwForms
 				return;
 
 			var api = new WPickerData.WObject(data);
-			var versions = api["versions"] as object[];
-			var restUrl = versions != null && versions.Length > 0 ? (versions[0] as Dictionary<string, object>)?["url"] as string : null;
+			var versions = api["versions"] as IList;
+			var restUrl = versions != null && versions.Count > 0 ? (versions[0] as Dictionary<string, object>)?["url"] as string : null;
 			_customerEndPoint = restUrl + "/customers/" + api["customer_id"];
 
 			_libraries = new List<WPickerData.WObject>();
-			foreach (var lib in (api["libraries"] as object[]) ?? new object[0])
+			foreach (var lib in (api["libraries"] as IList) ?? new object[0])
 			{
 				string alias = Convert.ToString((lib as Dictionary<string, object>)?["alias"]);
 				_libraries.Add(new WPickerData.WObject(new Dictionary<string, object> {
@@ -134,7 +134,7 @@ namespace weldaVo.iwForms
 		private string Get(string url)
 		{
 			return Send(token => {
-				var request = new WHttpGetRequest { AuthToken = token, AuthTokenRequired = true };
+				var request = new WHttpGetRequest { AuthToken = token, AuthTokenRequired = true, Domain = new Uri(Url).Host };
 				string json = string.Empty;
 				request.Execute(url, ref json);
 				return Tuple.Create(request.LastReturnCode, json);
@@ -144,7 +144,7 @@ namespace weldaVo.iwForms
 		private string Post(string url, string body)
 		{
 			return Send(token => {
-				var request = new WHttpPostRequest { AuthToken = token, AuthTokenRequired = true };
+				var request = new WHttpPostRequest { AuthToken = token, AuthTokenRequired = true, Domain = new Uri(Url).Host };
 				string json = string.Empty;
 				request.Execute(url, body, ref json);
 				return Tuple.Create(request.LastReturnCode, json);
@@ -185,7 +185,7 @@ namespace weldaVo.iwForms
 			if (results != null && results.ContainsKey("results"))
 				data = results["results"];
 
-			return ((data as object[]) ?? new object[0]).OfType<Dictionary<string, object>>().Select(d => new WPickerData.WObject(d)).ToList();
+			return ((data as IList) ?? new object[0]).OfType<Dictionary<string, object>>().Select(d => new WPickerData.WObject(d)).ToList();
 		}
 	}
 }

@@ -1,0 +1,8 @@
+// Stand-in for the NetOffice Office wrapper: the PowerPointApi enum 031_ToPDF uses.
+namespace NetOffice.PowerPointApi.Enums
+{
+    public enum PpPrintOutputType
+    {
+        ppPrintOutputSlides = 1
+    }
+}

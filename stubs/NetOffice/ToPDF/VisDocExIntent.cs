@@ -1,0 +1,8 @@
+// Stand-in for the NetOffice Office wrapper: the VisioApi enum 031_ToPDF uses.
+namespace NetOffice.VisioApi.Enums
+{
+    public enum VisDocExIntent
+    {
+        visDocExIntentPrint = 1
+    }
+}

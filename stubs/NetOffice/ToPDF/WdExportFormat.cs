@@ -1,0 +1,8 @@
+// Stand-in for the NetOffice Office wrapper: the WordApi enums 031_ToPDF uses.
+namespace NetOffice.WordApi.Enums
+{
+    public enum WdExportFormat
+    {
+        wdExportFormatPDF = 17
+    }
+}

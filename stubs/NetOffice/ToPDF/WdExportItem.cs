@@ -1,0 +1,9 @@
+// Stand-in for the NetOffice Office wrapper: the WordApi enums 031_ToPDF uses.
+namespace NetOffice.WordApi.Enums
+{
+    public enum WdExportItem
+    {
+        wdExportDocumentContent = 0,
+        wdExportDocumentWithMarkup = 7
+    }
+}
