@@ -62,6 +62,21 @@ public class SignatureWidgetCreator : WidgetCreator
         return true;
     }
 
+    /// <summary>
+    /// The digital IDs of the user's store that can sign, each with a preview of its signature.
+    /// </summary>
+    public IList<SignatureDetails> ListSignatures()
+    {
+        using var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadOnly);
+        return store.Certificates.Where(c => c.HasPrivateKey).Select(c => new SignatureDetails
+        {
+            InfoToShow = new SignatureInfoSettings { UseName = true, UseDate = true },
+            CertDetails = new CertificateDetails(c),
+            SignaturePreview = new SignatureData { SignedName = c.GetNameInfo(X509NameType.SimpleName, false), SignedDate = DateTime.Now.ToString("o") },
+        }).ToList();
+    }
+
     private static (X509Certificate2, IEnumerable<X509Certificate2>) LoadCertificate(SignParameters signParameters)
     {
         try

@@ -2820,6 +2820,9 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
         else
         {
             result = ActionExecutor.ExecuteAction(field, updateParameters.EventType, widget);
+            // A click on an unsigned signature field lists the digital IDs it can be signed with.
+            if (updateParameters.EventType == UpdateEventType.Click && field is SignatureField { IsSigned: false } && creator is SignatureWidgetCreator signer)
+                SignaturesListed?.Invoke(this, new SignaturesListArgs { Signatures = signer.ListSignatures() });
         }
 
         return result;

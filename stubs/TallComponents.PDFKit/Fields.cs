@@ -118,6 +118,7 @@ namespace TallComponents.PDF.Forms.Fields
             int flags = dict.Elements.GetInteger("/Ff");
             Field field = type switch
             {
+                "/Btn" when (flags & (1 << 16)) != 0 && ImageField.AppearanceJpeg(dict) is byte[] jpeg => new ImageField { ImageValue = new Bitmap(jpeg) },
                 "/Btn" when (flags & (1 << 16)) != 0 => new PushButtonField(),
                 "/Btn" when (flags & (1 << 15)) != 0 => new RadioButtonField(),
                 "/Btn" => new CheckBoxField(),
@@ -335,6 +336,25 @@ namespace TallComponents.PDF.Forms.Fields
     {
         public bool EmbedImageData { get; set; }
         public TallComponents.PDF.Bitmap ImageValue { get; set; }
+
+        /// <summary>
+        /// A push button whose appearance draws a JPEG image XObject is an image field; the JPEG is its value.
+        /// </summary>
+        internal static byte[] AppearanceJpeg(PdfDictionary dict)
+        {
+            var widget = Document.Resolve(dict.Elements.GetArray("/Kids")?.Elements.FirstOrDefault()) as PdfDictionary ?? dict;
+            return FindJpeg(Document.Resolve(widget.Elements.GetDictionary("/AP")?.Elements["/N"]) as PdfDictionary);
+        }
+
+        private static byte[] FindJpeg(PdfDictionary xObject)
+        {
+            if (xObject?.Elements.GetName("/Subtype") == "/Image")
+                return xObject.Elements.GetName("/Filter") == "/DCTDecode" ? xObject.Stream?.Value : null;
+            foreach (var item in xObject?.Elements.GetDictionary("/Resources")?.Elements.GetDictionary("/XObject")?.Elements.Values ?? Enumerable.Empty<PdfItem>())
+                if (FindJpeg(Document.Resolve(item) as PdfDictionary) is byte[] jpeg)
+                    return jpeg;
+            return null;
+        }
     }
 
     public class BarcodeField : ValueField

@@ -17,6 +17,8 @@ public class DocumentJobTests(ServerFixture server)
         await client.Connection.InvokeAsync("AddAttachment", new { fileName = "note.txt", fileData = data, replace = false });
         var listed = await client.NextAsync("ReceiveAttachments");
         Assert.Equal("note.txt", (string)listed["attachments"].Single()["fileName"]);
+        await client.Connection.InvokeAsync("GetAttachments");
+        Assert.Equal("note.txt", (string)(await client.NextAsync("ReceiveAttachments"))["attachments"].Single()["fileName"]);
 
         await client.Connection.InvokeAsync("OpenAttachment", new { name = (string)listed["attachments"][0]["name"], launchType = "Open", serialize = true });
         var launched = await client.NextAsync("ReceiveLaunchFile");

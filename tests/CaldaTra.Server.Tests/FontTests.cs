@@ -59,4 +59,16 @@ public class FontTests(ServerFixture server)
         fonts.SweepOrphans(new HashSet<string>());
         Assert.False(Directory.Exists(folder));
     }
+
+    [Fact]
+    public async Task ImageFieldIsExtractedAsLaunchFile()
+    {
+        var jpeg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/2wBDAQMDAwQDBAgEBAgQCwkLEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBD/wAARCAACAAIDAREAAhEBAxEB/8QAFAABAAAAAAAAAAAAAAAAAAAACP/EABQQAQAAAAAAAAAAAAAAAAAAAAD/xAAVAQEBAAAAAAAAAAAAAAAAAAAHCf/EABQRAQAAAAAAAAAAAAAAAAAAAAD/2gAMAwEAAhEDEQA/ADoDFU3/2Q==");
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
+        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", jpeg));
+        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Jpeg", serialize = true });
+        var launched = await client.NextAsync("ReceiveLaunchFile");
+        Assert.Equal("Photo.jpg", (string)launched["filename"]);
+        Assert.EndsWith(Convert.ToBase64String(jpeg), (string)launched["base64Data"]);
+    }
 }

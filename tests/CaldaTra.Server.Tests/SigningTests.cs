@@ -48,6 +48,29 @@ public class SigningTests(ServerFixture server)
         Assert.Equal("CN=Test Signer", cms.SignerInfos[0].Certificate!.Subject);
     }
 
+    [Fact]
+    public async Task ClickOnUnsignedSignatureListsTheStoresDigitalIds()
+    {
+        using var key = RSA.Create(2048);
+        using var certificate = new CertificateRequest("CN=Store Signer", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+            .CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(30));
+        using var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadWrite);
+        store.Add(certificate);
+        try
+        {
+            await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveSignaturesListed");
+            await client.OpenAsync(TestPdf.Form("List", ("signature", null)));
+            await client.Connection.InvokeAsync("SendUpdate", new { name = "signature", value = "", EventType = "click" });
+            var listed = (await client.NextAsync("ReceiveSignaturesListed"))["signatures"];
+            Assert.Contains(listed, s => (string)s["certDetails"]["serialNumber"] == certificate.SerialNumber);
+        }
+        finally
+        {
+            store.Remove(certificate);
+        }
+    }
+
     private static byte[] Trim(byte[] contents)
     {
         System.Formats.Asn1.AsnDecoder.ReadEncodedValue(contents, System.Formats.Asn1.AsnEncodingRules.BER, out _, out _, out var length);

@@ -101,6 +101,41 @@ public static class TestPdf
         return stream.ToArray();
     }
 
+    /// <summary>
+    /// A form whose one field is an image field: a push button whose appearance draws the JPEG.
+    /// </summary>
+    public static byte[] FormWithImage(string name, byte[] jpeg)
+    {
+        var bytes = Form("Image", (name, ""));
+        using var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(bytes), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        var image = new PdfDictionary(document);
+        image.Elements.SetName("/Type", "/XObject");
+        image.Elements.SetName("/Subtype", "/Image");
+        image.Elements.SetInteger("/Width", 2);
+        image.Elements.SetInteger("/Height", 2);
+        image.Elements.SetName("/ColorSpace", "/DeviceRGB");
+        image.Elements.SetInteger("/BitsPerComponent", 8);
+        image.Elements.SetName("/Filter", "/DCTDecode");
+        image.CreateStream(jpeg);
+        document.Internals.AddObject(image);
+        var appearance = new PdfDictionary(document);
+        appearance.Elements.SetName("/Type", "/XObject");
+        appearance.Elements.SetName("/Subtype", "/Form");
+        appearance.Elements["/BBox"] = new PdfRectangle(new XPoint(0, 0), new XPoint(200, 20));
+        appearance.Elements["/Resources"] = new PdfDictionary(document) { Elements = { ["/XObject"] = new PdfDictionary(document) { Elements = { ["/Im0"] = image.Reference } } } };
+        appearance.CreateStream(System.Text.Encoding.ASCII.GetBytes("q 20 0 0 20 0 0 cm /Im0 Do Q"));
+        document.Internals.AddObject(appearance);
+        var acroForm = (PdfDictionary)((PdfReference)document.Internals.Catalog.Elements["/AcroForm"]).Value;
+        var field = (PdfDictionary)((PdfReference)acroForm.Elements.GetArray("/Fields")!.Elements[0]).Value;
+        field.Elements.SetName("/FT", "/Btn");
+        field.Elements.SetInteger("/Ff", 1 << 16);
+        field.Elements.Remove("/V");
+        field.Elements["/AP"] = new PdfDictionary(document) { Elements = { ["/N"] = appearance.Reference } };
+        var stream = new MemoryStream();
+        document.Save(stream, false);
+        return stream.ToArray();
+    }
+
     public static string DataUrl(byte[] pdf) => "data:application/pdf;base64," + Convert.ToBase64String(pdf);
 
     /// <summary>

@@ -1011,6 +1011,8 @@ namespace CaldaTra.Server
 					EventType.Enter => UpdateEventType.Enter,
 					EventType.FullEnter => UpdateEventType.FullEnter,
 					EventType.MouseEnter => UpdateEventType.MouseEnter,
+					EventType.MouseExit => UpdateEventType.MouseExit,
+					EventType.Click => UpdateEventType.Click,
 					_ => UpdateEventType.Unknown
 				};
 				if (eventType == UpdateEventType.Unknown)
