@@ -90,6 +90,31 @@ namespace CaldaTra.Shell.Tests
                 Thread.Sleep(50);
         }
 
+        /// <summary>
+        /// False when the client reached the pipe the shell was closing and was reset before its line was read.
+        /// </summary>
+        private static bool Send(string path)
+        {
+            using (var client = new NamedPipeClientStream(".", "caldatra-pipe", PipeDirection.InOut))
+            {
+                client.Connect((int)ShellFixture.Timeout.TotalMilliseconds);
+                try
+                {
+                    var writer = new StreamWriter(client);
+                    writer.WriteLine(path);
+                    writer.Flush();
+                    // The shell closes its end once it has taken the line: the read ends without a byte.
+                    if (!client.ReadAsync(new byte[1], 0, 1).Wait(ShellFixture.Timeout))
+                        throw new TimeoutException("The shell did not close the pipe.");
+                    return true;
+                }
+                catch (Exception e) when (e is IOException || e.InnerException is IOException)
+                {
+                    return false;
+                }
+            }
+        }
+
         [Fact]
         public void Start_WindowOpens_AndTheReadyFrontEndGetsThePdf()
         {
@@ -110,15 +135,9 @@ namespace CaldaTra.Shell.Tests
 
             foreach (string path in new[] { "", Path.Combine(shell.Dir, "missing.pdf"), text, piped })
             {
-                using (var client = new NamedPipeClientStream(".", "caldatra-pipe", PipeDirection.InOut))
-                {
-                    client.Connect((int)ShellFixture.Timeout.TotalMilliseconds);
-                    var writer = new StreamWriter(client);
-                    writer.WriteLine(path);
-                    writer.Flush();
-                    // The shell closes its end (an end or a reset here) once it has taken the line.
-                    try { client.ReadAsync(new byte[1], 0, 1).Wait(ShellFixture.Timeout); } catch (AggregateException e) when (e.InnerException is IOException) { }
-                }
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!Send(path))
+                    Assert.True(watch.Elapsed < ShellFixture.Timeout, "The shell did not take " + path);
             }
             WaitFor(() => shell.Browser.SentOf(Constants.Open).Exists(m => m.GetProperty("name").GetString() == "piped.pdf"));
 
