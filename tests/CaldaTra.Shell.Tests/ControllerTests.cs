@@ -4,6 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CaldaTra.Shell.Tests
 {
     public class ControllerTests : IDisposable

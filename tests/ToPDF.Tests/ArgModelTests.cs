@@ -2,6 +2,8 @@ using ToPDF.Enums;
 using ToPDF.Models;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ToPDF.Tests
 {
     public class ArgModelTests

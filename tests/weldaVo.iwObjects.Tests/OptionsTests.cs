@@ -6,6 +6,10 @@ using weldaVo.iwObjects;
 using weldaVo.Utilities;
 using Xunit;
 
+// Mono's JIT has crashed (SIGSEGV) while test classes started at the same moment; the tests
+// run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace weldaVo.iwObjects.Tests
 {
     /// <summary>
