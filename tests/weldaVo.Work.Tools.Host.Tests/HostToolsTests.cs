@@ -211,7 +211,9 @@ namespace weldaVo.Work.Tools.Host.Tests
             while (form == null && thread.IsAlive && DateTime.Now < until)
             {
                 Thread.Sleep(100);
-                form = Application.OpenForms.OfType<iwPickerForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                // The picker is ready once its Load has shown the first list and its path.
+                form = Application.OpenForms.OfType<iwPickerForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated
+                    && (string)f.Invoke(new Func<string>(() => Find<Label>(f, "lblPath").Text)) != "");
             }
 
             if (form != null)
