@@ -206,41 +206,6 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
         }
 
         /// <summary>
-        /// Same save flow as GetActiveDocument, but returns the full path instead of the COM
-        /// object.
-        /// </summary>
-        private string GetActiveDocumentFile()
-        {
-            Logger.LogStack();
-            string fileName = null;
-            try
-            {
-                _Application connectExcel = (ConnectBase as ConnectExcel).ExcelApplication;
-
-                var activeDocument = connectExcel.ActiveWorkbook;
-
-                if (null != activeDocument)
-                {
-                    if (!SaveActiveDocumentFile(activeDocument))
-                    {
-                        return null;
-                    }
-                    fileName = activeDocument.FullName;
-
-                    activeDocument.Dispose();
-
-                }
-
-            }
-            catch (Exception exc)
-            {
-                Logger.Log(Level.ERROR, "Exception: {0}", exc.ToString());
-            }
-
-            return fileName;
-        }
-
-        /// <summary>
         /// Returns the raw COM object for the converter and records its path in
         /// ActiveDocumentFileName; returns null on cancel or error.
         /// </summary>
