@@ -8,27 +8,13 @@ using Xunit;
 namespace weldaVo.iwObjects.Tests
 {
     [Collection("process state")]
-    public class AdministrativeDownloadTests : IDisposable
+    public class AdministrativeDownloadTests : RedirectedFolders
     {
         private readonly ServerFixture _server;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "iwobjects-admin-" + Guid.NewGuid().ToString("N"));
-        private readonly Func<Environment.SpecialFolder, string> _getFolderPath = IWorkEnvironment.GetFolderPath;
 
         public AdministrativeDownloadTests(ServerFixture server)
         {
             _server = server;
-            IWorkEnvironment.GetFolderPath = folder => Path.Combine(_folder, folder.ToString());
-            SysWorkFolder.Reset();
-        }
-
-        public void Dispose()
-        {
-            IWorkEnvironment.GetFolderPath = _getFolderPath;
-            SysWorkFolder.Reset();
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
         }
 
         [Fact]
@@ -36,8 +22,8 @@ namespace weldaVo.iwObjects.Tests
         {
             var client = _server.Client("JSMITH", "secret");
             var agency = WRestAgency.CreateInstance(client);
-            string file = Path.Combine(_folder, "reply.oft");
-            Directory.CreateDirectory(_folder);
+            string file = Path.Combine(Folder, "reply.oft");
+            Directory.CreateDirectory(Folder);
             File.WriteAllText(file, "template body");
             var doc = agency.DocumentAgent.CreateNewDocument(WObject.FromID("ACTIVE!502"),
                 new WDocument { Class = "DOC", Type = "WORD", Description = "Reply template", DocExtension = "oft" }, file, null, false);

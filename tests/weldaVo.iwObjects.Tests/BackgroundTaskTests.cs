@@ -8,30 +8,18 @@ using Xunit;
 namespace weldaVo.iwObjects.Tests
 {
     [Collection("process state")]
-    public class BackgroundTaskTests : IDisposable
+    public class BackgroundTaskTests : RedirectedFolders
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "iwobjects-bg-" + Guid.NewGuid().ToString("N"));
         private readonly string _source = Path.Combine(Path.GetDirectoryName(typeof(ReadRegCustom).Assembly.Location), "Chromium");
-        private readonly Func<Environment.SpecialFolder, string> _getFolderPath = IWorkEnvironment.GetFolderPath;
         private readonly Func<ProcessStartInfo, Process> _launcher = IWLink.Launcher;
 
-        public BackgroundTaskTests()
+        public override void Dispose()
         {
-            IWorkEnvironment.GetFolderPath = folder => Path.Combine(_folder, folder.ToString());
-        }
-
-        public void Dispose()
-        {
-            IWorkEnvironment.GetFolderPath = _getFolderPath;
+            base.Dispose();
             IWLink.Launcher = _launcher;
             if (Directory.Exists(_source))
             {
                 Directory.Delete(_source, true);
-            }
-
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
             }
         }
 

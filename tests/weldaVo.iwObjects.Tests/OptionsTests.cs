@@ -22,22 +22,17 @@ namespace weldaVo.iwObjects.Tests
     }
 
     [Collection("process state")]
-    public class OptionsTests : IDisposable
+    public class OptionsTests : RedirectedFolders
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "iwobjects-options-" + Guid.NewGuid().ToString("N"));
-        private readonly Func<Environment.SpecialFolder, string> _getFolderPath = IWorkEnvironment.GetFolderPath;
-
         public OptionsTests()
         {
-            Directory.CreateDirectory(_folder);
-            IWorkEnvironment.GetFolderPath = folder => Path.Combine(_folder, folder.ToString());
+            Directory.CreateDirectory(Folder);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            IWorkEnvironment.GetFolderPath = _getFolderPath;
+            base.Dispose();
             WServerMgr.Instance.Options = null;
-            Directory.Delete(_folder, true);
         }
 
         private static WOptions Options(string option, string key, string value)

@@ -11,27 +11,13 @@ using Xunit;
 namespace weldaVo.iwObjects.Tests
 {
     [Collection("process state")]
-    public class ServerObjectTests : IDisposable
+    public class ServerObjectTests : RedirectedFolders
     {
         private readonly ServerFixture _server;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "iwobjects-server-" + Guid.NewGuid().ToString("N"));
-        private readonly Func<Environment.SpecialFolder, string> _getFolderPath = IWorkEnvironment.GetFolderPath;
 
         public ServerObjectTests(ServerFixture server)
         {
             _server = server;
-            IWorkEnvironment.GetFolderPath = folder => Path.Combine(_folder, folder.ToString());
-            SysWorkFolder.Reset();
-        }
-
-        public void Dispose()
-        {
-            IWorkEnvironment.GetFolderPath = _getFolderPath;
-            SysWorkFolder.Reset();
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
         }
 
         private WWeldaVoServer SignedIn()
