@@ -39,20 +39,19 @@ public class NotificationsTests : IDisposable
         }
     }
 
-    static string Timer(string name, bool now, int due = 0)
+    static string Timer(string name, bool now)
     {
-        return $"\"{name}\":{{\"duetime_in_seconds\":{(now ? due : 3600)},\"period_in_seconds\":0}}";
+        return $"\"{name}\":{{\"duetime_in_seconds\":{(now ? 0 : 3600)},\"period_in_seconds\":0}}";
     }
 
-    // Builds Notifications from configuration.json with the named timers firing at once (the monthly
-    // one a second later: the creators' timer threads share one list and file and take no lock).
+    // Builds Notifications from configuration.json with the named timers firing at once.
     Notifications Start(string notificationsFile, bool licence = false, bool discover = false,
         bool milestones = false, bool monthly = false, string extra = "", Workflows workflows = null)
     {
         var config = Path.Combine(dir, "configuration.json");
         File.WriteAllText(config, "{\"system_tray_application\":{" + Timer("licence_status_timer", licence) + "," +
             Timer("discover_notification_timer", discover) + "," + Timer("milestones_notification_timer", milestones) +
-            "," + Timer("monthly_notification_timer", monthly, 1) + extra + "}, \"welvitor_pro\":{\"days_since_first_run\":3}}");
+            "," + Timer("monthly_notification_timer", monthly) + extra + "}, \"welvitor_pro\":{\"days_since_first_run\":3}}");
         return new Notifications(new JsonFile(config), workflows ?? new Workflows(Path.Combine(dir, "workflows.json")),
             new NotificationsStorageJson(notificationsFile));
     }
@@ -106,6 +105,17 @@ public class NotificationsTests : IDisposable
         Start(started, discover: true, workflows: new Workflows(Path.Combine(dir, "workflows.json")));
         Thread.Sleep(1000);
         Assert.Empty(Texts(started, 0));
+    }
+
+    [Fact]
+    public void LicenceAndDiscoverNoticesDueTogetherAreBothStored()
+    {
+        for (int run = 0; run < 10; run++)
+        {
+            var file = Path.Combine(dir, run + ".json");
+            Start(file, licence: true, discover: true);
+            Assert.Equal(2, Texts(file, 2).Count);
+        }
     }
 
     [Fact]

@@ -51,29 +51,38 @@ namespace NotificationsManager
     {
       // Time stamps sort as strings; with the unpadded hour, "9" sorts after "10" within the same
       // day.
-      return notifications.OrderBy(x => x.TimeStamp.ToString()).Reverse().ToList();
+      lock (notifications)
+      {
+        return notifications.OrderBy(x => x.TimeStamp.ToString()).Reverse().ToList();
+      }
     }
 
     public void MarkAllRead()
     {
-      foreach (var notification in notifications)
+      lock (notifications)
       {
-        notification.Status = NotificationStatus.Read;
-      }
+        foreach (var notification in notifications)
+        {
+          notification.Status = NotificationStatus.Read;
+        }
 
-      notificationsStorage.StoreNotifications(notifications);
+        notificationsStorage.StoreNotifications(notifications);
+      }
     }
 
     public bool HasNew()
     {
-      foreach (var notification in notifications)
+      lock (notifications)
       {
-        if (notification.Status == NotificationStatus.New)
+        foreach (var notification in notifications)
         {
-          return true;
+          if (notification.Status == NotificationStatus.New)
+          {
+            return true;
+          }
         }
+        return false;
       }
-      return false;
     }
 
     /// <summary>
@@ -81,15 +90,18 @@ namespace NotificationsManager
     /// </summary>
     public bool SetStatus(string notificationId, NotificationStatus notificationStatus)
     {
-      var notification = notifications.Find(x => x.Id == notificationId);
-      if ((object)notification != null)
+      lock (notifications)
       {
-        notification.Status = notificationStatus;
-        notificationsStorage.StoreNotifications(notifications);
-        return true;
-      }
+        var notification = notifications.Find(x => x.Id == notificationId);
+        if ((object)notification != null)
+        {
+          notification.Status = notificationStatus;
+          notificationsStorage.StoreNotifications(notifications);
+          return true;
+        }
 
-      return false;
+        return false;
+      }
     }
 
     /// <summary>
@@ -99,17 +111,20 @@ namespace NotificationsManager
     public bool Add(
       Notification newNotification)
     {
-      foreach (var notification in notifications)
+      lock (notifications)
       {
-        if (notification.Id == newNotification.Id)
+        foreach (var notification in notifications)
         {
-          return false;
+          if (notification.Id == newNotification.Id)
+          {
+            return false;
+          }
         }
-      }
 
-      notifications.Add(newNotification);
-      notificationsStorage.StoreNotifications(notifications);
-      return true;
+        notifications.Add(newNotification);
+        notificationsStorage.StoreNotifications(notifications);
+        return true;
+      }
     }
 
     /// <summary>
