@@ -89,23 +89,23 @@ namespace CaldaTra.Shell.Tests
         }
 
         [Fact]
-        public void Email_AttachesTheSavedCopy_AndTellsTheFrontEnd()
+        public void Email_LeavesTheMessageWithTheSavedCopyInTheOutbox_AndTellsTheFrontEnd()
         {
             string copy = Path.Combine(Path.GetTempPath(), Path.GetFileName(pdf));
-            long logLength = File.Exists(Welvitor.Logger.LogFile) ? new FileInfo(Welvitor.Logger.LogFile).Length : 0;
+            Environment.SetEnvironmentVariable("MAPI_OUTBOX", Path.Combine(dir, "outbox"));
             try
             {
                 browser.Receive(Constants.Email, "doc.pdf", Data("%PDF mailed"));
 
-                Assert.Equal("%PDF mailed", File.ReadAllText(copy));
-                // Simple MAPI is a Windows library: the send fails here as on a machine without it.
-                // Shared for writing: Mono refuses the shell's append to a log open with FileShare.Read.
-                using (var log = new StreamReader(new FileStream(Welvitor.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    Assert.Contains("MAPI32.DLL", log.ReadToEnd().Substring((int)logLength));
+                // The Simple MAPI stand-in (stubs/mapi) keeps the message in its outbox.
+                string message = Assert.Single(Directory.GetDirectories(Path.Combine(dir, "outbox")));
+                Assert.Equal("%PDF mailed", File.ReadAllText(Path.Combine(message, Path.GetFileName(pdf))));
+                Assert.Contains("Attachment: " + Path.GetFileName(pdf), File.ReadAllText(Path.Combine(message, "message.txt")));
                 Assert.Single(browser.SentOf(Constants.EmailClientClosed));
             }
             finally
             {
+                Environment.SetEnvironmentVariable("MAPI_OUTBOX", null);
                 File.Delete(copy);
             }
         }
