@@ -50,15 +50,19 @@ namespace ToPDF.Tests
         [InlineData("picture.png")]
         [InlineData("picture.jpg")]
         [InlineData("picture.bmp")]
+        [InlineData("picture.gif")]
+        [InlineData("picture.tif")]
         public void ImageBecomesPdfBesideIt(string name)
         {
-            var format = name.EndsWith(".png") ? ImageFormat.Png : name.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Bmp;
+            var format = name.EndsWith(".png") ? ImageFormat.Png : name.EndsWith(".jpg") ? ImageFormat.Jpeg
+                : name.EndsWith(".gif") ? ImageFormat.Gif : name.EndsWith(".tif") ? ImageFormat.Tiff : ImageFormat.Bmp;
             var model = new FileModel(Image(name, format));
             using (var app = new AppManager()) model.ToPdf(app);
 
             Assert.Equal(StatusTypes.Complete, model.Status);
             Assert.Equal(Path.Combine(dir, "picture.pdf"), Path.GetFullPath(model.FileNamePdf));
             Assert.Equal(1, PageCount(model.FileNamePdf));
+            Assert.Contains("/Width 40", File.ReadAllText(model.FileNamePdf));
         }
 
         [Theory]
@@ -78,7 +82,7 @@ namespace ToPDF.Tests
         }
 
         [Fact]
-        public void TypeWithNoExporterIsMarkedError()
+        public void UnreadableImageIsMarkedError()
         {
             var model = new FileModel(Text("animation.gif", "GIF89a"));
             using (var app = new AppManager()) model.ToPdf(app);

@@ -316,7 +316,16 @@ namespace ToPDF.Models
                             // Only one page is made. Its size stays at the PdfSharp default, and
                             // the image is drawn from the top-left corner at its own size.
                             doc.Pages.Add(new PdfPage());
-                            using (XImage pict = XImage.FromFile(FileName))
+                            // PDFsharp's own importers read no GIF or TIFF: those are decoded here
+                            // and handed over as PNG (a TIFF's first page only).
+                            var png = new MemoryStream();
+                            if (new[] { ".gif", ".tif", ".tiff" }.Contains(Extention))
+                            {
+                                using (var bitmap = System.Drawing.Image.FromFile(FileName))
+                                    bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                                png.Position = 0;
+                            }
+                            using (XImage pict = png.Length > 0 ? XImage.FromStream(png) : XImage.FromFile(FileName))
                             {
                                 XGraphics.FromPdfPage(doc.Pages[0]).DrawImage(pict, 0, 0);
                             }
