@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
+using System.IO.Compression;
+using System.Threading;
 using PdfSharp.Pdf.IO;
 using ToPDF.Enums;
 using ToPDF.Models;
@@ -79,6 +82,31 @@ namespace ToPDF.Tests
             Assert.True(PageCount(Path.Combine(dir, Path.GetFileNameWithoutExtension(name) + ".pdf")) >= 1);
             // The mail's temporary web page is removed again.
             Assert.False(File.Exists(Path.Combine(dir, "mail.html")));
+        }
+
+        [Theory]
+        [InlineData("de-DE")]
+        [InlineData("fr-FR")]
+        public void DocxBecomesPdfUnderCommaDecimalCulture(string culture)
+        {
+            var path = Path.Combine(dir, "brief.docx");
+            using (var zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("word/document.xml").Open()))
+                writer.Write("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p><w:r><w:t>Grüße</w:t></w:r></w:p></w:body></w:document>");
+            var model = new FileModel(path);
+            var previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                using (var app = new AppManager()) model.ToPdf(app);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
+
+            Assert.Equal(StatusTypes.Complete, model.Status);
+            Assert.Equal(1, PageCount(Path.Combine(dir, "brief.pdf")));
         }
 
         [Fact]

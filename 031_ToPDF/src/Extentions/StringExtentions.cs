@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 
 namespace ToPDF.Extentions
@@ -12,7 +13,7 @@ namespace ToPDF.Extentions
             // Ex. 15.03.01.11124
             target = string.Join(".", target.Split('.').Take(2).ToArray());
 
-            if (double.TryParse(target, out var ret))
+            if (double.TryParse(target, NumberStyles.Float, CultureInfo.InvariantCulture, out var ret))
                 return ret;
             // -1 marks an unparsable version string.
             return -1;
