@@ -40,6 +40,25 @@ namespace CsImage2Html16.Tests
             return strPath;
         }
 
+        // Turns the page by the given degrees onto a larger white page, as a page fed askew.
+        private string Tilt(string strPath, float fDegrees)
+        {
+            string strTilted = Path.Combine(m_strDir, "tilted.png");
+            using (var objPage = new Bitmap(strPath))
+            using (var objTilted = new Bitmap(1600, 900))
+            {
+                using (var g = Graphics.FromImage(objTilted))
+                {
+                    g.Clear(Color.White);
+                    g.TranslateTransform(800, 450);
+                    g.RotateTransform(fDegrees);
+                    g.DrawImage(objPage, -700, -250, 1400, 500);
+                }
+                objTilted.Save(strTilted, ImageFormat.Png);
+            }
+            return strTilted;
+        }
+
         // Starts the program as the README does: mono CsImage2Html16.exe ARGS.
         private static string Start(string strArguments, string strVariable = null, string strValue = null)
         {
@@ -97,6 +116,17 @@ namespace CsImage2Html16.Tests
             // German recognition data is not installed: the engine's error is reported and nothing is written.
             Assert.Contains("iDRS error", strGermanOutput);
             Assert.False(File.Exists(strGerman));
+        }
+
+        [Fact]
+        public void Deskew_StraightensAPageTilted12Degrees()
+        {
+            string strHtml = Path.Combine(m_strDir, "out.html");
+
+            Start($"-deskew -language 0 -input \"{Tilt(DrawImage(), 12)}\" -output \"{strHtml}\"");
+
+            Assert.Equal("Invoice number seven Shipping address follows here Thank you for your order",
+                System.Text.RegularExpressions.Regex.Replace(PlainText(strHtml), @"\s+", " ").Trim());
         }
 
         [Theory]
