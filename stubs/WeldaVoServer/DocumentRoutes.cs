@@ -21,7 +21,7 @@ public static class DocumentRoutes
         c.MapPost("/libraries/{lib}/documents", async (string lib, HttpContext ctx) => (await CreateDocument(s, lib, ctx)).result);
         c.MapGet("/libraries/{lib}/documents/{id}", (string lib, string id, HttpContext ctx) => WithDoc(s, lib, id, (l, d) =>
         {
-            s.Touch(Current(ctx).UserId, (string)d["wstype"] == "email" ? "emails" : "documents", lib, id);
+            s.Touch(Current(ctx).UserId, (string)d["wstype"] == "email" ? "emails" : "documents", lib, (string)d["id"]);
             return Data(Public(d));
         }));
         c.MapGet("/libraries/{lib}/documents/{id}/versions", (string lib, string id, HttpContext ctx) => WithDoc(s, lib, id, (l, d) =>
@@ -82,7 +82,7 @@ public static class DocumentRoutes
 
         c.MapPost("/libraries/{lib}/documents/search", async (string lib, HttpContext ctx) =>
             s.Lib(lib) is Library l ? Search(s, new[] { l }, await Body(ctx), ctx) : Error(404, "no such library"));
-        c.MapPost("/documents/search", async (HttpContext ctx) => Search(s, s.Libraries.Values, await Body(ctx), ctx));
+        c.MapPost("/documents/search", async Task<IResult> (HttpContext ctx) => Search(s, s.Libraries.Values, await Body(ctx), ctx));
     }
 
     /// <summary>New document from a multipart upload (profile part + file part); 201 with its profile.</summary>

@@ -64,7 +64,7 @@ public static class SessionRoutes
                     if (s.RefreshTokens.TryGetValue((string)f["refresh_token"] ?? "", out var u)) user = u;
                     break;
             }
-            if (user == null) { await Write(ctx, Results.Json(new JsonObject { ["error"] = "invalid_grant" }, statusCode: 400)); return; }
+            if (user == null || (bool?)s.FindUser(user)?["allow_logon"] == false) { await Write(ctx, Results.Json(new JsonObject { ["error"] = "invalid_grant" }, statusCode: 400)); return; }
             var session = s.Issue(user);
             string refresh = Guid.NewGuid().ToString("N");
             s.RefreshTokens[refresh] = session.UserId;
