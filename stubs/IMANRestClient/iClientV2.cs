@@ -63,7 +63,8 @@ namespace WeldaVo.Server.Rest.Service
             if (string.IsNullOrEmpty(user))
             {
                 LastError = "no credentials";
-                return LastErrorCode = 401;
+                LastErrorCode = 401;
+                return (int)IWConnectionCode.FAIL;
             }
             string op = LoginType == IWEnumLoginType.network ? "session/network-login" : "session/login";
             var request = new WHttpPutRequest { AuthTokenRequired = false };
@@ -75,11 +76,12 @@ namespace WeldaVo.Server.Rest.Service
             {
                 LastError = response;
                 LastException = request.LastException;
-                return LastErrorCode = request.LastReturnCode;
+                LastErrorCode = request.LastReturnCode;
+                return (int)IWConnectionCode.FAIL;
             }
             Token = request.AuthToken;
             TokenExpires = request.AuthTokenExpiry;
-            return ReadSession();
+            return ReadSession() == 0 ? 0 : (int)IWConnectionCode.FAIL;
         }
 
         /// <summary>

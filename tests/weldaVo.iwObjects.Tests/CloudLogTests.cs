@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
+using weldaVo.IWInterfaces;
 using weldaVo.iwObjects;
 using weldaVo.Utilities;
 using Xunit;
@@ -14,9 +15,11 @@ namespace weldaVo.iwObjects.Tests
         private const string ClientKey = @"Software\weldaVo\Work\10.0\Client\";
         private readonly string _outbox = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "cloudlog.jsonl");
         private readonly string _filePath = CloudLog.FilePath;
+        private readonly ServerFixture _server;
 
-        public CloudLogTests()
+        public CloudLogTests(ServerFixture server)
         {
+            _server = server;
             CloudLog.FilePath = _outbox;
         }
 
@@ -48,6 +51,25 @@ namespace weldaVo.iwObjects.Tests
             Assert.Equal("webFileOpenTime", (string)entries[2]["eventName"]);
             Assert.Equal(12.5, (double)entries[2]["measurements"]["webFileOpenTime"]);
             Assert.NotNull(entries[2]["properties"]["Architecture"]);
+        }
+
+        [Fact]
+        public void WrongPasswordFailsCountsAndLogsTheError()
+        {
+            RegistryHandler.SetDWORDValue(ClientKey, "EnableCloudLogFiltering", 0);
+            Environment.SetEnvironmentVariable("WELDAVO_REST_USER", "JSMITH");
+            Environment.SetEnvironmentVariable("WELDAVO_REST_PASSWORD", "wrong");
+            var server = new WWeldaVoServer("test") { Url = _server.Url };
+
+            Assert.Equal((int)IWConnectionCode.FAIL, server.AutoLogin(out int errorCode, out _));
+            Assert.Equal(401, errorCode);
+            server.AutoLogin(out _, out _);
+            server.AutoLogin(out _, out _);
+            Assert.Equal((int)IWConnectionCode.FAIL, server.AutoLogin(out _, out _));
+
+            var messages = Entries().Select(e => (string)e["message"]).ToArray();
+            Assert.StartsWith("The server auto-login has failed (AutoLogin), error code: 401", messages[0]);
+            Assert.StartsWith("Attempt to login failed too many times, error code: 401", messages[3]);
         }
 
         [Fact]
