@@ -76,7 +76,7 @@ namespace weldaVo.Work.Tools.Host
                 return false;
 
             // <Path>\iwl.exe "%IWL_COMMAND%" "%1"
-            Match m = Regex.Match(iwlHandler, "\"(.+)\" ", RegexOptions.None, TimeSpan.FromSeconds(2));
+            Match m = Regex.Match(iwlHandler, "\"(.+?)\" ", RegexOptions.None, TimeSpan.FromSeconds(2));
             if (!m.Success)
                 return false;
 

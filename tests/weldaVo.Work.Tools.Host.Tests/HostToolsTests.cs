@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using weldaVo.iwForms;
 using Xunit;
 
@@ -160,6 +162,26 @@ namespace weldaVo.Work.Tools.Host.Tests
         public void ConnectorIsNullWithoutTheDesktopHandler()
         {
             Assert.Null(WWeldaVoWorkConnector.CreateInstance(WHostFactory.CreateEmptyOAuth2Session("client-1")));
+        }
+
+        [Fact]
+        public void ConnectorIsCreatedForTheDesktopHandlerCommand()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "iwl-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "iwl.exe"), "");
+            File.WriteAllText(Path.Combine(folder, "iwcommands.dll"), "");
+            using (var key = Registry.ClassesRoot.CreateSubKey(@"iwl\shell\open\command"))
+                key.SetValue("", $"\"{Path.Combine(folder, "iwl.exe")}\" \"%IWL_COMMAND%\" \"%1\"");
+            try
+            {
+                Assert.NotNull(WWeldaVoWorkConnector.CreateInstance(WHostFactory.CreateEmptyOAuth2Session("client-1")));
+            }
+            finally
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree("iwl");
+                Directory.Delete(folder, true);
+            }
         }
 
         private string AuthStatus(string token)
