@@ -181,7 +181,7 @@ namespace weldaVo.Utilities
             int envVarStartIndex = -1;
             int envVarEndIndex = -1;
 
-            while ((envVarStartIndex = folder.IndexOf('%', envVarStartIndex + 1))>0
+            while ((envVarStartIndex = folder.IndexOf('%', envVarStartIndex + 1))>=0
                 && (envVarEndIndex = folder.IndexOf('%', envVarStartIndex + 1))>0)
             {
                 string envVar = folder.Substring(envVarStartIndex, envVarEndIndex - envVarStartIndex + 1);

@@ -28,6 +28,14 @@ namespace weldaVo.Utilities.Tests
         }
 
         [Fact]
+        public void GetResolvedFolder_ExpandsAVariableAtTheStart()
+        {
+            string expected = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "WorkRecent") + Path.DirectorySeparatorChar;
+
+            Assert.Equal(expected, SysWorkFolder.GetResolvedFolder("%HOME%/WorkRecent"));
+        }
+
+        [Fact]
         public void DocumentRoot_ResolvesTheRegistrySettingAndCreatesIt()
         {
             string name = "wv-docs-" + Guid.NewGuid().ToString("N");
