@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 
 namespace weldaVo.Work.RestServices
 {
@@ -14,19 +18,50 @@ namespace weldaVo.Work.RestServices
     {
         private const string DATE_FORMAT = "yyyy-MM-ddTHH:mm:ssZ";
 
+        private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { ContractResolver = new ExtensionDataResolver() };
+
         public static T FromJsonString<T>(string json)
         {
-            return JsonConvert.DeserializeObject<T>(json);
+            return JsonConvert.DeserializeObject<T>(json, Settings);
         }
 
         public static string ToJsonString(object value)
         {
-            return JsonConvert.SerializeObject(value);
+            return JsonConvert.SerializeObject(value, Settings);
         }
 
         public static string ToJsonString<T>(this T value)
         {
-            return JsonConvert.SerializeObject(value);
+            return JsonConvert.SerializeObject(value, Settings);
+        }
+
+        /// <summary>
+        /// Keeps the members an IExtensibleDataObject contract does not declare in its ExtensionData, as the data
+        /// contract serializer does, so that they are written again when the object is.
+        /// </summary>
+        private sealed class ExtensionDataResolver : DefaultContractResolver
+        {
+            private static readonly ConditionalWeakTable<ExtensionDataObject, JObject> Members = new ConditionalWeakTable<ExtensionDataObject, JObject>();
+
+            protected override JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                var contract = base.CreateObjectContract(objectType);
+                if (typeof(IExtensibleDataObject).IsAssignableFrom(objectType) && contract.ExtensionDataSetter == null)
+                {
+                    contract.ExtensionDataValueType = typeof(JToken);
+                    contract.ExtensionDataSetter = (o, key, value) =>
+                    {
+                        var extensible = (IExtensibleDataObject)o;
+                        if (extensible.ExtensionData == null)
+                            extensible.ExtensionData = (ExtensionDataObject)FormatterServices.GetUninitializedObject(typeof(ExtensionDataObject));
+                        Members.GetOrCreateValue(extensible.ExtensionData)[key] = (JToken)value;
+                    };
+                    contract.ExtensionDataGetter = o => ((IExtensibleDataObject)o).ExtensionData is ExtensionDataObject data && Members.TryGetValue(data, out var members)
+                        ? members.Properties().Select(p => new KeyValuePair<object, object>(p.Name, p.Value))
+                        : null;
+                }
+                return contract;
+            }
         }
 
         /// <summary>

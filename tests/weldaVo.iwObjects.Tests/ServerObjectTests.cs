@@ -78,6 +78,23 @@ namespace weldaVo.iwObjects.Tests
         }
     
         [Fact]
+        public void FolderReadsItsWorkspace()
+        {
+            var server = SignedIn();
+            WServerMgr.Instance.AllServers.Add(server);
+            try
+            {
+                var folder = server.RestAgency.FolderAgent.GetFolder("ACTIVE", "ACTIVE!501");
+
+                Assert.Equal("Acme lease", folder.Workspace.Name);
+            }
+            finally
+            {
+                WServerMgr.Instance.AllServers.Clear();
+            }
+        }
+
+        [Fact]
         public void AnalyticsTrackReachesSegmentWithTheAnonymousId()
         {
             var server = SignedIn();
