@@ -13,7 +13,7 @@ namespace WorkToolsHostExample
         [STAThread]
         private static int Main(string[] args)
         {
-            if (args.Length < 2)
+            if (args.Length < 2 || args[1] == "version" && args.Length < 3)
             {
                 Console.Error.WriteLine("usage: WorkToolsHostExample serverUrl open|location|save|version [documentId]");
                 return 2;
