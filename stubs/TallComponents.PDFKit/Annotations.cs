@@ -1,5 +1,6 @@
 // Stand-in for TallComponents PDFKit.NET: annotations and form widgets. Widgets read their rectangle
-// from the PDFsharp annotation dictionary; other annotations are plain objects kept on their page.
+// from the PDFsharp annotation dictionary and draw their appearance from their field's value; other
+// annotations are plain objects kept on their page.
 using PdfSharp.Pdf;
 using TallComponents.PDF.Colors;
 using TallComponents.PDF.Forms.Fields;
@@ -98,6 +99,48 @@ namespace TallComponents.PDF.Annotations.Widgets
         public WidgetXfaInfo XfaInfo { get; set; }
         public double XfaSplitStartHeight { get; set; }
         public Transform Transform { get; set; }
+
+        /// <summary>
+        /// The normal appearance drawn from the field's value: the text of a text or choice field
+        /// in the widget's font and size, the image of an image field, a cross in a checked box, a
+        /// dot in a chosen radio button, a button's caption.
+        /// </summary>
+        public override ShapeCollection CreateShapes()
+        {
+            var shapes = base.CreateShapes();
+            var ink = TextColor ?? RgbColor.Black;
+            var on = Dictionary?.Elements.GetName("/AS") is { } state && state != "/Off";
+            var text = Field switch
+            {
+                PasswordField or CheckBoxField or RadioButtonField => null,
+                ListBoxField list => string.Join(", ", list.ListBoxValue.Select(o => o.DisplayName)),
+                DropDownListField choice => choice.Options.FirstOrDefault(o => o.ExportName == choice.Value)?.DisplayName ?? choice.Value,
+                ValueField value => value.Value,
+                _ => (this as PushButtonWidget)?.Label,
+            };
+            if (Field is ImageField { ImageValue: not null } image)
+                shapes.Add(new ImageShape { Data = image.ImageValue.Data, Width = Width, Height = Height });
+            else if (Field is CheckBoxField && on)
+            {
+                shapes.Add(new LineShape { StartX = 2, StartY = 2, EndX = Width - 2, EndY = Height - 2, Pen = new Pen(ink) });
+                shapes.Add(new LineShape { StartX = 2, StartY = Height - 2, EndX = Width - 2, EndY = 2, Pen = new Pen(ink) });
+            }
+            else if (Field is RadioButtonField && on)
+                shapes.Add(new EllipseShape { CenterX = Width / 2, CenterY = Height / 2, RadiusX = Width / 4, RadiusY = Height / 4, Brush = new SolidBrush(ink) });
+            else if (!string.IsNullOrEmpty(text))
+            {
+                var shape = new TextShape { Text = text, Font = Font, FontSize = FontSize, Brush = new SolidBrush(ink) };
+                shape.X = HorizontalAlignment switch
+                {
+                    HorizontalAlignment.Center => (Width - shape.MeasuredWidth) / 2,
+                    HorizontalAlignment.Right => Width - 2 - shape.MeasuredWidth,
+                    _ => 2,
+                };
+                shape.Y = (Height - shape.MeasuredHeight) / 2;
+                shapes.Add(shape);
+            }
+            return shapes;
+        }
 
         internal static Widget FromDictionary(Field field, PdfDictionary dict, Page page)
         {

@@ -175,8 +175,9 @@ namespace TallComponents.PDF
             if (pdf.Internals.Catalog.Elements.GetDictionary("/AcroForm") is PdfDictionary acro)
                 acro.Elements["/NeedAppearances"] = new PdfBoolean(true);
             EmbeddedFiles.Store(pdf);
-            if (_source != null)
-                MarkupStore.Write(pdf, this);
+            MarkupStore.Write(pdf, this);
+            for (int i = 0; i < Math.Min(pdf.PageCount, Pages.Count); i++)
+                ShapeDrawer.Draw(pdf.Pages[i], Pages[i]);
             var signing = _source != null ? PrepareSignatures(pdf) : new List<(SignatureField, string)>();
             var buffer = new MemoryStream();
             pdf.Save(buffer, false);
@@ -295,8 +296,8 @@ namespace TallComponents.PDF
         }
 
         /// <summary>
-        /// A document made in memory: each page is blank, or the source page that a PageShape on it
-        /// draws, imported as it is.
+        /// A document made in memory: each page is blank, or the content of the source page that a
+        /// PageShape on it draws, imported without the source's annotations.
         /// </summary>
         private PdfDocument BuildNew()
         {
@@ -313,7 +314,8 @@ namespace TallComponents.PDF
                         source.Document.Write(bytes);
                         imports[source.Document] = import = PdfReader.Open(new MemoryStream(bytes.ToArray()), PdfDocumentOpenMode.Import);
                     }
-                    pdf.AddPage(import.Pages[source.Index]);
+                    // The page shape draws the page's content; its annotations are the new page's own.
+                    pdf.AddPage(import.Pages[source.Index]).Elements.Remove("/Annots");
                     continue;
                 }
                 var p = pdf.AddPage();

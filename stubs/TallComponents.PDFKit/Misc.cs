@@ -39,7 +39,61 @@ namespace TallComponents.PDF
         public Bitmap(byte[] data) { Data = data; }
         public Bitmap(Stream stream) { var ms = new MemoryStream(); stream.CopyTo(ms); Data = ms.ToArray(); }
         public byte[] Data { get; }
-        public void Save(Stream stream, FileFormat format, int quality) => stream.Write(Data, 0, Data.Length);
+
+        /// <summary>
+        /// Writes the image in the format asked for: as it is when it is in that format already,
+        /// else decoded and encoded anew (PNG and JPEG by the stb ports, TIFF uncompressed RGB).
+        /// </summary>
+        public void Save(Stream stream, FileFormat format, int quality)
+        {
+            if (FormatOf(Data) == format)
+            {
+                stream.Write(Data, 0, Data.Length);
+                return;
+            }
+            var image = StbImageSharp.ImageResult.FromMemory(Data, StbImageSharp.ColorComponents.RedGreenBlue);
+            var writer = new StbImageWriteSharp.ImageWriter();
+            if (format == FileFormat.Png)
+                writer.WritePng(image.Data, image.Width, image.Height, StbImageWriteSharp.ColorComponents.RedGreenBlue, stream);
+            else if (format == FileFormat.Jpeg)
+                writer.WriteJpg(image.Data, image.Width, image.Height, StbImageWriteSharp.ColorComponents.RedGreenBlue, stream, quality);
+            else
+                WriteTiff(stream, image);
+        }
+
+        private static FileFormat? FormatOf(byte[] data) => data switch
+        {
+            [0x89, (byte)'P', (byte)'N', (byte)'G', ..] => FileFormat.Png,
+            [0xFF, 0xD8, ..] => FileFormat.Jpeg,
+            [(byte)'I', (byte)'I', 42, 0, ..] or [(byte)'M', (byte)'M', 0, 42, ..] => FileFormat.Tiff,
+            _ => null,
+        };
+
+        /// <summary>
+        /// A baseline TIFF: one uncompressed strip of 8-bit RGB pixels after a little-endian header
+        /// and one directory.
+        /// </summary>
+        private static void WriteTiff(Stream stream, StbImageSharp.ImageResult image)
+        {
+            var writer = new BinaryWriter(stream);
+            const int entries = 9, directory = 8, bits = directory + 2 + entries * 12 + 4, pixels = bits + 6;
+            writer.Write("II"u8); writer.Write((short)42); writer.Write(directory);
+            writer.Write((short)entries);
+            void Entry(short tag, short type, int count, int value) { writer.Write(tag); writer.Write(type); writer.Write(count); writer.Write(value); }
+            Entry(256, 4, 1, image.Width);
+            Entry(257, 4, 1, image.Height);
+            Entry(258, 3, 3, bits);
+            Entry(259, 3, 1, 1);
+            Entry(262, 3, 1, 2);
+            Entry(273, 4, 1, pixels);
+            Entry(277, 3, 1, 3);
+            Entry(278, 4, 1, image.Height);
+            Entry(279, 4, 1, image.Data.Length);
+            writer.Write(0);
+            writer.Write((short)8); writer.Write((short)8); writer.Write((short)8);
+            writer.Write(image.Data);
+            writer.Flush();
+        }
     }
 
     public class EmbeddedFile

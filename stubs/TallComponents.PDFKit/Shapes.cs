@@ -1,5 +1,5 @@
 // Stand-in for TallComponents PDFKit.NET: the shape tree of page and appearance content. Shapes are
-// held as given; nothing is rendered or drawn into the PDF.
+// held as given; the layers of a page are drawn into the written PDF (Drawing.cs), not rendered.
 using TallComponents.PDF.Colors;
 using TallComponents.PDF.Fonts;
 using TallComponents.PDF.Transforms;

@@ -81,6 +81,31 @@ public class AnnotationTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task FlattenedNoteAndFormAreDrawnIntoTheSavedPage()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceivePagesRequested", "ReceiveUpdated", "ReceiveFetched");
+        await client.OpenAsync(TestPdf.Form("Flatten", ("name", "Ann Visitor")));
+        await client.Connection.InvokeAsync("SendGetPages", new { firstPage = 0, numPages = 1 });
+        await client.NextAsync("ReceivePagesRequested");
+        var note = new { annotationType = "FreeTextAnnotation", position = new { x = 100, y = 300 }, dimensions = new { width = 200, height = 30 }, contents = "Checked by Bo", fontSize = 12, opacity = 1, print = true };
+        await client.Connection.InvokeAsync("AddMarkup", new { pageIndex = 0, markup = note });
+        await client.NextAsync("ReceiveUpdated");
+        await client.Connection.InvokeAsync("FlattenAnnotation", new { flattenAll = true });
+        await client.NextAsync("ReceiveUpdated");
+
+        await client.Connection.InvokeAsync("SendSave");
+        using (var saved = UglyToad.PdfPig.PdfDocument.Open(Pdf(await client.NextAsync("ReceiveFetched"))))
+            Assert.Contains("Checked by Bo", saved.GetPage(1).Text);
+        await client.Connection.InvokeAsync("SendSaveAs", new { flatten = true, forPrint = false });
+        using var flattened = UglyToad.PdfPig.PdfDocument.Open(Pdf(await client.NextAsync("ReceiveFetched")));
+        Assert.Contains("Ann Visitor", flattened.GetPage(1).Text);
+        Assert.Empty(flattened.GetPage(1).ExperimentalAccess.GetAnnotations());
+    }
+
+    private static byte[] Pdf(JToken fetched)
+        => Convert.FromBase64String(((string)fetched["data"]).Replace("data:application/pdf;base64,", ""));
+
+    [Fact]
     public async Task FileAttachmentAnnotationOpensAsLaunchFile()
     {
         await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceivePagesRequested", "ReceiveUpdated", "ReceiveLaunchFile");

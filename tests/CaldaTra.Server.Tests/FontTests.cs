@@ -60,15 +60,32 @@ public class FontTests(ServerFixture server)
         Assert.False(Directory.Exists(folder));
     }
 
+    /// <summary>
+    /// A 2 x 2 JPEG.
+    /// </summary>
+    private static readonly byte[] Jpeg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/2wBDAQMDAwQDBAgEBAgQCwkLEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBD/wAARCAACAAIDAREAAhEBAxEB/8QAFAABAAAAAAAAAAAAAAAAAAAACP/EABQQAQAAAAAAAAAAAAAAAAAAAAD/xAAVAQEBAAAAAAAAAAAAAAAAAAAHCf/EABQRAQAAAAAAAAAAAAAAAAAAAAD/2gAMAwEAAhEDEQA/ADoDFU3/2Q==");
+
     [Fact]
     public async Task ImageFieldIsExtractedAsLaunchFile()
     {
-        var jpeg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/2wBDAQMDAwQDBAgEBAgQCwkLEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBD/wAARCAACAAIDAREAAhEBAxEB/8QAFAABAAAAAAAAAAAAAAAAAAAACP/EABQQAQAAAAAAAAAAAAAAAAAAAAD/xAAVAQEBAAAAAAAAAAAAAAAAAAAHCf/EABQRAQAAAAAAAAAAAAAAAAAAAAD/2gAMAwEAAhEDEQA/ADoDFU3/2Q==");
         await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
-        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", jpeg));
+        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
         await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Jpeg", serialize = true });
         var launched = await client.NextAsync("ReceiveLaunchFile");
         Assert.Equal("Photo.jpg", (string)launched["filename"]);
-        Assert.EndsWith(Convert.ToBase64String(jpeg), (string)launched["base64Data"]);
+        Assert.EndsWith(Convert.ToBase64String(Jpeg), (string)launched["base64Data"]);
+    }
+
+    [Fact]
+    public async Task ImageFieldIsExtractedAsPng()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
+        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
+        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Png", serialize = true });
+        var launched = await client.NextAsync("ReceiveLaunchFile");
+        Assert.Equal("Photo.png", (string)launched["filename"]);
+        var png = Convert.FromBase64String(((string)launched["base64Data"]).Split(',')[1]);
+        Assert.Equal("\x89PNG", System.Text.Encoding.Latin1.GetString(png, 0, 4));
+        Assert.Equal(2, System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)));
     }
 }

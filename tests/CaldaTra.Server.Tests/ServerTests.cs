@@ -39,6 +39,25 @@ public class ServerTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task OneClientsMessageBoxLeavesAnotherClientsOpenFree()
+    {
+        await using var first = await TestClient.ConnectAsync(server, "ReceiveMessageBoxShow", "ReceiveFailedToOpen");
+        await first.Connection.InvokeAsync("SendOpen", new { data = Convert.ToBase64String("not a pdf"u8.ToArray()) });
+        await first.NextAsync("ReceiveMessageBoxShow");
+        await using var second = await TestClient.ConnectAsync(server, "ReceiveInfo");
+        try
+        {
+            await second.Connection.InvokeAsync("SendOpen", new { data = TestPdf.DataUrl(TestPdf.Form("Second", ("name", "Ann"))) });
+            await second.NextAsync("ReceiveInfo", seconds: 5);
+        }
+        finally
+        {
+            await first.Connection.InvokeAsync("SendMessageBoxResult", new { result = "Ok" });
+        }
+        await first.NextAsync("ReceiveFailedToOpen");
+    }
+
+    [Fact]
     public async Task GetPagesSendsPageSizeAndWidgets()
     {
         await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceivePagesRequested");

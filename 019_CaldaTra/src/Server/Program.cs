@@ -34,7 +34,8 @@ public static class Program
         builder.Services.AddSingleton<IEngineClientSink, SignalRClientSink>();
         builder.Services.AddSingleton<IDocumentService>(services => new XfaDocumentService(
             services.GetRequiredService<IEngineClientSink>(),
-            services.GetRequiredService<EmbeddedFontStaticFileManager>()));
+            services.GetRequiredService<EmbeddedFontStaticFileManager>(),
+            workerPerSession: true));
         builder.Services.AddHostedService<EmbeddedFontSweeper>();
         builder.Services
             .AddSignalR(options => options.MaximumReceiveMessageSize = 512L * 1024 * 1024)
