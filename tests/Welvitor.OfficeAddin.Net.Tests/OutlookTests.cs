@@ -75,6 +75,36 @@ namespace Welvitor.OfficeAddin.Net.Tests
         }
 
         [Fact]
+        public void MainCreatePdfAtSessionStartConvertsTheSelectedEmail()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("outlook", Inbox(office));
+
+                host.Invoke("Button_CreatePDF");
+
+                Assert.Equal(new[] { "Alice_Hello.pdf" }, office.Pdfs);
+            }
+        }
+
+        [Fact]
+        public void PdfTitleHoldsTheEmailsReceivedTime()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("outlook", Inbox(office));
+                var mail = (MailItem)Explorer(host).CurrentFolder.Items[1];
+
+                host.Invoke("Button_CreatePDFFromEmail");
+
+                using (var document = PdfReader.Open(Path.Combine(office.Output, "Alice_Hello.pdf"), PdfDocumentOpenMode.Import))
+                    Assert.Contains(mail.ReceivedTime.ToString(), document.Info.Title);
+            }
+        }
+
+        [Fact]
         public void CurrentFolderIsConvertedOnlyAfterTheUserSaysYes()
         {
             using (var office = new Office())

@@ -946,7 +946,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 				// Keeps the original head and body tag but replaces the body content with the
 				// selected HTML, so the page styles still apply. "$" sequences in the selection
 				// are read as substitution tokens.
-				string newHtml = Regex.Replace(mailItem.HTMLBody, @"(<body[^>]+>)(.*?)(<\/body>)", "$1" + range.htmlText + "$3", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+				string newHtml = Regex.Replace(mailItem.HTMLBody, @"(<body[^>]*>)(.*?)(<\/body>)", "$1" + range.htmlText + "$3", RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
 				// OpenOrCreate does not truncate, so an existing longer file would keep trailing
 				// bytes past the new content.

@@ -4,7 +4,9 @@ namespace Welvitor.OfficeAddin.Net.Common.Enums
 {
     /// <summary>
     /// What a "Create PDF" action converts; flags so the context menus can offer several at once.
-    /// The other names are the ones the hosts' code uses for the same source.
+    /// The other names are the ones the hosts' code uses for the same source. ActiveDocument, the
+    /// source every host starts on, is the main source of each host: the document, in Outlook the
+    /// selected e-mail, so it shares Email's value.
     /// </summary>
     [Flags]
     public enum PDFDataSource
@@ -14,7 +16,7 @@ namespace Welvitor.OfficeAddin.Net.Common.Enums
         Attachments = 2,
         Folder = 4,
         Text = 8,
-        ActiveDocument = 16,
+        ActiveDocument = Email,
         AttachmentSelection = 32,
         PrintOption = 64,
 

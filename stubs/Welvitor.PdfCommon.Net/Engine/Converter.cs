@@ -109,12 +109,29 @@ namespace Welvitor.PdfCommon.Net.Engine
             }
         }
 
+        /// <summary>Adds the file's pages and its bookmarks (pointing at the added pages).</summary>
         private static void ImportPages(PdfDocument document, string fileName)
         {
             using (var input = PdfReader.Open(fileName, PdfDocumentOpenMode.Import))
             {
+                var pages = new Dictionary<PdfSharp.Pdf.Advanced.PdfReference, PdfPage>();
                 foreach (PdfPage page in input.Pages)
-                    document.AddPage(page);
+                    pages[page.Reference] = document.AddPage(page);
+                ImportOutlines(input.Outlines, document.Outlines, pages);
+            }
+        }
+
+        private static void ImportOutlines(PdfOutlineCollection from, PdfOutlineCollection to, Dictionary<PdfSharp.Pdf.Advanced.PdfReference, PdfPage> pages)
+        {
+            foreach (PdfOutline outline in from)
+            {
+                PdfPage page;
+                if (outline.DestinationPage == null || !pages.TryGetValue(outline.DestinationPage.Reference, out page))
+                    continue;
+                var copy = to.Add(outline.Title, page, outline.Opened);
+                copy.PageDestinationType = outline.PageDestinationType;
+                copy.Top = outline.Top;
+                ImportOutlines(outline.Outlines, copy.Outlines, pages);
             }
         }
 

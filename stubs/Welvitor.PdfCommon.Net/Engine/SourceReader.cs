@@ -60,9 +60,16 @@ namespace Welvitor.PdfCommon.Net.Engine
                 string text = File.Exists(fileName) ? File.ReadAllText(fileName) : string.Empty;
                 if (ext == ".htm" || ext == ".html")
                     text = System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(text, @"<(br|/p|/div|/tr|/h\d)[^>]*>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", string.Empty));
-                return TextSections(Path.GetFileName(fileName), text);
+                return TextSections(ext == ".msg" && File.Exists(fileName) ? MailTitle(fileName) : Path.GetFileName(fileName), text);
             };
             return source;
+        }
+
+        /// <summary>A mail's section is named by its subject (the file name when it has none).</summary>
+        private static string MailTitle(string fileName)
+        {
+            var mail = new NetOffice.OutlookApi._NameSpace().OpenSharedItem(fileName) as NetOffice.OutlookApi._MailItem;
+            return mail != null && !string.IsNullOrEmpty(mail.Subject) ? mail.Subject : Path.GetFileName(fileName);
         }
 
         private static List<Section> TextSections(string title, string text)

@@ -69,9 +69,9 @@ namespace Welvitor.OfficeAddin.Net.Convertor.MSOutlook
         /// <returns>A descriptive string of the the Outlook item.</returns>
         protected override string GetDocumentTitle(object entity)
         {
-            // ReceivedTime is read with "as string", so a value of any other type becomes null and
-            // the title shows the literal "ReceivedTime" instead.
-            string receivedTime = ObjectReflection.GetPropertyValue(entity, "ReceivedTime") as string;
+            // ReceivedTime is a date; it is kept as it is read, so the title shows it as the format
+            // writes it, and only an item without it shows the literal "ReceivedTime".
+            object receivedTime = ObjectReflection.GetPropertyValue(entity, "ReceivedTime");
             string senderName = ObjectReflection.GetPropertyValue(entity, "SenderName") as string;
             string senderEmailAddress = ObjectReflection.GetPropertyValue(entity, "SenderEmailAddress") as string;
             // On Office XP the sender name is passed twice, filling the slot that otherwise
