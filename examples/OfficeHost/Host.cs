@@ -78,6 +78,41 @@ namespace OfficeHost
             }
         }
 
+        /// <summary>
+        /// Selects as the user would: in Word and PowerPoint the first place the text is, in Excel a range
+        /// ("Sheet!A1:B2", or "A1:B2" on the active sheet), in Outlook the text (HTML) of the selected mail,
+        /// opened in its window. False when there is nothing to select.
+        /// </summary>
+        public bool Select(string what)
+        {
+            switch (Kind)
+            {
+                case "word":
+                    var selection = ((NetOffice.WordApi.Application)Application).Selection;
+                    selection.Find.Text = what;
+                    return selection.Find.Execute();
+                case "excel":
+                    var excel = (NetOffice.ExcelApi.Application)Application;
+                    string[] parts = what.Split('!');
+                    var sheet = parts.Length > 1 ? excel.ActiveWorkbook.Worksheets.FirstOrDefault(s => s.Name == parts[0]) : (NetOffice.ExcelApi.Worksheet)excel.ActiveSheet;
+                    if (sheet == null)
+                        return false;
+                    sheet.get_Range(parts[parts.Length - 1]).Select();
+                    return true;
+                case "powerpoint":
+                    return ((NetOffice.PowerPointApi.Application)Application).ActiveWindow.Select(what);
+                default:
+                    var outlook = (NetOffice.OutlookApi.Application)Application;
+                    var mails = outlook.ActiveExplorer().Selection;
+                    if (mails.Count == 0)
+                        return false;
+                    var editor = new NetOffice.MSHTMLApi.HTMLDocument();
+                    outlook.ShowInspector(mails[1]).SetEditor(editor);
+                    editor.Select(what);
+                    return true;
+            }
+        }
+
         /// <summary>Loads the add-in: OnConnection, OnStartupComplete, GetCustomUI and the ribbon's onLoad callback.</summary>
         public void Start()
         {

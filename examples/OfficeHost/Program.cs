@@ -4,10 +4,10 @@ using System.IO;
 namespace OfficeHost
 {
     /// <summary>
-    /// OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...]
+    /// OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...] [Select=WHAT]
     /// Loads the PDF add-in into a stand-in Office application holding FILE (for Outlook: a message file
-    /// or a folder of them), sets the given options through the add-in's automation object, invokes the
-    /// ribbon action and unloads the add-in.
+    /// or a folder of them), sets the given options through the add-in's automation object, selects WHAT
+    /// as the user would (Host.Select), invokes the ribbon action and unloads the add-in.
     /// </summary>
     public static class Program
     {
@@ -16,7 +16,7 @@ namespace OfficeHost
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...]");
+                Console.Error.WriteLine("usage: OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...] [Select=WHAT]");
                 return 2;
             }
             var host = new Host(args[0], Host.CreateApplication(args[0], Path.GetFullPath(args[1])));
@@ -25,7 +25,10 @@ namespace OfficeHost
             for (int i = 3; i < args.Length; i++)
             {
                 string[] option = args[i].Split(new[] { '=' }, 2);
-                Console.WriteLine("SetOption {0}: {1}", option[0], host.Utilities.SetOption(option[0], option.Length > 1 ? option[1] : string.Empty));
+                if (option[0] == "Select")
+                    Console.WriteLine("Select {0}: {1}", option[1], host.Select(option[1]));
+                else
+                    Console.WriteLine("SetOption {0}: {1}", option[0], host.Utilities.SetOption(option[0], option.Length > 1 ? option[1] : string.Empty));
             }
             Console.WriteLine("Invoking {0}", args[2]);
             host.Invoke(args[2]);

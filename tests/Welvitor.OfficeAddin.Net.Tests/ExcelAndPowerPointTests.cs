@@ -23,6 +23,40 @@ namespace Welvitor.OfficeAddin.Net.Tests
         }
 
         [Fact]
+        public void ExcelRightClickOnSelectedCellsMakesAPdfOfThemAlone()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("excel", office.Write("budget.csv", "=== Sales ===\nRegion,Amount\nNorth,10\n=== Costs ===\nItem,Amount\nRent,5\n"));
+                Assert.True(host.Select("Costs!A2:B2"));
+
+                host.Invoke("ContextMenuTextCreatePDFFromSelectedText");
+
+                string text = Office.Text(Path.Combine(office.Folder, "budget.pdf"));
+                Assert.Contains("Rent", text);
+                Assert.DoesNotContain("Item", text);
+            }
+        }
+
+        [Fact]
+        public void PowerPointSelectedTextBecomesThePdf()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("powerpoint", office.Write("talk.pptx", "Welcome\n\nBudget\nThe budget grows"));
+                Assert.True(host.Select("budget grows"));
+
+                host.Invoke("ContextMenuTextCreatePDFFromSelectedText");
+
+                string text = Office.Text(Path.Combine(office.Folder, "talk.pdf"));
+                Assert.Contains("grows", text);
+                Assert.DoesNotContain("Welcome", text);
+            }
+        }
+
+        [Fact]
         public void PowerPointLayoutReachesThePdf()
         {
             using (var office = new Office())

@@ -40,6 +40,13 @@ namespace Welvitor.OfficeAddin.Net.Tests
             get { return File.Exists(Logger.LogFile) ? File.ReadAllText(Logger.LogFile) : string.Empty; }
         }
 
+        /// <summary>The text of a PDF's pages.</summary>
+        public static string Text(string pdf)
+        {
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(pdf))
+                return string.Join("\n", document.GetPages().Select(p => p.Text));
+        }
+
         public string Write(string name, string content)
         {
             string path = Path.Combine(Folder, name);

@@ -80,6 +80,43 @@ namespace Welvitor.OfficeAddin.Net.Tests
         }
 
         [Fact]
+        public void CreatePdfFromSelectedTextHoldsTheSelectionAlone()
+        {
+            using (var office = new Office())
+            using (new Dialogs())
+            {
+                var host = office.Start("word", office.Write("report.docx", Report));
+                Assert.True(host.Select("Some details."));
+
+                host.Invoke("ContextMenuTextCreatePDFFromSelectedText");
+
+                string text = Office.Text(Path.Combine(office.Folder, "report.pdf"));
+                Assert.Contains("details", text);
+                Assert.DoesNotContain("Introduction", text);
+            }
+        }
+
+        [Fact]
+        public void AnExistingPdfIsAppendedToWhenTheUserSaysSo()
+        {
+            using (var office = new Office())
+            {
+                var host = office.Start("word", office.Write("report.docx", Report));
+                using (new Dialogs())
+                    host.Invoke("Button_CreatePDF");
+
+                using (var dialogs = new Dialogs(f => DialogResult.No))
+                {
+                    host.Invoke("Button_CreatePDF");
+                    Assert.Contains(dialogs.Shown, s => s.Contains("already exists"));
+                }
+
+                using (var document = PdfReader.Open(Path.Combine(office.Folder, "report.pdf"), PdfDocumentOpenMode.Import))
+                    Assert.Equal(2, document.PageCount);
+            }
+        }
+
+        [Fact]
         public void UnknownOptionsAreRefused()
         {
             using (var office = new Office())

@@ -15,7 +15,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 {
     /// <summary>
     /// Per-application manager for PowerPoint: keeps its settings in its own ini file and converts
-    /// only the active presentation.
+    /// the active presentation or the text selected in it.
     /// </summary>
     public class AddinManagerPowerPoint : AddinManagerBase
     {
@@ -44,12 +44,13 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 
             try
             {
-                // Only ActiveDocument is handled here; any other data source falls through, does
-                // nothing and still reports success.
                 switch (SettingsCreatePDF.PDFDataSource)
                 {
                     case PDFDataSource.ActiveDocument:
                         ConvertActiveDocumentToPDF();
+                        break;
+                    case PDFDataSource.SelectedText:
+                        ConvertSelectedTextToPDF();
                         break;
                 }
             }
@@ -306,6 +307,68 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
                 var convertor = new ListOfDocumentConvertor(documentsToConvert, SettingsCreatePDF, this);
                 convertor.Convert();
             }
+        }
+
+        private void ConvertSelectedTextToPDF()
+        {
+            _Application powerPointApp = (ConnectBase as ConnectPowerPoint).PowerPointApplication;
+            FileExistAction existAction;
+            string targetPDFFullName = FileUtilities.ChoosePDFFileName(SettingsCreatePDF, powerPointApp.ActivePresentation.FullName, out existAction);
+            if (string.IsNullOrEmpty(targetPDFFullName))
+            {
+                return;
+            }
+
+            var cfi = new ConvertedFileInfo(Path.GetFileName(targetPDFFullName), Path.GetDirectoryName(targetPDFFullName), string.Empty, GroupingPDF.Separate) { FileExistAction = existAction };
+            if (SaveSelectionToTempFile(powerPointApp.ActiveWindow.Selection, cfi) && ConvertTempFileToPDF(cfi))
+            {
+                MoveTempPDFToTargetPDF(cfi);
+                if (SettingsCreatePDF.OpenPDFFileAfterCreation)
+                {
+                    Utilities.OpenDocument(cfi.TargetFullName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the selection through the clipboard onto a blank slide of a new windowless
+        /// presentation and saves that as a temp file. PowerPoint runs one instance, so the
+        /// presentation is made in the user's PowerPoint and only it is closed.
+        /// </summary>
+        private bool SaveSelectionToTempFile(Selection selection, ConvertedFileInfo cfi)
+        {
+            Logger.LogStack(selection, cfi);
+            if (null == selection || null == cfi)
+            {
+                Logger.Log(Level.ERROR, "SaveSelectionToTempFile failed: no Selection or invalid target name");
+                return false;
+            }
+
+            cfi.TempFileExt = ConnectBase.ApplicationVersion >= Wrappers.OfficeVersion.Office2007 ? ".pptx" : ".ppt";
+
+            Presentation targetPresentation = null;
+            try
+            {
+                targetPresentation = (ConnectBase as ConnectPowerPoint).PowerPointApplication.Presentations.Add(NetOffice.OfficeApi.Enums.MsoTriState.msoFalse);
+                selection.Copy();
+                targetPresentation.Slides.Add(1, NetOffice.PowerPointApi.Enums.PpSlideLayout.ppLayoutBlank).Shapes.Paste();
+                targetPresentation.SaveAs(cfi.TempFullName);
+            }
+            catch (Exception exc)
+            {
+                Logger.Log(Level.ERROR, "Exception: {0}", exc.ToString());
+                MessageBox.Show(string.Format("{0}{1}{1}{2}", UI.Properties.Strings.Msg_Error_ErrorOccured, Environment.NewLine, exc.Message), UI.Properties.Strings.AddinFriendlyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            finally
+            {
+                if (null != targetPresentation)
+                {
+                    targetPresentation.Close();
+                }
+            }
+
+            return true;
         }
 
         /// <summary>

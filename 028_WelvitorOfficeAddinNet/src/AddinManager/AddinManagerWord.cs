@@ -43,8 +43,6 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 
             try
             {
-                // SelectedText dispatches to a method whose body is empty, so that choice produces
-                // no PDF but still raises the created event.
                 switch (SettingsCreatePDF.PDFDataSource)
                 {
                     case PDFDataSource.ActiveDocument:
@@ -323,6 +321,23 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 
         private void ConvertSelectedTextToPDF()
         {
+            _Application wordApp = (ConnectBase as ConnectWord).WordApplication;
+            FileExistAction existAction;
+            string targetPDFFullName = FileUtilities.ChoosePDFFileName(SettingsCreatePDF, wordApp.ActiveDocument.FullName, out existAction);
+            if (string.IsNullOrEmpty(targetPDFFullName))
+            {
+                return;
+            }
+
+            var cfi = new ConvertedFileInfo(Path.GetFileName(targetPDFFullName), Path.GetDirectoryName(targetPDFFullName), string.Empty, GroupingPDF.Separate) { FileExistAction = existAction };
+            if (SaveSelectionToTempFile(wordApp.Selection, cfi) && ConvertTempFileToPDF(cfi))
+            {
+                MoveTempPDFToTargetPDF(cfi);
+                if (SettingsCreatePDF.OpenPDFFileAfterCreation)
+                {
+                    Utilities.OpenDocument(cfi.TargetFullName);
+                }
+            }
         }
 
         /// <summary>

@@ -439,16 +439,16 @@ namespace Welvitor.OfficeAddin.Net.Connect
                     switch (index)
                     {
                         case 0:
-                            teiid = "General_Settings_TargetPath_SystemFolder";
+                            teiid = mapStrings["General_Settings_TargetPath_SystemFolder"];
                             break;
                         case 1:
-                            teiid = "General_Settings_TargetPath_SpecificFolder";
+                            teiid = mapStrings["General_Settings_TargetPath_SpecificFolder"];
                             break;
                         case 2:
-                            teiid = "General_Settings_TargetPath_RecentFolder";
+                            teiid = mapStrings["General_Settings_TargetPath_RecentFolder"];
                             break;
                         case 3:
-                            teiid = "General_Settings_TargetPath_OriginalFileFolder";
+                            teiid = mapStrings["General_Settings_TargetPath_OriginalFileFolder"];
                             break;
 
                     }

@@ -184,7 +184,8 @@ namespace Welvitor.OfficeAddin.Net.Connect
 
 
         /// <summary>
-        /// The two create buttons are handled here, and every other id is passed to the base class.
+        /// The create buttons and the text menu's entry are handled here, and every other id is
+        /// passed to the base class.
         /// Errors are shown to the user as well as logged.
         /// </summary>
         public override void OnAction(IRibbonControl control)
@@ -200,6 +201,17 @@ namespace Welvitor.OfficeAddin.Net.Connect
                     case ButtonCreatePDFAndEmailId:
                         AddinManager.CreatePDFAndAttach();
                         break;
+                    case ContextMenuTextCreatePDFFromSelectedTextId:
+                        {
+                            // The selection alone, as the Include list's Selection gives it; the
+                            // list keeps the user's choice for the main button.
+                            var settingsExcel = (SettingsExcel)AddinManager.SettingsCreatePDF;
+                            var printingView = settingsExcel.PrintingView;
+                            settingsExcel.PrintingView = SheetsLayout.Selection;
+                            AddinManager.CreatePDF();
+                            settingsExcel.PrintingView = printingView;
+                            break;
+                        }
                     default:
                         base.OnAction(control);
                         break;

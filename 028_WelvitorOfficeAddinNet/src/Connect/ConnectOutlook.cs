@@ -1206,13 +1206,13 @@ namespace Welvitor.OfficeAddin.Net.Connect
                     switch (index)
                     {
                         case 0:
-                            result = "General_Settings_TargetPath_SystemFolder";
+                            result = mapStrings["General_Settings_TargetPath_SystemFolder"];
                             break;
                         case 1:
-                            result = "General_Settings_TargetPath_SpecificFolder";
+                            result = mapStrings["General_Settings_TargetPath_SpecificFolder"];
                             break;
                         case 2:
-                            result = "General_Settings_TargetPath_RecentFolder";
+                            result = mapStrings["General_Settings_TargetPath_RecentFolder"];
                             break;
                     }
                 }

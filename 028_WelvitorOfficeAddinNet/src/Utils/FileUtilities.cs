@@ -57,7 +57,8 @@ namespace Welvitor.OfficeAddin.Net.Utils
 
         /// <summary>
         /// The PDF's full name: asked in a save dialog when the settings say so, else in the initial folder.
-        /// Empty when the user cancels.
+        /// When that file exists, the user chooses to replace it or append to it (existAction). Empty when
+        /// the user cancels.
         /// </summary>
         public static string ChoosePDFFileName(SettingsCreatePDF settings, string sourceFileName, out FileExistAction existAction)
         {
@@ -71,7 +72,7 @@ namespace Welvitor.OfficeAddin.Net.Utils
             string result;
             if (settings.PromptForFilename)
             {
-                using (var dialog = new SaveFileDialog { InitialDirectory = initialDirectory, FileName = fileName, Filter = "PDF (*.pdf)|*.pdf", DefaultExt = ".pdf", OverwritePrompt = true })
+                using (var dialog = new SaveFileDialog { InitialDirectory = initialDirectory, FileName = fileName, Filter = "PDF (*.pdf)|*.pdf", DefaultExt = ".pdf", OverwritePrompt = false })
                 {
                     if (dialog.ShowDialog() != DialogResult.OK)
                         return string.Empty;
@@ -81,6 +82,19 @@ namespace Welvitor.OfficeAddin.Net.Utils
             else
             {
                 result = Path.Combine(initialDirectory, fileName);
+            }
+            if (File.Exists(result))
+            {
+                switch (MessageBox.Show(string.Format(Strings.Msg_Info_FileExistsReplaceOrAppend, result), Strings.AddinFriendlyName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+                {
+                    case DialogResult.Yes:
+                        break;
+                    case DialogResult.No:
+                        existAction = FileExistAction.Append;
+                        break;
+                    default:
+                        return string.Empty;
+                }
             }
             settings.RecentFolder = Path.GetDirectoryName(result);
             return result;

@@ -369,6 +369,11 @@ namespace Welvitor.OfficeAddin.Net.UI.Properties
             get { return ResourceManager.GetString("Msg_Info_DocumentCreatedFromTextInEmailReceivedOnFrom", resourceCulture); }
         }
 
+        public static string Msg_Info_FileExistsReplaceOrAppend
+        {
+            get { return ResourceManager.GetString("Msg_Info_FileExistsReplaceOrAppend", resourceCulture); }
+        }
+
         public static string Msg_Info_NeedsToSaveActiveDocument
         {
             get { return ResourceManager.GetString("Msg_Info_NeedsToSaveActiveDocument", resourceCulture); }

@@ -14,8 +14,6 @@ namespace Welvitor.OfficeAddin.Net.UI.Win32Forms
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = MaximizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             tabControl.TabPages.Add(new TabPage("Settings") { Name = "tabPageSettings" });
@@ -29,6 +27,12 @@ namespace Welvitor.OfficeAddin.Net.UI.Win32Forms
             buttons.Controls.Add(ok);
             Controls.Add(tabControl);
             Controls.Add(buttons);
+            // The add-in sizes the undocked tab control to fit its panes; the window takes that size.
+            tabControl.SizeChanged += (s, e) =>
+            {
+                if (tabControl.Dock == DockStyle.None)
+                    ClientSize = new System.Drawing.Size(tabControl.Width, tabControl.Height + buttons.PreferredSize.Height);
+            };
             AcceptButton = ok;
             CancelButton = cancel;
         }

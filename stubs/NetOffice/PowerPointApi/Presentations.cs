@@ -43,5 +43,15 @@ namespace NetOffice.PowerPointApi
             application.ActivePresentation = presentation;
             return presentation;
         }
+
+        /// <summary>A new empty presentation; one made without a window (msoFalse) does not become the active one.</summary>
+        public Presentation Add(object withWindow = null)
+        {
+            var presentation = new Presentation { Application = application };
+            Items.Add(presentation);
+            if (!Equals(withWindow, NetOffice.OfficeApi.Enums.MsoTriState.msoFalse))
+                application.ActivePresentation = presentation;
+            return presentation;
+        }
     }
 }

@@ -10,5 +10,11 @@ namespace NetOffice.PowerPointApi
             Items.Add(shape);
             return shape;
         }
+
+        /// <summary>Pastes the stand-in's clipboard text as a text box.</summary>
+        public void Paste()
+        {
+            Add(Selection.Clipboard.Text);
+        }
     }
 }

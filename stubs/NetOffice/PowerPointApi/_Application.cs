@@ -26,6 +26,11 @@ namespace NetOffice.PowerPointApi
             internal set { Set("ActivePresentation", value); }
         }
 
+        public DocumentWindow ActiveWindow
+        {
+            get { return GetOrCreate("ActiveWindow", () => new DocumentWindow(this)); }
+        }
+
         public NetOffice.PowerPointApi.Enums.PpAlertLevel DisplayAlerts
         {
             get { return Get<NetOffice.PowerPointApi.Enums.PpAlertLevel>("DisplayAlerts"); }

@@ -12,10 +12,12 @@ namespace NetOffice.WordApi
             this.application = application;
         }
 
-        /// <summary>Opens a document holding the text of the file.</summary>
+        /// <summary>Opens a document holding the text of the file; a missing file is an error, as in Word.</summary>
         public Document Open(object fileName, object confirmConversions = null, object readOnly = null, object addToRecentFiles = null)
         {
             string path = Path.GetFullPath(fileName.ToString());
+            if (!File.Exists(path))
+                throw new System.Runtime.InteropServices.COMException("This file could not be found. (" + path + ")");
             var document = new Document { Model = DocumentModel.FromFile(path), FullName = path, Saved = true, Application = application };
             Items.Add(document);
             application.ActiveDocument = document;
