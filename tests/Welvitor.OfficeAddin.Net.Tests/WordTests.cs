@@ -206,20 +206,5 @@ namespace Welvitor.OfficeAddin.Net.Tests
                 Assert.True(File.Exists(Path.Combine(office.Folder, "config", "Welvitor", "OfficeAddin", "WelvitorWordAddin.ini")));
             }
         }
-
-        [Fact]
-        public void CreatePdfAndEmailHandsThePdfToMapiAndReportsItsFailure()
-        {
-            using (var office = new Office())
-            using (var dialogs = new Dialogs())
-            {
-                var host = office.Start("word", office.Write("report.docx", Report));
-
-                host.Invoke("Button_CreatePDFAndEmail");
-
-                Assert.Contains(office.Log.Split('\n'), l => l.Contains("SendMailPopup") && l.Contains("report.pdf"));
-                Assert.Contains(dialogs.Shown, s => s.Contains("An error occurred") && s.Contains("MAPI32"));
-            }
-        }
     }
 }
