@@ -230,6 +230,30 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
             return result;
         }
      
+        /// <summary>
+        /// Asks for the PDF's name beside the source, has saveSelection write the selection to the
+        /// temp file, converts that and moves the PDF to its target, opened if the settings say so.
+        /// </summary>
+        protected void ConvertSelectionToPDF(string sourceFullName, Func<ConvertedFileInfo, bool> saveSelection)
+        {
+            FileExistAction existAction;
+            string targetPDFFullName = FileUtilities.ChoosePDFFileName(SettingsCreatePDF, sourceFullName, out existAction);
+            if (string.IsNullOrEmpty(targetPDFFullName))
+            {
+                return;
+            }
+
+            var cfi = new ConvertedFileInfo(Path.GetFileName(targetPDFFullName), Path.GetDirectoryName(targetPDFFullName), string.Empty, GroupingPDF.Separate) { FileExistAction = existAction };
+            if (saveSelection(cfi) && ConvertTempFileToPDF(cfi))
+            {
+                MoveTempPDFToTargetPDF(cfi);
+                if (SettingsCreatePDF.OpenPDFFileAfterCreation)
+                {
+                    Utilities.OpenDocument(cfi.TargetFullName);
+                }
+            }
+        }
+
         public bool ConvertTempFileToPDF(ConvertedFileInfo cfi)
         {
             Logger.LogStack(Level.Verbose, cfi);

@@ -312,22 +312,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
         private void ConvertSelectedTextToPDF()
         {
             _Application powerPointApp = (ConnectBase as ConnectPowerPoint).PowerPointApplication;
-            FileExistAction existAction;
-            string targetPDFFullName = FileUtilities.ChoosePDFFileName(SettingsCreatePDF, powerPointApp.ActivePresentation.FullName, out existAction);
-            if (string.IsNullOrEmpty(targetPDFFullName))
-            {
-                return;
-            }
-
-            var cfi = new ConvertedFileInfo(Path.GetFileName(targetPDFFullName), Path.GetDirectoryName(targetPDFFullName), string.Empty, GroupingPDF.Separate) { FileExistAction = existAction };
-            if (SaveSelectionToTempFile(powerPointApp.ActiveWindow.Selection, cfi) && ConvertTempFileToPDF(cfi))
-            {
-                MoveTempPDFToTargetPDF(cfi);
-                if (SettingsCreatePDF.OpenPDFFileAfterCreation)
-                {
-                    Utilities.OpenDocument(cfi.TargetFullName);
-                }
-            }
+            ConvertSelectionToPDF(powerPointApp.ActivePresentation.FullName, cfi => SaveSelectionToTempFile(powerPointApp.ActiveWindow.Selection, cfi));
         }
 
         /// <summary>

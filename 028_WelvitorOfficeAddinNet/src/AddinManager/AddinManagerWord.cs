@@ -322,22 +322,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
         private void ConvertSelectedTextToPDF()
         {
             _Application wordApp = (ConnectBase as ConnectWord).WordApplication;
-            FileExistAction existAction;
-            string targetPDFFullName = FileUtilities.ChoosePDFFileName(SettingsCreatePDF, wordApp.ActiveDocument.FullName, out existAction);
-            if (string.IsNullOrEmpty(targetPDFFullName))
-            {
-                return;
-            }
-
-            var cfi = new ConvertedFileInfo(Path.GetFileName(targetPDFFullName), Path.GetDirectoryName(targetPDFFullName), string.Empty, GroupingPDF.Separate) { FileExistAction = existAction };
-            if (SaveSelectionToTempFile(wordApp.Selection, cfi) && ConvertTempFileToPDF(cfi))
-            {
-                MoveTempPDFToTargetPDF(cfi);
-                if (SettingsCreatePDF.OpenPDFFileAfterCreation)
-                {
-                    Utilities.OpenDocument(cfi.TargetFullName);
-                }
-            }
+            ConvertSelectionToPDF(wordApp.ActiveDocument.FullName, cfi => SaveSelectionToTempFile(wordApp.Selection, cfi));
         }
 
         /// <summary>
