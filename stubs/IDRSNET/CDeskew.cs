@@ -1,7 +1,6 @@
 // Stand-in for the iDRS SDK's skew correction: the image is straightened by ImageMagick's convert
 // (Debian's imagemagick): -deskew measures the text lines' angle and -rotate turns the image back.
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -24,10 +23,10 @@ namespace IDRSNET
                 argImage.Bitmap.Save(strInput, ImageFormat.Png);
                 // -deskew measures only up to atan(1/8), about 7°: it measures the image squeezed to a
                 // quarter of its height, whose slope is a quarter of the page's, up to about 26°.
-                double dSqueezed = double.Parse(Run(string.Format(
+                double dSqueezed = double.Parse(TesseractEngine.Run("convert", "Deskew tool", string.Format(
                     "\"{0}\" -scale 100%x25% -deskew 40% -format %[deskew:angle] info:", strInput)), CultureInfo.InvariantCulture);
                 double dAngle = Math.Atan(4 * Math.Tan(dSqueezed * Math.PI / 180)) * 180 / Math.PI;
-                Run(string.Format(CultureInfo.InvariantCulture,
+                TesseractEngine.Run("convert", "Deskew tool", string.Format(CultureInfo.InvariantCulture,
                     "\"{0}\" -background white -rotate {1:0.###} +repage \"{2}\"", strInput, dAngle, strOutput));
                 using (var objDeskewed = new Bitmap(strOutput))
                 {
@@ -39,35 +38,6 @@ namespace IDRSNET
             {
                 File.Delete(strInput);
                 File.Delete(strOutput);
-            }
-        }
-
-        private static string Run(string strArguments)
-        {
-            var objStartInfo = new ProcessStartInfo("convert", strArguments)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                CreateNoWindow = true
-            };
-            Process objProcess;
-            try
-            {
-                objProcess = Process.Start(objStartInfo);
-            }
-            catch (Exception e)
-            {
-                throw new CIDRSException(1, "Deskew tool not found: " + e.Message);
-            }
-            using (objProcess)
-            {
-                var objError = objProcess.StandardError.ReadToEndAsync();
-                string strOutput = objProcess.StandardOutput.ReadToEnd();
-                objProcess.WaitForExit();
-                if (objProcess.ExitCode != 0)
-                    throw new CIDRSException(objProcess.ExitCode, "Deskew failed: " + objError.Result.Trim());
-                return strOutput;
             }
         }
     }
