@@ -1,5 +1,6 @@
 // Stand-in for TallComponents PDFKit.NET: embedded files, XFA information and events, form data
 // export, actions, signing handlers, barcodes and licensing.
+using BitMiracle.LibTiff.Classic;
 using PdfSharp.Pdf;
 using TallComponents.PDF.Forms.Fields;
 
@@ -69,30 +70,22 @@ namespace TallComponents.PDF
             _ => null,
         };
 
-        /// <summary>
-        /// A baseline TIFF: one uncompressed strip of 8-bit RGB pixels after a little-endian header
-        /// and one directory.
-        /// </summary>
+        /// <summary>A TIFF of one strip of 8-bit RGB pixels, written by LibTiff.</summary>
         private static void WriteTiff(Stream stream, StbImageSharp.ImageResult image)
         {
-            var writer = new BinaryWriter(stream);
-            const int entries = 9, directory = 8, bits = directory + 2 + entries * 12 + 4, pixels = bits + 6;
-            writer.Write("II"u8); writer.Write((short)42); writer.Write(directory);
-            writer.Write((short)entries);
-            void Entry(short tag, short type, int count, int value) { writer.Write(tag); writer.Write(type); writer.Write(count); writer.Write(value); }
-            Entry(256, 4, 1, image.Width);
-            Entry(257, 4, 1, image.Height);
-            Entry(258, 3, 3, bits);
-            Entry(259, 3, 1, 1);
-            Entry(262, 3, 1, 2);
-            Entry(273, 4, 1, pixels);
-            Entry(277, 3, 1, 3);
-            Entry(278, 4, 1, image.Height);
-            Entry(279, 4, 1, image.Data.Length);
-            writer.Write(0);
-            writer.Write((short)8); writer.Write((short)8); writer.Write((short)8);
-            writer.Write(image.Data);
-            writer.Flush();
+            var buffer = new MemoryStream();
+            using (var tiff = Tiff.ClientOpen("image", "w", buffer, new TiffStream()))
+            {
+                tiff.SetField(TiffTag.IMAGEWIDTH, image.Width);
+                tiff.SetField(TiffTag.IMAGELENGTH, image.Height);
+                tiff.SetField(TiffTag.SAMPLESPERPIXEL, 3);
+                tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
+                tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tiff.SetField(TiffTag.ROWSPERSTRIP, image.Height);
+                tiff.WriteEncodedStrip(0, image.Data, image.Data.Length);
+            }
+            stream.Write(buffer.ToArray());
         }
     }
 
