@@ -53,7 +53,7 @@ namespace WorkToolsHostExample
                     }
                     break;
                 case "version":
-                    using (var picker = new WNewVersionPicker2(session, args.Length > 2 ? args[2] : null))
+                    using (var picker = new WNewVersionPicker2(session, args[2]))
                     {
                         if (picker.ShowModal() == DialogResult.OK)
                             Console.WriteLine(picker.NewVersion.ProfileAsJson);
