@@ -19,7 +19,17 @@ namespace OfficeHost
                 Console.Error.WriteLine("usage: OfficeHost word|excel|powerpoint|outlook FILE RIBBON_ACTION [Option=Value ...] [Select=WHAT]");
                 return 2;
             }
-            var host = new Host(args[0], Host.CreateApplication(args[0], Path.GetFullPath(args[1])));
+            object application;
+            try
+            {
+                application = Host.CreateApplication(args[0], Path.GetFullPath(args[1]));
+            }
+            catch (System.Runtime.InteropServices.COMException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 2;
+            }
+            var host = new Host(args[0], application);
             host.Start();
             Console.WriteLine("Ribbon tab: {0}", host.Get("WelvitorTab", "getLabel"));
             for (int i = 3; i < args.Length; i++)

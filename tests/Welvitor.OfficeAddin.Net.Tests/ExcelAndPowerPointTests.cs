@@ -40,6 +40,22 @@ namespace Welvitor.OfficeAddin.Net.Tests
         }
 
         [Fact]
+        public void ExcelRightClickOnEmptyCellsSaysThereIsNothingToPrint()
+        {
+            using (var office = new Office())
+            using (var dialogs = new Dialogs())
+            {
+                var host = office.Start("excel", office.Write("budget.csv", "Region,Amount\nNorth,10\n"));
+                Assert.True(host.Select("D5:E6"));
+
+                host.Invoke("ContextMenuTextCreatePDFFromSelectedText");
+
+                Assert.Contains(dialogs.Shown, s => s.Contains("There is nothing to print in this document."));
+                Assert.False(File.Exists(Path.Combine(office.Folder, "budget.pdf")));
+            }
+        }
+
+        [Fact]
         public void PowerPointSelectedTextBecomesThePdf()
         {
             using (var office = new Office())

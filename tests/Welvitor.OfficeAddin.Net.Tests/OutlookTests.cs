@@ -136,11 +136,11 @@ namespace Welvitor.OfficeAddin.Net.Tests
                 var inspector = application.ShowInspector(mail);
                 var editor = new HTMLDocument();
                 inspector.SetEditor(editor);
-                editor.Select("<b>see the notes</b>");
+                editor.Select("<b>Krill now cost $1,250 per ton, not $0.</b>");
 
                 host.Invoke("Button_CreatePDFFromTextSelected", context: inspector);
 
-                Assert.Single(office.Pdfs);
+                Assert.Equal("Krill now cost $1,250 per ton, not $0.", Office.Text(Path.Combine(office.Output, Assert.Single(office.Pdfs))));
             }
         }
 

@@ -944,9 +944,8 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 			try
 			{
 				// Keeps the original head and body tag but replaces the body content with the
-				// selected HTML, so the page styles still apply. "$" sequences in the selection
-				// are read as substitution tokens.
-				string newHtml = Regex.Replace(mailItem.HTMLBody, @"(<body[^>]*>)(.*?)(<\/body>)", "$1" + range.htmlText + "$3", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+				// selected HTML, inserted as it is, so the page styles still apply.
+				string newHtml = Regex.Replace(mailItem.HTMLBody, @"(<body[^>]*>)(.*?)(<\/body>)", m => m.Groups[1].Value + range.htmlText + m.Groups[3].Value, RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
 				// OpenOrCreate does not truncate, so an existing longer file would keep trailing
 				// bytes past the new content.

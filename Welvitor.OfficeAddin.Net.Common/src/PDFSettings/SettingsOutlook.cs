@@ -1,3 +1,5 @@
+using Welvitor.PdfCommon.Net.Enums.Creator;
+
 namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
 {
     public class SettingsOutlook : SettingsCreatePDF
@@ -5,6 +7,8 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
         public SettingsOutlook(ISettingsStorage storage) : base(storage)
         {
             ToolBarVisible = true;
+            // An e-mail has no file folder, so Outlook's list starts at My Documents.
+            TargetFolderType = PDFTargetFolderType.PDFTFMyDocuments;
         }
 
         public bool ToolBarVisible { get; set; }

@@ -21,6 +21,8 @@ namespace NetOffice.ExcelApi
         public Workbook Open(string fileName, object updateLinks = null, object readOnly = null)
         {
             string path = Path.GetFullPath(fileName);
+            if (!File.Exists(path))
+                throw new System.Runtime.InteropServices.COMException("Sorry, we couldn't find " + path + ".");
             var workbook = new Workbook { FullName = path, Application = application, Saved = true };
             Worksheet sheet = null;
             foreach (string line in File.ReadAllLines(path))

@@ -20,6 +20,8 @@ namespace NetOffice.PowerPointApi
         public Presentation Open(string fileName, object readOnly = null, object untitled = null, object withWindow = null)
         {
             string path = Path.GetFullPath(fileName);
+            if (!File.Exists(path))
+                throw new System.Runtime.InteropServices.COMException("PowerPoint could not open the file " + path + ".");
             var presentation = new Presentation { FullName = path, Application = application };
             Slide slide = null;
             foreach (string line in File.ReadAllLines(path))

@@ -78,6 +78,8 @@ namespace NetOffice.WordApi
         /// <summary>Copies the selected text to the stand-in's clipboard.</summary>
         public void Copy()
         {
+            if (start == end)
+                throw new System.Runtime.InteropServices.COMException("This command is not available because no text is selected.");
             Clipboard.Text = Text;
         }
 

@@ -147,6 +147,9 @@ namespace Welvitor.PdfCommon.Net.Engine
             {
                 foreach (var section in sections)
                 {
+                    // A section with no text makes no page.
+                    if (section.Lines.TrueForAll(line => line.Trim().Length == 0))
+                        continue;
                     if (page == null || section.NewPage)
                     {
                         if (gfx != null) gfx.Dispose();
