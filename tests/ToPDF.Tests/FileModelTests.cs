@@ -84,6 +84,23 @@ namespace ToPDF.Tests
             Assert.False(File.Exists(Path.Combine(dir, "mail.html")));
         }
 
+        [Fact]
+        public void UpperCaseExtensionsConvertAsTheirLowerCaseTwins()
+        {
+            var shot = new FileModel(Image("SHOT.JPG", ImageFormat.Jpeg));
+            var sheet = new FileModel(Text("SHEET.XLSX", "Quarterly figures\r\nline two"));
+            using (var app = new AppManager())
+            {
+                shot.ToPdf(app);
+                sheet.ToPdf(app);
+            }
+
+            Assert.Equal(ApplicationTypes.Image, shot.AppType);
+            Assert.Equal(ApplicationTypes.Excel, sheet.AppType);
+            Assert.Equal(1, PageCount(Path.Combine(dir, "SHOT.pdf")));
+            Assert.Equal(1, PageCount(Path.Combine(dir, "SHEET.pdf")));
+        }
+
         [Theory]
         [InlineData("de-DE")]
         [InlineData("fr-FR")]

@@ -146,15 +146,15 @@ namespace ToPDF.Models
             // placeholder time instead.
             LastWriteTime = File.GetLastWriteTime(fileName);
 
-            // Matching is case-sensitive. For example, ".XLSX" matches no list and ends in the
-            // exception, so the constructor never returns a model without an AppType.
-            if (ExcelFiles.Contains(Extention)) AppType = ApplicationTypes.Excel;
-            else if (WordFiles.Contains(Extention)) AppType = ApplicationTypes.Word;
-            else if (PowerPointFiles.Contains(Extention)) AppType = ApplicationTypes.PowerPoint;
-            else if (OutlookFiles.Contains(Extention)) AppType = ApplicationTypes.Outlook;
-            else if (VisioFiles.Contains(Extention)) AppType = ApplicationTypes.Visio;
-            else if (MsProjectFiles.Contains(Extention)) AppType = ApplicationTypes.MsProject;
-            else if (ImageFiles.Contains(Extention)) AppType = ApplicationTypes.Image;
+            // Matching ignores case, so ".XLSX" is an Excel file. An extension in no list ends in
+            // the exception, so the constructor never returns a model without an AppType.
+            if (ExcelFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.Excel;
+            else if (WordFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.Word;
+            else if (PowerPointFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.PowerPoint;
+            else if (OutlookFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.Outlook;
+            else if (VisioFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.Visio;
+            else if (MsProjectFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.MsProject;
+            else if (ImageFiles.Contains(Extention, StringComparer.OrdinalIgnoreCase)) AppType = ApplicationTypes.Image;
             else throw new ApplicationException();
         }
 
@@ -319,7 +319,7 @@ namespace ToPDF.Models
                             // PDFsharp's own importers read no GIF or TIFF: those are decoded here
                             // and handed over as PNG (a TIFF's first page only).
                             var png = new MemoryStream();
-                            if (new[] { ".gif", ".tif", ".tiff" }.Contains(Extention))
+                            if (new[] { ".gif", ".tif", ".tiff" }.Contains(Extention, StringComparer.OrdinalIgnoreCase))
                             {
                                 using (var bitmap = System.Drawing.Image.FromFile(FileName))
                                     bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);

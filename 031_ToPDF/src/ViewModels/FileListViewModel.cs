@@ -548,9 +548,9 @@ namespace ToPDF.ViewModels
 
 		public void AddFiles(string[] files)
 		{
-			// The extension match is an exact, case-sensitive Contains on TargetFiles, so ".DOCX"
-			// does not match ".docx". Files that are already listed are added again.
-			files.Where(a => FileModel.TargetFiles.Contains(Path.GetExtension(a))).Select(a => new FileModel(a)).Select(a => new FileViewModel(a)).ToList().ForEach(a => Items.Add(a));
+			// The extension match on TargetFiles ignores case, so ".DOCX" matches ".docx". Files
+			// that are already listed are added again.
+			files.Where(a => FileModel.TargetFiles.Contains(Path.GetExtension(a), StringComparer.OrdinalIgnoreCase)).Select(a => new FileModel(a)).Select(a => new FileViewModel(a)).ToList().ForEach(a => Items.Add(a));
 		}
 	}
 }
