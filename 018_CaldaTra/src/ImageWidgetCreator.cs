@@ -12,8 +12,7 @@ namespace CaldaTra;
 public class ImageWidgetCreator : WidgetCreator
 {
     /// <summary>
-    /// Returns null when the field holds no image. Svg is written as TIFF data, and unknown formats
-    /// as PNG.
+    /// Returns null when the field holds no image. Unknown formats are written as PNG.
     /// </summary>
     public byte[] ExtractImageBytes(ImageField imageField, ImageFormat format)
     {
@@ -24,7 +23,7 @@ public class ImageWidgetCreator : WidgetCreator
 
         var fileFormat = format switch
         {
-            ImageFormat.Svg => global::TallComponents.PDF.Bitmap.FileFormat.Tiff,
+            ImageFormat.Tiff => global::TallComponents.PDF.Bitmap.FileFormat.Tiff,
             ImageFormat.Png => global::TallComponents.PDF.Bitmap.FileFormat.Png,
             ImageFormat.Jpeg => global::TallComponents.PDF.Bitmap.FileFormat.Jpeg,
             _ => global::TallComponents.PDF.Bitmap.FileFormat.Png
@@ -44,7 +43,7 @@ public class ImageWidgetCreator : WidgetCreator
     {
         return format switch
         {
-            ImageFormat.Svg => ".tiff",
+            ImageFormat.Tiff => ".tiff",
             ImageFormat.Png => ".png",
             ImageFormat.Jpeg => ".jpg",
             _ => ".png"
@@ -64,7 +63,7 @@ public class ImageWidgetCreator : WidgetCreator
 
         var prefix = format switch
         {
-            ImageFormat.Svg => "tiff",
+            ImageFormat.Tiff => "tiff",
             ImageFormat.Png => "png",
             ImageFormat.Jpeg => "jpeg",
             _ => "png"

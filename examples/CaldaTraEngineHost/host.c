@@ -3,7 +3,9 @@
  *
  *   caldatra-engine-host <library.so> <form.pdf> <field name> <new value> <saved.pdf>
  */
+#define _XOPEN_SOURCE 700
 #include <dlfcn.h>
+#include <ftw.h>
 #include <pthread.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -21,6 +23,7 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t arrived = PTHREAD_COND_INITIALIZER;
 static char *envelopes[256];
 static int received;
+static char folder[] = "/tmp/caldatra-host-XXXXXX";
 
 /* Called on the engine's threads: keeps a copy of each envelope for the main thread. */
 static void on_emit(const char *session, const char *envelope)
@@ -75,6 +78,17 @@ static int base64_value(char c)
     return at ? (int)(at - digits) : -1;
 }
 
+static int remove_entry(const char *path, const struct stat *info, int flag, struct FTW *walk)
+{
+    return remove(path);
+}
+
+/* Removes the temp folder (fonts, logs) when the host exits. */
+static void remove_folder(void)
+{
+    nftw(folder, remove_entry, 16, FTW_DEPTH | FTW_PHYS);
+}
+
 /* Decodes the base64 text up to its closing quote into out; returns the byte count. */
 static size_t base64_decode(const char *text, unsigned char *out)
 {
@@ -114,12 +128,13 @@ int main(int argc, char **argv)
     LOAD(engine_close_session, "xfa_engine_close_session");
     LOAD(engine_shutdown, "xfa_engine_shutdown");
 
-    char folder[] = "/tmp/caldatra-host-XXXXXX", options[1024], session[64];
+    char options[1024], session[64];
     char *message = malloc(strlen(argv[2]) * 2 + strlen(argv[3]) * 2 + strlen(argv[4]) * 2 + 256);
     char name[512], value[512], path[1024];
     int seen = 0, result;
     if (!mkdtemp(folder) || strlen(argv[2]) > 500 || strlen(argv[3]) > 250 || strlen(argv[4]) > 250)
         return 2;
+    atexit(remove_folder);
     snprintf(options, sizeof options,
              "{\"fontsDirectory\":\"%s\",\"fontsOutputDirectory\":\"%s/fonts\",\"fontsBaseUrl\":\"/fonts\",\"logDirectory\":\"%s/logs\"}",
              folder, folder, folder);

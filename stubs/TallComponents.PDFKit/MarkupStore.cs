@@ -114,7 +114,9 @@ namespace TallComponents.PDF
                     dict.Elements["/InkList"] = list;
                     break;
                 case FreeText freeText:
-                    dict.Elements.SetString("/DA", $"/{freeText.FontName ?? "Helv"} {freeText.FontSize.ToString(System.Globalization.CultureInfo.InvariantCulture)} Tf");
+                    var textColor = freeText.TextColor?.Convert();
+                    dict.Elements.SetString("/DA", $"/{freeText.FontName ?? "Helv"} {freeText.FontSize.ToString(System.Globalization.CultureInfo.InvariantCulture)} Tf"
+                        + (textColor is RgbaColor c ? FormattableString.Invariant($" {c.R / 255} {c.G / 255} {c.B / 255} rg") : ""));
                     if (freeText.DefaultStyle != null) dict.Elements.SetString("/DS", freeText.DefaultStyle);
                     if (freeText.Intent != null) dict.Elements.SetName("/IT", "/" + freeText.Intent);
                     dict.Elements.SetInteger("/Q", freeText.TextAlignment);
@@ -236,6 +238,12 @@ namespace TallComponents.PDF
                     {
                         freeText.FontName = da[tf - 2].TrimStart('/');
                         freeText.FontSize = double.Parse(da[tf - 1], System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    int rg = Array.IndexOf(da, "rg");
+                    if (rg >= 3)
+                    {
+                        var c = da.Skip(rg - 3).Take(3).Select(v => (int)Math.Round(double.Parse(v, System.Globalization.CultureInfo.InvariantCulture) * 255)).ToArray();
+                        freeText.TextColor = new RgbColor(c[0], c[1], c[2]);
                     }
                     freeText.DefaultStyle = NullIfEmpty(dict.Elements.GetString("/DS"));
                     freeText.Intent = dict.Elements.GetName("/IT")?.TrimStart('/');

@@ -56,7 +56,6 @@ namespace TallComponents.PDF
         public ShapeCollection CreateShapes()
         {
             var shapes = new ShapeCollection(Width, Height);
-            foreach (var shape in Underlay) shapes.Add(shape);
             foreach (var shape in Overlay) shapes.Add(shape);
             foreach (var shape in VisualOverlay) shapes.Add(shape);
             return shapes;

@@ -88,4 +88,16 @@ public class FontTests(ServerFixture server)
         Assert.Equal("\x89PNG", System.Text.Encoding.Latin1.GetString(png, 0, 4));
         Assert.Equal(2, System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)));
     }
+
+    [Fact]
+    public async Task ImageFieldIsExtractedAsTiff()
+    {
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
+        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
+        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Tiff", serialize = true });
+        var launched = await client.NextAsync("ReceiveLaunchFile");
+        Assert.Equal("Photo.tiff", (string)launched["filename"]);
+        var tiff = Convert.FromBase64String(((string)launched["base64Data"]).Split(',')[1]);
+        Assert.Equal("II*\0", System.Text.Encoding.Latin1.GetString(tiff, 0, 4));
+    }
 }

@@ -592,9 +592,7 @@ namespace CaldaTra {
         
         [global::System.Runtime.Serialization.EnumMember(Value = "Tiff")]
         Tiff = 2,
-
-        [global::System.Runtime.Serialization.EnumMember(Value = "Svg")]
-        Svg = 3,
+    
     }
 
     /// <summary>
