@@ -241,10 +241,7 @@ namespace TallComponents.PDF
                     }
                     int rg = Array.IndexOf(da, "rg");
                     if (rg >= 3)
-                    {
-                        var c = da.Skip(rg - 3).Take(3).Select(v => (int)Math.Round(double.Parse(v, System.Globalization.CultureInfo.InvariantCulture) * 255)).ToArray();
-                        freeText.TextColor = new RgbColor(c[0], c[1], c[2]);
-                    }
+                        freeText.TextColor = Rgb(da.Skip(rg - 3).Take(3).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray());
                     freeText.DefaultStyle = NullIfEmpty(dict.Elements.GetString("/DS"));
                     freeText.Intent = dict.Elements.GetName("/IT")?.TrimStart('/');
                     freeText.TextAlignment = dict.Elements.GetInteger("/Q");
@@ -296,11 +293,11 @@ namespace TallComponents.PDF
             dict.Elements[key] = Numbers(pdf, rgba.R / 255, rgba.G / 255, rgba.B / 255);
         }
 
-        private static DeviceColor GetColor(PdfDictionary dict, string key)
-        {
-            var c = Reals(dict.Elements.GetArray(key));
-            return c.Length == 3 ? new RgbColor((byte)Math.Round(c[0] * 255), (byte)Math.Round(c[1] * 255), (byte)Math.Round(c[2] * 255)) : null;
-        }
+        private static DeviceColor GetColor(PdfDictionary dict, string key) => Rgb(Reals(dict.Elements.GetArray(key)));
+
+        /// <summary>The colour of three components from 0 to 1, as /C, /IC and a /DA's rg give them.</summary>
+        private static DeviceColor Rgb(double[] c)
+            => c.Length == 3 ? new RgbColor((byte)Math.Round(c[0] * 255), (byte)Math.Round(c[1] * 255), (byte)Math.Round(c[2] * 255)) : null;
 
         private static string PdfDate(DateTime date) => "D:" + date.ToUniversalTime().ToString("yyyyMMddHHmmss") + "Z";
 
