@@ -1,5 +1,6 @@
 using CaldaTra.Native;
 using Microsoft.AspNetCore.SignalR.Client;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CaldaTra.Server.Tests;
@@ -65,13 +66,19 @@ public class FontTests(ServerFixture server)
     /// </summary>
     private static readonly byte[] Jpeg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/2wBDAQMDAwQDBAgEBAgQCwkLEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBAQEBD/wAARCAACAAIDAREAAhEBAxEB/8QAFAABAAAAAAAAAAAAAAAAAAAACP/EABQQAQAAAAAAAAAAAAAAAAAAAAD/xAAVAQEBAAAAAAAAAAAAAAAAAAAHCf/EABQRAQAAAAAAAAAAAAAAAAAAAAD/2gAMAwEAAhEDEQA/ADoDFU3/2Q==");
 
-    [Fact]
-    public async Task ImageFieldIsExtractedAsLaunchFile()
+    /// <summary>The launch file the server sends for the form's image field extracted in the format.</summary>
+    private async Task<JToken> ExtractPhotoAsync(string format)
     {
         await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
         await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
-        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Jpeg", serialize = true });
-        var launched = await client.NextAsync("ReceiveLaunchFile");
+        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format, serialize = true });
+        return await client.NextAsync("ReceiveLaunchFile");
+    }
+
+    [Fact]
+    public async Task ImageFieldIsExtractedAsLaunchFile()
+    {
+        var launched = await ExtractPhotoAsync("Jpeg");
         Assert.Equal("Photo.jpg", (string)launched["filename"]);
         Assert.EndsWith(Convert.ToBase64String(Jpeg), (string)launched["base64Data"]);
     }
@@ -79,10 +86,7 @@ public class FontTests(ServerFixture server)
     [Fact]
     public async Task ImageFieldIsExtractedAsPng()
     {
-        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
-        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
-        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Png", serialize = true });
-        var launched = await client.NextAsync("ReceiveLaunchFile");
+        var launched = await ExtractPhotoAsync("Png");
         Assert.Equal("Photo.png", (string)launched["filename"]);
         var png = Convert.FromBase64String(((string)launched["base64Data"]).Split(',')[1]);
         Assert.Equal("\x89PNG", System.Text.Encoding.Latin1.GetString(png, 0, 4));
@@ -92,10 +96,7 @@ public class FontTests(ServerFixture server)
     [Fact]
     public async Task ImageFieldIsExtractedAsTiff()
     {
-        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
-        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
-        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Tiff", serialize = true });
-        var launched = await client.NextAsync("ReceiveLaunchFile");
+        var launched = await ExtractPhotoAsync("Tiff");
         Assert.Equal("Photo.tiff", (string)launched["filename"]);
         var tiff = Convert.FromBase64String(((string)launched["base64Data"]).Split(',')[1]);
         Assert.Equal("II*\0", System.Text.Encoding.Latin1.GetString(tiff, 0, 4));
