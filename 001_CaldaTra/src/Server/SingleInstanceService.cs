@@ -26,7 +26,8 @@ public class SingleInstanceService : IHostedService
             Console.WriteLine("Another instance is already running. Exiting...");
             // Exit code 0 is used so that a second launch ends quietly rather than being reported
             // as a failure.
-            Environment.Exit(0);
+            // Exit on a separate thread so host startup can complete and the shutdown it waits for can finish.
+            Task.Run(() => Environment.Exit(0));
         }
     }
 
