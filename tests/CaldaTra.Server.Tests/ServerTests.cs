@@ -36,6 +36,8 @@ public class ServerTests(ServerFixture server)
         Assert.Equal("The file cannot be opened.", (string)box["description"]);
         await client.Connection.InvokeAsync("SendMessageBoxResult", new { result = "Ok" });
         await client.NextAsync("ReceiveFailedToOpen");
+        await client.Connection.InvokeAsync("SendOpen", new { data = "data:application/pdf;base64,not base64" });
+        await client.NextAsync("ReceiveFailedToOpen");
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -47,7 +48,7 @@ public partial class XfaDocumentService : IDocumentService
     /// Keyed by SignalR connection id. Every public entry point below uses the indexer, so an id
     /// that was never added or was already removed throws KeyNotFoundException.
     /// </summary>
-    private readonly Dictionary<string, ConnectionState> _connectionStates = new();
+    private readonly ConcurrentDictionary<string, ConnectionState> _connectionStates = new();
     
     private readonly IHubContext<XfaHub> _xfaHubContext;
     public XfaDocumentService(IHubContext<XfaHub> xfaHubContext)
@@ -69,7 +70,7 @@ public partial class XfaDocumentService : IDocumentService
                 LastNumberOfDocuments = 0
             };
             // Dictionary.Add throws when the same connection id is registered twice.
-            _connectionStates.Add(connectionId, state);
+            ((IDictionary<string, ConnectionState>)_connectionStates).Add(connectionId, state);
             // The handlers capture the state object and pass its fields by ref. Content written by
             // OnDocumentOpened and OnDocumentUpdated therefore lands back in state.LastContent.
             state.Document.DocumentOpened += (_, _) =>
@@ -492,7 +493,7 @@ public partial class XfaDocumentService : IDocumentService
         {
             // Only the bookkeeping entry is removed here; the document itself is not closed by
             // this call. Later calls for this id will throw.
-            _connectionStates.Remove(connectionId);
+            _connectionStates.TryRemove(connectionId, out _);
         }
     }
 
@@ -510,10 +511,20 @@ public partial class XfaDocumentService : IDocumentService
                 using var _ = state.Document.GetLock();
                 
                 // Strips the PDF data URL prefix if the client sent one. Anything left that is not
-                // valid base64 makes FromBase64String throw inside the task, before Open is
+                // valid base64 is reported to the client as a failed open, before Open is
                 // reached.
                 var sanitizedBase64String = fileStream.Replace("data:application/pdf;base64,", "");
-                byte[] fileBytes = Convert.FromBase64String(sanitizedBase64String);
+                byte[] fileBytes;
+                try
+                {
+                    fileBytes = Convert.FromBase64String(sanitizedBase64String);
+                }
+                catch (FormatException)
+                {
+                    Serilog.Log.Error("Document data is not valid base64");
+                    _xfaHubContext.Clients.Client(connectionId).SendAsync("ReceiveFailedToOpen", CancellationToken.None);
+                    return;
+                }
                 var beforeOpen = state.PerfTimer != null ? state.PerfTimer.ElapsedMilliseconds : 0;
 
                 // Open runs under the document lock, and the DocumentOpened or

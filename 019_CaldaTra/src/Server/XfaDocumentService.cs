@@ -890,8 +890,19 @@ namespace CaldaTra.Server
 
 			void actionUnderTest()
 			{
-				// The prefix is optional, so raw base64 also decodes.
-				var data = Convert.FromBase64String(fileStream.Replace(PdfDataPrefix, ""));
+				// The prefix is optional, so raw base64 also decodes. Data that is not base64 is
+				// reported to the client as a failed open.
+				byte[] data;
+				try
+				{
+					data = Convert.FromBase64String(fileStream.Replace(PdfDataPrefix, ""));
+				}
+				catch (FormatException)
+				{
+					Log.Error("Document data is not valid base64");
+					_sink.Send(connectionId, "ReceiveFailedToOpen", null);
+					return;
+				}
 				var apiBefore = state.PerfTimer?.ElapsedMilliseconds ?? 0;
 				state.Document.Open(data, "", CreateOpenOptions(hostReportsSubmissionResults, inlineFiles));
 				var apiTime = (state.PerfTimer?.ElapsedMilliseconds ?? 0) - apiBefore;
