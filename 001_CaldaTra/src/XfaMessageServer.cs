@@ -75,8 +75,12 @@ namespace CaldaTra
                 var connectionId = args.Connection.ConnectionId;
                 // Messages from a connection with no state (not yet registered or already removed)
                 // are dropped without being counted as ignored.
-                if (connectionStates.ContainsKey(connectionId))
-                    XfaMessageServer.HandleMessage(connectionStates[connectionId], args.Message);
+                ConnectionState connectionState;
+                bool found;
+                lock (connectionStates)
+                    found = connectionStates.TryGetValue(connectionId, out connectionState);
+                if (found)
+                    XfaMessageServer.HandleMessage(connectionState, args.Message);
             }
             catch (MessageParsingException) {
                 Logger.Log(Logger.LogLevel.ERROR, "Couldn't parse message, likely malformed");
@@ -97,7 +101,8 @@ namespace CaldaTra
                 {
                     Document = new XfaDocument()
                 };
-                connectionStates.Add(connectionID, state);
+                lock (connectionStates)
+                    connectionStates.Add(connectionID, state);
 
                 // Every document event is forwarded to the socket it was created for, so replies
                 // always go back to the client that owns that document.
@@ -143,7 +148,8 @@ namespace CaldaTra
             }
             else if(eventType == ConnectionEventType.Disconnect)
             {
-                connectionStates.Remove(connectionID);
+                lock (connectionStates)
+                    connectionStates.Remove(connectionID);
             }
 
             Logger.Log(Logger.LogLevel.INFO, $"{connectionID} {args.ConnectionEventType}");
