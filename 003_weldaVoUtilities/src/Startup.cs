@@ -89,7 +89,7 @@ namespace weldaVo.Utilities
                 string workLocation = Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(IWorkAssembly.GetExecutingAssembly().CodeBase).Path)).ToLowerInvariant();
                 // Only a process whose lowercased assembly folder contains this segment gets a
                 // mark file. From any other location the method returns without writing.
-                if (!workLocation.Contains(@"weldavo\work10\"))
+                if (!workLocation.Contains(@"weldavo\work\"))
                         return;
 
                 var process = IWorkProcess.GetCurrentProcess();
