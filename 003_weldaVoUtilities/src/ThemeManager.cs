@@ -933,7 +933,7 @@ namespace weldaVo.Utilities
             int newB = (int)((sourceColor.B + 1) * factor);
 
             // Half of any channel's overflow above 255 is spread onto the other two channels.
-            // Overflow pushed onto a channel already checked is not clamped again.
+            // Overflow pushed onto a channel already checked is clamped at the end.
             if (newR > 255)
             {
                 int excess = (newR - 255) >> 1;
@@ -958,12 +958,12 @@ namespace weldaVo.Utilities
                 newB = 255;
             }
 
-            // FromArgb throws if a channel is still above 255 after the spreading above.
+            // Any channel still above 255 after the spreading above is clamped to 255.
             return Color.FromArgb(
                 sourceColor.A,
-                newR,
-                newG,
-                newB
+                Math.Min(newR, 255),
+                Math.Min(newG, 255),
+                Math.Min(newB, 255)
             );
         }
 

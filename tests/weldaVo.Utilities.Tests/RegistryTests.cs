@@ -47,6 +47,7 @@ namespace weldaVo.Utilities.Tests
                 Thread.Sleep(2100);
                 Assert.True(ThemeManager.IsDarkTheme);
                 Assert.Equal(Color.FromArgb(0xFF, 0x26, 0x26, 0x26), ThemeManager.StandardColors.WindowClient);
+                Assert.Equal(Color.FromArgb(0xFF, 255, 255, 34), ThemeManager.GetThemeColor(Color.FromArgb(100, 100, 0)));
 
                 RegistryHandler.SetDWORDValue(personalize, "AppsUseLightTheme", 1);
                 Thread.Sleep(2100);
