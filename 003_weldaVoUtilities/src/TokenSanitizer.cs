@@ -6,10 +6,10 @@ namespace weldaVo.Utilities
     public class TokenSanitizer : SensitiveDataSanitizer
     {
         /// <summary>
-        /// The token is matched only when a ';' or ',' follows it, so a token at the end of the
-        /// text stays unmasked.
+        /// The token is matched up to the next ';' or ',' or to the end of the text, so a token
+        /// at the end of the text is masked as well.
         /// </summary>
-        private static readonly string pattern = @"(X-Auth-Token=)([^;,]+)([;,])";
+        private static readonly string pattern = @"(X-Auth-Token=)([^;,]+)([;,]?)";
 
         protected override string SanitizeInternal(string input)
         {

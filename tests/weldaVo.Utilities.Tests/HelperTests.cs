@@ -40,7 +40,7 @@ namespace weldaVo.Utilities.Tests
             var sanitizer = new TokenSanitizer();
 
             Assert.Equal("Cookie: X-Auth-Token=******; other=1", sanitizer.Sanitize("Cookie: X-Auth-Token=abc123; other=1"));
-            Assert.Equal("x-auth-token=abc", sanitizer.Sanitize("x-auth-token=abc"));
+            Assert.Equal("x-auth-token=***", sanitizer.Sanitize("x-auth-token=abc"));
         }
     }
 }
