@@ -116,7 +116,7 @@ namespace weldaVo.Utilities
             }
 
             string validurlName;
-            if (IsValidURL(urlName, true))
+            if (IsValidURL(urlName, false))
             {
                 validurlName = urlName.Trim()
                     .TrimEnd('/')

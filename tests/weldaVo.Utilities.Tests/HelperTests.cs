@@ -28,7 +28,7 @@ namespace weldaVo.Utilities.Tests
         [Theory]
         [InlineData("server.example.com/", "https://server.example.com")]
         [InlineData(" https://server.example.com/work/ ", "https://server.example.com/work")]
-        [InlineData("http://server.example.com", "https://http://server.example.com")]
+        [InlineData("http://server.example.com", "http://server.example.com")]
         public void GetValidAbsoluteUrl_ForcesHttpsAndDropsTrailingSlash(string input, string expected)
         {
             Assert.Equal(expected, UrlUtil.GetValidAbsoluteUrl(input));
