@@ -38,8 +38,8 @@ namespace weldaVo.Work.Tools.Host
         {
             if (_innerServer == null)
             {
-                // Built only once; later connects keep the first server object and its Url,
-                // endpoint and token values, apart from the token which the Token setter updates.
+                // Built only once; later connects keep the first server object and refresh its Url,
+                // endpoint and token values.
                 _innerServer = new WWeldaVoServer(RegisteredClientID)
                 {
                     Url = Url,
@@ -48,9 +48,16 @@ namespace weldaVo.Work.Tools.Host
                     Token = AuthToken
                 };
             }
+            else
+            {
+                _innerServer.Url = Url;
+                _innerServer.RestUrl = RestHostUrl;
+                _innerServer.CustomerRestEndPoint = CustomerRestEndPoint;
+                _innerServer.Token = AuthToken;
+            }
 
-            // The login user is set once and not refreshed on reconnect, so a different user
-            // logging on later keeps the first user's details.
+            // The login user is set once and not refreshed on reconnect; Logout clears it so the
+            // next user's details are taken on the following connect.
             if (LoginUser != null)
                 return;
 
@@ -258,6 +265,7 @@ namespace weldaVo.Work.Tools.Host
         public void Logout()
         {
             Disconnect();
+            LoginUser = null;
         }
 
         public IWOptionKeys GetSysConfig()
