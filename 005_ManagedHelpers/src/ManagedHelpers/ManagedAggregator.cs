@@ -18,6 +18,7 @@ namespace ManagedHelpers
                 // managed object are delegated to the native object.
                 ppvObj = Marshal.CreateAggregatedObject(ptr, objectForIUnknown);
                 outerObject.SetInnerPointer(ppvObj);
+                ppvObj = IntPtr.Zero;
             }
             finally
             {
@@ -25,7 +26,8 @@ namespace ManagedHelpers
                 {
                     Marshal.Release(ptr);
                 }
-                // Both pointers carry a reference that is released here even after an exception,
+                // The outer pointer's reference is released here even after an exception; the inner
+                // pointer's reference is released only if it was not handed to outerObject,
                 // and outerObject's runtime wrapper is released on every path.
                 if (ppvObj != IntPtr.Zero)
                 {
