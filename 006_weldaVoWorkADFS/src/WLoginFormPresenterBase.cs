@@ -65,6 +65,12 @@ namespace weldaVo.Work.ADFS
                 
             AddWebBrowser();
 
+            if (WebBrowser == null)
+            {
+                FormView.CloseView();
+                return;
+            }
+
             StartNavigation(LoginUrl);
         }
 
