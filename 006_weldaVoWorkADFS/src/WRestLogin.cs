@@ -482,9 +482,8 @@ namespace weldaVo.Work.ADFS
             // PreLoginApi passes no auth token, so Api calls the endpoint anonymously and without
             // the features query.
             int n = Api(hostUri, null, out jsonOutput, out jsonResponse);
-            // Any non-empty body is cached, even one from a non-200 reply, because the check looks
-            // only at the text and not the status code.
-            if (!string.IsNullOrEmpty(jsonResponse))
+            // Only a non-empty body from a 200 reply is cached, so an error reply is never reused.
+            if (n == 200 && !string.IsNullOrEmpty(jsonResponse))
             {
                 RestCache.AddPreLoginApiResponse(hostUri, jsonResponse);
             }
