@@ -145,7 +145,7 @@ namespace weldaVo.Work.ADFS
                 {
                     string dir = Path.GetDirectoryName(TranslationFile);
 
-                    if (!Directory.Exists(dir))
+                    if (!String.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                         Directory.CreateDirectory(dir);
                 }
                 else
