@@ -368,6 +368,28 @@ namespace weldaVo.Work.ADFS
             return SensitiveHeaders.Contains(name, StringComparer.OrdinalIgnoreCase) ? "***" : value;
         }
 
+        /// <summary>
+        /// Masks sensitive values in raw "Name: value" header text, one header per line.
+        /// </summary>
+        private static string MaskRawHeaders(string headers)
+        {
+            if (string.IsNullOrEmpty(headers))
+            {
+                return headers;
+            }
+            var lines = headers.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                var colon = lines[i].IndexOf(':');
+                if (colon > 0)
+                {
+                    var name = lines[i].Substring(0, colon).Trim();
+                    lines[i] = lines[i].Substring(0, colon + 1) + " " + MaskHeaderValue(name, lines[i].Substring(colon + 1).Trim());
+                }
+            }
+            return string.Join("\r\n", lines);
+        }
+
         private static string Dump(CoreWebView2HttpRequestHeaders headers)
         {
             // This returns early when debug logging is off, to avoid building the string on every
@@ -593,7 +615,7 @@ namespace weldaVo.Work.ADFS
 
         public void Navigate(string url, string postData, string extraHeaders)
         {
-            Logger.Debug("Navigate, " + url + ", " + postData + ", " + extraHeaders, nameof(Navigate));
+            Logger.Debug("Navigate, " + url + ", " + postData + ", " + MaskRawHeaders(extraHeaders), nameof(Navigate));
             if (!this.BrowserReady)
             {
                 _ = this.InitializeAsync(() =>
