@@ -155,8 +155,8 @@ namespace weldaVo.iwObjects
 
         /// <summary>
         /// Builds SAllProfileFieldNameMap by swapping key and value for each entry of
-        /// SAllProfileMapping. Dictionary.Add throws ArgumentException when a key is already
-        /// present, so each identifier may map back to only one field name.
+        /// SAllProfileMapping. Each identifier maps back to one field name, the first one that
+        /// SAllProfileMapping lists for it.
         /// </summary>
         public static void CreateProfileIDFieldNameMappingForBinding()
         {
@@ -169,7 +169,8 @@ namespace weldaVo.iwObjects
                 // The reverse table gets entries in the enumeration order of SAllProfileMapping.
                 foreach (KeyValuePair<string, WSProfileAttributeID> pair in SAllProfileMapping)
                 {
-                    SAllProfileFieldNameMap.Add(pair.Value, pair.Key);
+                    if (!SAllProfileFieldNameMap.ContainsKey(pair.Value))
+                        SAllProfileFieldNameMap.Add(pair.Value, pair.Key);
                 }
             }
         }
