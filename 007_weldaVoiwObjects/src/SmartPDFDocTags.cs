@@ -107,11 +107,11 @@ namespace weldaVo.iwObjects
             var removeList = new ArrayList();
             foreach (var x in root.Elements())
             {
-                // A child that FromXml rejects gives null here, so reading SenderEmail throws.
+                // A child that FromXml rejects gives null here and is skipped.
                 var m = WMailFileProperties.FromXml(x.ToString());
                 // Matching is by e-mail host only, so every tag from the same domain is removed,
                 // not just the one passed in.
-                if (tag.IsEmailDomainMatched(m.SenderEmail))
+                if (m != null && tag.IsEmailDomainMatched(m.SenderEmail))
                 {
                     removeList.Add(x);
                 }
@@ -133,7 +133,7 @@ namespace weldaVo.iwObjects
             foreach (var x in root.Elements())
             {
                 var m = WMailFileProperties.FromXml(x.ToString());
-                if (tag.IsEmailDomainMatched(m.SenderEmail))
+                if (m != null && tag.IsEmailDomainMatched(m.SenderEmail))
                 {
                     return true;
                 }
