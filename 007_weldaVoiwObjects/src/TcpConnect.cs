@@ -56,8 +56,8 @@ namespace weldaVo.iwObjects
     public bool TimedOut { get; private set; }
 
     /// <summary>
-    /// Any response counts as connected; an exception leaves m_connected false. The wait event is
-    /// signalled on every path.
+    /// Any response counts as connected, an HTTP error status included; any other exception leaves
+    /// m_connected false. The wait event is signalled on every path.
     /// </summary>
     public void DoConnectionTest()
     {
@@ -109,6 +109,11 @@ namespace weldaVo.iwObjects
         if (webEx != null && webEx.Status == WebExceptionStatus.Timeout)
         {
           TimedOut = true;
+        }
+        else if (webEx != null && webEx.Status == WebExceptionStatus.ProtocolError && webEx.Response != null)
+        {
+          webEx.Response.Close();
+          m_connected = true;
         }
       }
 
