@@ -143,14 +143,14 @@ namespace weldaVo.iwObjects
 		{
 			bool bChanged;
 			// Normalises the URL to scheme and host only. bChanged is true when the result is not
-			// already contained in the current Url.
+			// already the server part of the current Url.
 			newUrl = GetValidWebUrl(newUrl, true, out bChanged);
 			// Only a real switch to a different server drops the cached REST URL and the token and
 			// raises OnURLChanged. The first assignment, when _url is still empty, does neither.
 			if (!String.IsNullOrEmpty(newUrl)
 			&& bChanged
 			&& !String.IsNullOrEmpty(_url)
-			&& !_url.Contains(newUrl))
+			&& !(_url.TrimEnd('/') + "/").StartsWith(newUrl.TrimEnd('/') + "/", StringComparison.OrdinalIgnoreCase))
 			{
 				_restUrl = string.Empty;
 				// Reset the token value. But let it log in again.
@@ -193,7 +193,7 @@ namespace weldaVo.iwObjects
 				if (validatedString.Length == (Uri.UriSchemeHttps + "://").Length) validatedString = null;
 				if (string.IsNullOrEmpty(validatedString)) return validatedString;
 
-				if(string.IsNullOrEmpty(this.Url) || !this.Url.ToLowerInvariant().Contains(validatedString.ToLowerInvariant()))
+				if(string.IsNullOrEmpty(this.Url) || !(this.Url.TrimEnd('/') + "/").StartsWith(validatedString.TrimEnd('/') + "/", StringComparison.OrdinalIgnoreCase))
 				{
 					changed = true;
 				}
