@@ -29,9 +29,9 @@ namespace weldaVo.iwObjects
         /// </summary>
         public IWStrings Filters
         {
-            // Filters has no setter or initializer, so it is always null.
+            // Filters is created eagerly and exposed only through a getter, so it is never null.
             get;
-        }
+        } = new WStrings();
 
         /// <summary>
         /// Email Filing Operation
