@@ -391,13 +391,9 @@ namespace weldaVo.iwObjects
         /// <param name="pVal">Attribute Value object</param>
         public new void SetAttributeByID(WSProfileAttributeID Attribute, object pVal)
         {
-            // Document numbers, user numbers, email dates and the first fifteen custom fields are
-            // all stored as DateTime; a null value skips conversion and is stored as null.
-            if ((Attribute == WSProfileAttributeID.WS_ATTR_DOCNUM || Attribute == WSProfileAttributeID.WS_ATTR_DOCVERSION || Attribute == WSProfileAttributeID.WS_ATTR_CREATEDBYUSERNUM
-                || Attribute == WSProfileAttributeID.WS_ATTR_EDITEDBYUSERNUM || Attribute == WSProfileAttributeID.WS_ATTR_CHECKEDOUTUSERNUM || Attribute == WSProfileAttributeID.WS_ATTR_DELETEDBYUSERNUM
-                || Attribute == WSProfileAttributeID.WS_ATTR_RATINGREVIEWERNUM || Attribute == WSProfileAttributeID.WS_ATTR_LASTPICKEDNUM || Attribute == WSProfileAttributeID.WS_ATTR_PROFILEDBYNUM
-                || Attribute == WSProfileAttributeID.WS_ATTR_EMAIL_DATE || Attribute == WSProfileAttributeID.WS_ATTR_EMAIL_RECEIVED_DATE
-                || (Attribute >= WSProfileAttributeID.WS_ATTR_FIRST_CUSTOM_DEFINED && Attribute <= WSProfileAttributeID.WS_ATTR_FIFTEENTH_CUSTOM_DEFINED))
+            // Email dates are stored as DateTime; other attributes are stored as given, and a
+            // null value skips conversion and is stored as null.
+            if ((Attribute == WSProfileAttributeID.WS_ATTR_EMAIL_DATE || Attribute == WSProfileAttributeID.WS_ATTR_EMAIL_RECEIVED_DATE)
                 && pVal != null)
             {
                 DateTime date;
