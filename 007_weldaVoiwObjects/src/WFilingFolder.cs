@@ -172,6 +172,7 @@ namespace weldaVo.iwObjects
             wnFLT.folder_name = folder_name;
             wnFLT.folder_entryid = folder_entryid;
             wnFLT.sid = sid;
+            wnFLT.client_type = client_type;
             wnFLT.request_type = request_type;
             wnFLT.filing_option = filing_option;
             wnFLT.Database = Database;
