@@ -620,7 +620,7 @@ namespace weldaVo.iwObjects
                 {
                     // A folder shortcut whose view_type is "weldavo_share" becomes a digital desk
                     // shortcut; any other view_type gives a plain folder shortcut.
-                    if (fldobj["view_type"].ToString() == "weldavo_share")
+                    if (fldobj["view_type"]?.ToString() == "weldavo_share")
                     {
                         WSType = WSTypes.WSType_DigitalDeskShortcut;
                     }
