@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -69,7 +70,7 @@ namespace weldaVo.iwObjects
             parameterString += PARAMETER_STRING_DELIMITER;
           }
 
-          parameterString += parameter.Key + "=" + parameter.Value;
+          parameterString += parameter.Key + "=" + Uri.EscapeDataString(parameter.Value ?? string.Empty);
         }
 
         return parameterString;
