@@ -229,8 +229,10 @@ namespace weldaVo.iwObjects
 
           if (iCookieStart >= 0)
           {
-            var iCookieEnd = setCookieHeader.IndexOf("Path=/", iCookieStart);
-            var strSingleCookie = setCookieHeader.Substring(iCookieStart, iCookieEnd - iCookieStart + ("Path=/").Length);
+            var iCookieEnd = setCookieHeader.IndexOf("Path=/", iCookieStart, StringComparison.OrdinalIgnoreCase);
+            var strSingleCookie = iCookieEnd >= 0
+              ? setCookieHeader.Substring(iCookieStart, iCookieEnd - iCookieStart + ("Path=/").Length)
+              : setCookieHeader.Substring(iCookieStart);
             cookie = StringToCookies(strSingleCookie);
           }
         }
