@@ -31,9 +31,9 @@ namespace weldaVo.iwObjects
       value = WebUtility.UrlEncode(value);
 
       //First time
-      if (QueryBuilder == null)
+      if (QueryBuilder == null || QueryBuilder.Length == 0)
       {
-        QueryBuilder = new StringBuilder();
+        QueryBuilder = QueryBuilder ?? new StringBuilder();
         QueryBuilder.AppendFormat("?{0}={1}", name, value);
         return this;
       }
