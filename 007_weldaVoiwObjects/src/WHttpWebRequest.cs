@@ -36,8 +36,8 @@ namespace weldaVo.iwObjects
           // fallback or failover mechanism
           if (ex.Status == WebExceptionStatus.SecureChannelFailure)
           {
-            // attempt with TLS 1.0 enabled alongside the protocols already enabled
-            ServicePointManager.SecurityProtocol = oldSecurityProtocol | SecurityProtocolType.Tls;
+            // attempt once more with only the protocols already enabled
+            ServicePointManager.SecurityProtocol = oldSecurityProtocol;
 
             request = CreateHttpWebRequest(requestUriString);
 
