@@ -260,10 +260,10 @@ namespace weldaVo.iwObjects
                 return;
 
             // The list is cut only when it is longer than nCount; an index plus nCount past the
-            // end throws.
+            // end keeps the remaining items.
             if (m_list != null && m_list.Count > nCount)
             {
-                m_list = m_list.GetRange(index, nCount);
+                m_list = m_list.GetRange(index, Math.Min(nCount, m_list.Count - index));
             }
         }
 
