@@ -91,10 +91,10 @@ namespace weldaVo.iwObjects
                         IWContextItem iwContextItem = null;
                         iwContextItem = optiojnList.ItemByName(optionKey);
 
-                        if (iwContextItem != null)
+                        if (iwContextItem != null && iwContextItem.Object != null)
                         {
                             // Non-string values are turned into text with ToString. A key whose
-                            // Object is null will throw here.
+                            // Object is null keeps defaultValue.
                             value = (iwContextItem.Object as string) ?? iwContextItem.Object.ToString();
                         }
                     }
