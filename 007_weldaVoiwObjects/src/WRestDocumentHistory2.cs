@@ -107,12 +107,12 @@ namespace weldaVo.iwObjects
 				throw new System.NullReferenceException("loaded items object is not set");
 			}
 
-			// LoadedItems is never cleared after posting, so calling this again resends every
-			// earlier entry.
+			// LoadedItems is cleared once the post returns, so each queued entry is sent only once.
 			var count = Post(Operation, new PostData
 			{
 				Items = LoadedItems.ToArray(),
 			});
+			LoadedItems.Clear();
 
 			stopWatch.Stop();
 			Log.Debug($"performance: {stopWatch.ElapsedMilliseconds} ms");
