@@ -495,7 +495,7 @@ namespace weldaVo.iwObjects
             // nothing matches.
             List<IWObject> favoritesResults = new List<IWObject>();
             ResponseAsJson = request.ResponseAsJson;
-            if (retval != null && retval.Items.Any())
+            if (retval?.Items != null && retval.Items.Any())
             {
                 foreach (var item in retval.Items)
                 {
