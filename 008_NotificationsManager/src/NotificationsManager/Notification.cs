@@ -80,8 +80,8 @@ namespace NotificationsManager
     }
 
     /// <summary>
-    /// Operators compare Ids ordinally by culture-aware string compare; both operands must be
-    /// non-null or this throws.
+    /// Operators compare Ids ordinally by culture-aware string compare; except for !=, both operands
+    /// must be non-null or this throws.
     /// </summary>
     public static bool operator < (Notification notification1, Notification notification2)
     {
@@ -110,6 +110,10 @@ namespace NotificationsManager
 
     public static bool operator != (Notification notification1, Notification notification2)
     {
+      if (ReferenceEquals(notification1, null) || ReferenceEquals(notification2, null))
+      {
+        return !ReferenceEquals(notification1, notification2);
+      }
       return notification1.Id.CompareTo(notification2.Id) != 0;
     }
 

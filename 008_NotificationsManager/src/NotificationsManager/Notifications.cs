@@ -93,7 +93,7 @@ namespace NotificationsManager
       lock (notifications)
       {
         var notification = notifications.Find(x => x.Id == notificationId);
-        if ((object)notification != null)
+        if (notification != null)
         {
           notification.Status = notificationStatus;
           notificationsStorage.StoreNotifications(notifications);
