@@ -161,4 +161,13 @@ public class NotificationsTests : IDisposable
         Assert.False(notifications.SetStatus("unknown", NotificationStatus.New));
         Assert.Equal(NotificationStatus.Read, new NotificationsStorageJson(file).LoadNotifications().Single().Status);
     }
+
+    [Fact]
+    public void NoticesAreListedNewestFirst()
+    {
+        var notifications = Start(Path.Combine(dir, "notifications.json"));
+        Assert.True(notifications.Add(new Notification("Ten", "2017-06-16-10-00-00", NotificationType.Default)));
+        Assert.True(notifications.Add(new Notification("Nine", "2017-06-16-9-00-00", NotificationType.Default)));
+        Assert.Equal(new[] { "Ten", "Nine" }, notifications.GetAll().Select(n => n.Text));
+    }
 }

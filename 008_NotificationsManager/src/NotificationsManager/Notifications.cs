@@ -49,11 +49,10 @@ namespace NotificationsManager
     /// </summary>
     public List<Notification> GetAll()
     {
-      // Time stamps sort as strings; with the unpadded hour, "9" sorts after "10" within the same
-      // day.
+      // Time stamps sort by the time they hold, so "9" sorts before "10" within the same day.
       lock (notifications)
       {
-        return notifications.OrderBy(x => x.TimeStamp.ToString()).Reverse().ToList();
+        return notifications.OrderBy(x => TimeStamp.SortKey(x.TimeStamp)).Reverse().ToList();
       }
     }
 

@@ -5,7 +5,7 @@ using System.Threading;
 namespace NotificationsManager
 {
   /// <summary>
-  /// Keeps the time as a string; ordering and equality are plain string compares.
+  /// Keeps the time as a string; ordering and equality are string compares, with the hour padded to two digits when the stamp parses.
   /// </summary>
   public class TimeStamp
   {
@@ -31,34 +31,44 @@ namespace NotificationsManager
       }
     }
 
+    internal static string SortKey(TimeStamp stamp)
+    {
+      DateTime time;
+      if (DateTime.TryParseExact(stamp.timeStamp, stamp.timeStampFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+      {
+        return time.ToString("yyyy-MM-dd-HH-mm-ss", CultureInfo.InvariantCulture);
+      }
+      return stamp.ToString();
+    }
+
     public static bool operator < (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) < 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) < 0;
     }
 
     public static bool operator > (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) > 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) > 0;
     }
 
     public static bool operator <= (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) <= 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) <= 0;
     }
 
     public static bool operator >= (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) >= 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) >= 0;
     }
 
     public static bool operator == (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) == 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) == 0;
     }
 
     public static bool operator != (TimeStamp timeStamp1, TimeStamp timeStamp2)
     {
-      return timeStamp1.ToString().CompareTo(timeStamp2.ToString()) != 0;
+      return SortKey(timeStamp1).CompareTo(SortKey(timeStamp2)) != 0;
     }
 
     public override bool Equals(Object timeStamp)
