@@ -73,6 +73,9 @@ namespace CsImage2Html16
             //Create an instance of the CPageProcessing class passing in parameter the CIDRS instance
             using CPageProcessing objPageProcessing = new CPageProcessing(objIDRS);
 
+            // Create an instance of the CPageAnalysisParams class to customize the properties for page analysis
+            using CPageAnalysisParams objPageAnalysisParams = new CPageAnalysisParams();
+
             // Recognition parameters are attached here and again just before processing, so they
             // are in place whichever branch below runs.
             objPageProcessing.OcrParams = objOcrPageParams;
@@ -81,22 +84,17 @@ namespace CsImage2Html16
                 //Detect orientation or language is enabled
                 if (m_bDetectTextOrientation || m_bDetectLanguage)
                 {
-                    // Create an instance of the CPageAnalysisParams class to customize the properties for page analysis
-                    using (CPageAnalysisParams objPageAnalysisParams = new CPageAnalysisParams())
-                    {
-                        //Use m_bDetectTextOrientation to check if we need to detect image orientation or not
-                        objPageAnalysisParams.DetectOrientation = m_bDetectTextOrientation;
+                    //Use m_bDetectTextOrientation to check if we need to detect image orientation or not
+                    objPageAnalysisParams.DetectOrientation = m_bDetectTextOrientation;
 
-                        //Use m_bDetectLanguage to check if we need to detect language or not
-                        objPageAnalysisParams.DetectLanguage = m_bDetectLanguage;
+                    //Use m_bDetectLanguage to check if we need to detect language or not
+                    objPageAnalysisParams.DetectLanguage = m_bDetectLanguage;
 
-                        //Set the page analysis parameters
-                        objPageProcessing.PageAnalysisParams = objPageAnalysisParams;
+                    //Set the page analysis parameters
+                    objPageProcessing.PageAnalysisParams = objPageAnalysisParams;
 
-                        //Enable Analysis
-                        objPageProcessing.RunPageAnalysis = true;
-
-                    } // using CPageAnalysisParams
+                    //Enable Analysis
+                    objPageProcessing.RunPageAnalysis = true;
                 }
 
                 //Enable recognition
