@@ -275,6 +275,7 @@ namespace CsImage2Html16
                 foreach (CPageTextLine pageLine in tableCell.TextLines)
                 {
                     AddLine(pageLine);
+                    m_objStreamWriter.Write("<br>\n");
                 }
 
                 // Empty cells get a non-breaking space so that the cell is still drawn.
