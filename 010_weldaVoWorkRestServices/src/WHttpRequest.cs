@@ -193,8 +193,8 @@ namespace weldaVo.Work.RestServices
                     int iAuthToken = strCookies.IndexOf("X-Auth-Token");
                     if (iAuthToken >= 0)
                     {
-                        int iPath = strCookies.IndexOf("Path=/", iAuthToken);
-                        cookie = StringToCookies(strCookies.Substring(iAuthToken, iPath - iAuthToken + "Path=/".Length));
+                        int iPath = strCookies.IndexOf("Path=/", iAuthToken, StringComparison.OrdinalIgnoreCase);
+                        cookie = StringToCookies(iPath < 0 ? strCookies.Substring(iAuthToken) : strCookies.Substring(iAuthToken, iPath - iAuthToken + "Path=/".Length));
                     }
                 }
             }
@@ -549,7 +549,9 @@ namespace weldaVo.Work.RestServices
                 this.LastReturnCode = (int)((HttpWebResponse)ex.Response).StatusCode;
                 if (LastReturnCode == 429)
                 {
-                    XRateLimit = Int32.Parse(((HttpWebResponse)ex.Response).GetResponseHeader("x-ratelimit-reset"));
+                    int xRateLimit;
+                    if (Int32.TryParse(((HttpWebResponse)ex.Response).GetResponseHeader("x-ratelimit-reset"), out xRateLimit))
+                        XRateLimit = xRateLimit;
                     Log.Info($"x-xateLimit-reset:{XRateLimit}, LastReturnCode:{LastReturnCode}");
                 }
             }
