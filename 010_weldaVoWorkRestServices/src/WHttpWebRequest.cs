@@ -46,7 +46,7 @@ namespace weldaVo.Work.RestServices
                         // solution as admin adjustment is unreliable, as it depends 
                         // on the actual change be applied by another functionality.
 
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                         request = this.CreateHttpWebRequest(requestUriString);
                         this.GetHttpWebResponse(request, ref responseAsJson);
                     }
