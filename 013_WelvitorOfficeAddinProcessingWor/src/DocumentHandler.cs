@@ -664,8 +664,8 @@ namespace Welvitor.OfficeAddin.Processing.Word
                         var textFrame = shape.TextFrame;
                         var textRange = textFrame.TextRange;
                         var hyperlinks = textRange.Hyperlinks;
-                        // The context stays set after this loop, so collectors that run later in
-                        // DocumentProcessing see it in PageHeight.
+                        // The context is cleared after this loop, so collectors that run later in
+                        // DocumentProcessing do not see it in PageHeight.
                         _context = new TextBoxContext();
                         var context = (TextBoxContext)_context;
 
@@ -697,6 +697,8 @@ namespace Welvitor.OfficeAddin.Processing.Word
             {
                 Logger.Log(Level.Error, "DocumentHandler.CollectShapeTextRangeHyperlink, Exception: {0}", exception.ToString());
             }
+
+            _context = null;
         }
 
         private void CollectInlineShapesHyperlink(InlineShapes inlineShapes)
