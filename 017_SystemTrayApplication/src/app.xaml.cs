@@ -254,7 +254,9 @@ namespace SystemTrayApplication
             {
                 this.WelvitorProExePath = (string)key.GetValue("exepath");
                 this.WelvitorProInstallSource = (string)key.GetValue("installsource");
-                this.ShortLanguage = GetShortLanguage(this.WelvitorProExePath);
+                this.ShortLanguage = File.Exists(this.WelvitorProExePath)
+                    ? GetShortLanguage(this.WelvitorProExePath)
+                    : null;
                 if (this.ShortLanguage != null)
                 {
                     // Setting the UI culture here affects only the thread running the constructor,
