@@ -151,7 +151,7 @@ namespace CaldaTra
             var hasValidDimensions = baseAnnotation.Dimensions != null &&
                                     (baseAnnotation.Dimensions.Width > 0 || baseAnnotation.Dimensions.Height > 0);
 
-            if (isNew || hasValidDimensions)
+            if ((isNew && baseAnnotation.Dimensions != null) || hasValidDimensions)
             {
                 var bottom = page.Height - baseAnnotation.Position.Y - baseAnnotation.Dimensions.Height;
                 var dimensionsChanged = !DoublesEqual(baseAnnotation.Dimensions.Height, tcAnnotation.Height, 0.1) ||
