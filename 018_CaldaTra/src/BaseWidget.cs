@@ -70,7 +70,7 @@ public abstract class BaseWidget : IEquatable<BaseWidget>
             this.ReadOnly == other.ReadOnly &&
             this.Mandatory == other.Mandatory &&
             this.ActionFlags == other.ActionFlags &&
-            this.Visuals!.Equals(other.Visuals) &&
+            (this.Visuals?.Equals(other.Visuals) ?? other.Visuals is null) &&
             this.ZIndex == other.ZIndex &&
             this.SplitStartHeight == other.SplitStartHeight;
     }
