@@ -375,6 +375,7 @@ public class ResultWaiter<ResultType> {
       // An AutoResetEvent stays signalled after Release. The flag check avoids waiting at all once
       // released, so repeated waits never block after a release.
       resultReceived.WaitOne(); // don't do it if Released already called
+      if (released) resultReceived.Set(); // pass the release on to the next waiter
     }
     return released ? releasedResult : result;
   }
@@ -389,6 +390,7 @@ public class ResultWaiter<ResultType> {
     // After Release every call succeeds immediately with the released result. Otherwise a timeout
     // yields false and the default value.
     var success = released || resultReceived.WaitOne(timeout);
+    if (success && released) resultReceived.Set(); // pass the release on to the next waiter
     received = released ? releasedResult : success ? result : default(ResultType);
     return success;
   }
@@ -545,6 +547,8 @@ public class CustomJSDoc : Doc {
       Log.Warning("Refusing to import {Name}: the document is signed.", name);
       return false;
     }
+    // A path supplied by the script is not used; the user always picks the file.
+    path = null;
     if (path == null) {
       var (paths, importedFiles) = doc.RequestFiles(FilePickerType.Open, "All Files (*.*)|*.*", false, true);
       // When the picker returns file data, the paths list is ignored and only the first picked
@@ -566,8 +570,7 @@ public class CustomJSDoc : Doc {
         path = filename;
       }
     }
-    // The blocked-type check applies both to paths given by the script and to paths picked by the
-    // user.
+    // The blocked-type check applies to the path picked by the user.
     if (BlockedAttachmentExtensions.IsBlocked(
           FileAttachmentAnnotationCreator.BaseFileName(path))) {
       Log.Warning("Refusing to import {Path}: its file type is blocked by policy.", path);
