@@ -56,12 +56,18 @@ namespace CaldaTra
 
         protected override void PageUp()
         {
-            doc.RequestNavigation(NavigationType.PageUp, "");
+            if (doc.RequestNavigation(NavigationType.PageUp, "") && currentPage > 0)
+            {
+                currentPage--;
+            }
         }
 
         protected override void PageDown()
         {
-            doc.RequestNavigation(NavigationType.PageDown, "");
+            if (doc.RequestNavigation(NavigationType.PageDown, ""))
+            {
+                currentPage++;
+            }
         }
 
         /// <summary>
@@ -78,6 +84,10 @@ namespace CaldaTra
                 // Cannot find the specified item. Set it up to be executed later:
                 deferredNavigationTarget = somExpression;
                 deferredNavigationWidgetIndex = widgetIndex;
+            }
+            else
+            {
+                deferredNavigationTarget = null;
             }
         }
 
