@@ -98,16 +98,16 @@ public class ChangeDetector
 
         var beforePages = beforeContent.Pages;
         var afterPages = afterContent.Pages;
-        // Pages are paired by index, and only indexes of the after content are visited. Width and
-        // height come from the after page.
-        for (var i = 0; i < afterPages.Count(); i++)
+        // Pages are paired by index, and indexes of both contents are visited. Width and
+        // height come from the after page when it exists, else from the before page.
+        for (var i = 0; i < Math.Max(beforePages.Count(), afterPages.Count()); i++)
         {
             Log.Debug("Analyzing page {PageIndex}", i);
             var pageDiff = new ChangeCollections.DifferencePage()
             {
                 PageIndex = i,
-                Width = afterPages[i].Width,
-                Height = afterPages[i].Height
+                Width = (i < afterPages.Count() ? afterPages[i] : beforePages[i]).Width,
+                Height = (i < afterPages.Count() ? afterPages[i] : beforePages[i]).Height
             };
 
             var beforeExisted = beforePages.Count >= i + 1;
