@@ -223,6 +223,9 @@ public class DocumentSubmission {
         Func<string, string> getName = (string fullName) => {
             var start = fullName.LastIndexOf('.') + 1;
             var end = fullName.LastIndexOf('[');
+            if (end < 0) {
+                end = fullName.Length;
+            }
             return fullName[start..end];
         };
         // The export always includes empty fields, and those are skipped by their value below.
@@ -234,17 +237,17 @@ public class DocumentSubmission {
                 // Don't submit empty fields.
                 continue;
             }
-            b.Append(getName(fullName));
+            b.Append(Uri.EscapeDataString(getName(fullName)));
             b.Append("=");
-            b.Append(value);
+            b.Append(Uri.EscapeDataString(value));
             b.Append("&");
         }
         if (b.Length > 0) {
             b.Length -= 1;  // Remove last '&'.
         }
-        // Escaping happens once, on the joined string. '=' and '&' are left as they are, so the
-        // separators survive.
-        return Uri.EscapeUriString(b.ToString());
+        // Each name and value is escaped on its own, so only the '=' and '&' separators stay
+        // unescaped.
+        return b.ToString();
     }
 
     private static (SubmissionTargetType Type, string Target) ParseTarget(string target) {
@@ -270,6 +273,9 @@ public class DocumentSubmission {
             catch { }
 
             return (SubmissionTargetType.FileName, target);
+        }
+        if (target?.Contains("@") == true) {
+            return (SubmissionTargetType.Email, mailtoPrefix + ":" + target);
         }
         // Cannot parse target, just return file name.
         return (SubmissionTargetType.FileName, target);
