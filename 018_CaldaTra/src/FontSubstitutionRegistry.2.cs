@@ -101,8 +101,9 @@ public class FontSubstitutionRegistry
         // Use cached extracted name for better performance
         var baseFamilyName = familyNameCache.GetOrAdd(sourceFontName, ExtractFamilyName);
 
-        // Look up mapping
-        if (mappings.TryGetValue(NormalizeFamilyKey(baseFamilyName), out var mapping))
+        // Look up mapping, trying the full name first so families whose name ends in a style word still match
+        if (mappings.TryGetValue(NormalizeFamilyKey(sourceFontName), out var mapping) ||
+            mappings.TryGetValue(NormalizeFamilyKey(baseFamilyName), out mapping))
         {
             // Enhance style detection from font name itself, not just the style parameter
             // Cache enhanced styles for frequently looked-up fonts to avoid repeated string operations
