@@ -105,7 +105,7 @@ public class ImageWidgetCreator : WidgetCreator
 
         widget.Position = new Position(
             tcWidget.Left + placement.Position.X,
-            page.Height - tcWidget.Top + placement.Position.Y);
+            page.Height - (tcWidget.Bottom + placement.Position.Y + placement.Dimensions.Height));
         widget.Dimensions = placement.Dimensions;
     }
 
@@ -179,6 +179,7 @@ public class ImageWidgetCreator : WidgetCreator
         var result = Convert.FromBase64String(trimmedString);
         var ms = new MemoryStream();
         ms.Write(result, 0, result.Length);
+        ms.Position = 0;
         var newValue = new global::TallComponents.PDF.Bitmap(ms);
         if (newValue == imageField.ImageValue)
         {

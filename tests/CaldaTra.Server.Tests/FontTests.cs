@@ -94,6 +94,17 @@ public class FontTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task UploadedImageIsWhatTheFieldExtracts()
+    {
+        const string png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
+        await using var client = await TestClient.ConnectAsync(server, "ReceiveInfo", "ReceiveLaunchFile");
+        await client.OpenAsync(TestPdf.FormWithImage("form1.Photo[0]", Jpeg));
+        await client.Connection.InvokeAsync("SendUpdate", new { name = "form1.Photo[0]", value = "data:image/png;base64," + png, EventType = "update" });
+        await client.Connection.InvokeAsync("ExtractImage", new { name = "form1.Photo[0]", format = "Png", serialize = true });
+        Assert.EndsWith(png, (string)(await client.NextAsync("ReceiveLaunchFile"))["base64Data"]);
+    }
+
+    [Fact]
     public async Task ImageFieldIsExtractedAsTiff()
     {
         var launched = await ExtractPhotoAsync("Tiff");
