@@ -47,7 +47,7 @@ public class PendingUpdate
         {
             FinishUpdate();
         }
-        else if (!updateParameters.IsPending)
+        if (!updateParameters.IsPending)
         {
             // A non-pending update discards any stored one of the same name.
             Reset();
