@@ -107,8 +107,10 @@ namespace CaldaTra
             if (other == null) return false;
 
             return
-                this.SignatureData == other.SignatureData &&
-                this.Certificates == other.Certificates;
+                object.Equals(this.SignatureData, other.SignatureData) &&
+                (this.Certificates == other.Certificates ||
+                    (this.Certificates != null && other.Certificates != null &&
+                        this.Certificates.SequenceEqual(other.Certificates)));
         }
 
         public override bool Equals(object obj)
