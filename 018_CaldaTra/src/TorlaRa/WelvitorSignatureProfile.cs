@@ -251,16 +251,20 @@ namespace TorlaRa
             int region;
             while ((region = fs.ReadByte()) != -1)
             {
+                bool escaped = false;
                 if (region == '\\' || region == '(' || region == ')')
                 {
                     if (lastchA[1] == '\\')
+                    {
                         bytes.RemoveAt(bytes.Count-1);
+                        escaped = true;
+                    }
                 }
                 if (lastchA[0] != '\\' && lastchA[1] == ')' && region == ']')
                     break;
                 bytes.Add((byte)region);
                 lastchA[0] = (char)lastchA[1];
-                lastchA[1] = (char)region;
+                lastchA[1] = escaped ? '\0' : (char)region;
             }
             for (int i = bytes.Count - 1; i >= 0; i--)
             {
