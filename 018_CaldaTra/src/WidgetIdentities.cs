@@ -131,8 +131,14 @@ internal sealed class WidgetIdentities
             // A null widget list counts as empty. The keys line up with a render pass only if that
             // pass visits pages and widgets in the same order.
             foreach (var widget in page.Widgets?.Added ?? [])
+            {
                 _idsByKey[keys.Next(widget)] = widget.Uid;
+                _last = Math.Max(_last, widget.Uid);
+            }
         }
+
+        // Restored ids do not count toward the next sweep.
+        _lastSweep = _last;
     }
 
     public Widget? Find(int id) =>
