@@ -1263,10 +1263,10 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
             {
                 XfaSubmitFormat.FormData_XML => SubmissionFormat.Xml,
                 XfaSubmitFormat.FormData_PDF => SubmissionFormat.Pdf,
-                XfaSubmitFormat.FormData_URLEncoded => SubmissionFormat.XFD,
-                XfaSubmitFormat.XFD => SubmissionFormat.FormDataDCNPHTML,
+                XfaSubmitFormat.FormData_URLEncoded => SubmissionFormat.UrlEncodedHtml,
+                XfaSubmitFormat.XFD => SubmissionFormat.XFD,
                 XfaSubmitFormat.XDP => SubmissionFormat.Xdp,
-                XfaSubmitFormat.Html => SubmissionFormat.UrlEncodedHtml,
+                XfaSubmitFormat.Html => SubmissionFormat.FormDataDCNPHTML,
                 _ => throw new ArgumentOutOfRangeException()
             },
             TextEncoding = args.TextEncoding switch
