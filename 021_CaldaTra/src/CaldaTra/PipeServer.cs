@@ -27,7 +27,15 @@ namespace CaldaTra
                     maxNumberOfServerInstances: 1);
 
                 Logger.Log(Logger.Level.Info, $"Listening for connections on pipe ({pipe_name})");
-                await stream.WaitForConnectionAsync(token);
+                try
+                {
+                    await stream.WaitForConnectionAsync(token);
+                }
+                catch (OperationCanceledException)
+                {
+                    stream.Dispose();
+                    break;
+                }
 
                 var reader = new System.IO.StreamReader(stream);
 
