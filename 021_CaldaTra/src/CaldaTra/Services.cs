@@ -414,7 +414,10 @@ namespace CaldaTra
             PathToOpen = path;
             services.BrowserService.SendMessage(() => {
                 // The file is opened inside the generator, on the UI thread at send time, and file
-                // is assigned only there.
+                // is assigned only there. A document still held from an earlier Open is released
+                // first.
+                file?.Close();
+                file = null;
                 file = services.FileService.Open(path);
                 // Base64 grows by 4/3. A 3,000,000-byte PDF becomes 4,000,000 characters plus the
                 // 28-character prefix.
@@ -464,9 +467,8 @@ namespace CaldaTra
 
         private void CloseClient()
         {
-            // Releases the file lock before the window closes. This requires file to have been
-            // opened.
-            file.Close();
+            // Releases the file lock before the window closes, if a file was opened.
+            file?.Close();
             services.UIService.CloseWindow();
         }
 
