@@ -58,9 +58,13 @@ namespace IDRSNET.Experimental
 		internal override void Dispose(bool bDisposing)
 		{
 			base.Dispose(bDisposing);
-			// Runs after the base dispose, so the extension object is released last, even when
-			// m_Pointer is still zero.
-			idrs_IDRSExt_Destroy(m_Pointer);
+			// Runs after the base dispose, so the extension object is released last, and only
+			// when one was created and not yet released.
+			if (m_Pointer != IntPtr.Zero)
+			{
+				idrs_IDRSExt_Destroy(m_Pointer);
+				m_Pointer = IntPtr.Zero;
+			}
 		}
 
 		#endregion
