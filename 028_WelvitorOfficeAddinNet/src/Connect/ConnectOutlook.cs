@@ -134,9 +134,9 @@ namespace Welvitor.OfficeAddin.Net.Connect
         {
             get
             {
-                // The inspector is cached after the first successful lookup. It is cleared only by
-                // DisposeObjects when a mail inspector wrapper closes, so a change of explorer
-                // selection does not refresh it by itself.
+                // The inspector is cached after the first successful lookup. It is cleared when the
+                // explorer selection changes, when an inspector is activated or closed, and when
+                // the explorer is activated, so the next access looks it up again.
                 if (null == mailInspector)
                 {
                     try
@@ -433,8 +433,8 @@ namespace Welvitor.OfficeAddin.Net.Connect
             
             try
             {
-                // These wrappers are not mail-inspector wrappers, so closing them leaves the
-                // cached MailInspector in place.
+                // These wrappers are not mail-inspector wrappers. Closing them still clears the
+                // cached MailInspector in wrapper_Closed.
                 InspectorWrapper wrapper = InspectorWrapper.GetWrapper((inspector as NetOffice.OutlookApi.Inspector), RibbonUi, false);
                 if (null != wrapper)
                 {
@@ -474,6 +474,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
         {
             _activatedInspector = inspector;
             _activatedInspectorId = id;
+            ReleaseMailInspector();
 
             if (null != RibbonUi)
             {
@@ -502,10 +503,11 @@ namespace Welvitor.OfficeAddin.Net.Connect
             // clean up
             if (isMailInspector)
             {
-                // Only the mail inspector path drops the cached MailInspector, so the next access
-                // looks it up again.
+                // The mail inspector path also releases the raw COM object of the cached
+                // MailInspector, so the next access looks it up again.
                 DisposeObjects();
             }
+            ReleaseMailInspector();
             _wrappedInspectors.Remove(id);
             // The activated inspector is cleared only when the inspector that closed is the one
             // recorded as active.
@@ -645,7 +647,24 @@ namespace Welvitor.OfficeAddin.Net.Connect
         {
             Logger.LogStack(Level.Info);
 
+            ReleaseMailInspector();
             InvalidateControl();
+        }
+
+        private void ReleaseMailInspector()
+        {
+            try
+            {
+                if (null != mailInspector)
+                {
+                    mailInspector.Dispose(true);
+                }
+            }
+            catch (_Exception e)
+            {
+                Logger.Log(Level.Error, e.Message);
+            }
+            mailInspector = null;
         }
 
 
@@ -685,6 +704,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
         {
             Logger.LogStack(Level.Info);
 
+            ReleaseMailInspector();
             bool currentEnabledMultipleEmails = this.GetEnabledMultipleEmail();
             // The state is switched only on a real change between single and multiple selection.
             // Repeated events with the same state therefore do not overwrite the saved grouping.
