@@ -98,13 +98,14 @@ namespace Welvitor.OfficeAddin.Net.Convertor
                     strPath = FileUtilities.ChooseDirectoryName(SettingsCreatePDF, targetPDFFileName);
                     if (String.IsNullOrEmpty( strPath) || !FileUtilities.ValidateAccessibleDirectory(ref strPath, SettingsCreatePDF, sourceFileName))
                         return false;
+                    targetPDFFileName += ".pdf";
                 }
                 this.TargetFolder = strPath;
             }
             else
             {
-                // With a preset folder the ".pdf" extension is appended here. On the prompt paths
-                // the name is taken from the dialog or used as is.
+                // With a preset folder the ".pdf" extension is appended here. On the file prompt
+                // path the name is taken from the dialog.
                 targetPDFFileName += ".pdf";
             }
 
