@@ -82,9 +82,15 @@ namespace Welvitor.OfficeAddin.Net.OfficeDocumentProperties
                 if (null == sourceDocument)
                 {
                     if (null != excelDoc)
+                    {
                         excelDoc.Close ();
+                        excelDoc.Dispose ();
+                    }
                     if (null != mApp)
+                    {
                         mApp.Quit ();
+                        mApp.Dispose ();
+                    }
                 }
                 else
                     excelDoc = null;
