@@ -81,9 +81,15 @@ namespace Welvitor.OfficeAddin.Net.OfficeDocumentProperties
                 if (null == sourceDocument)
                 {
                     if (null != document)
+                    {
                         document.Close ();
+                        document.Dispose ();
+                    }
                     if (null != app)
+                    {
                         app.Quit ();
+                        app.Dispose ();
+                    }
                 }
                 else
                     document = null;
