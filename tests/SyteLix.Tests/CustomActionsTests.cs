@@ -91,7 +91,7 @@ namespace SyteLix.Tests
         }
 
         [Fact]
-        public void RemoveCURegKeysAtUninstall_DeletesTheKeys_AndFailsWhenMissing()
+        public void RemoveCURegKeysAtUninstall_DeletesTheKeys_AndSucceedsWhenMissing()
         {
             string versionKey = @"Software\Welvitor\PDF Pro\96";
             try
@@ -103,7 +103,7 @@ namespace SyteLix.Tests
                 Assert.Null(Registry.CurrentUser.OpenSubKey(versionKey + @"\Settings\CloudStorage"));
                 Assert.NotNull(Registry.CurrentUser.OpenSubKey(versionKey + @"\Settings"));
 
-                Assert.Equal(ActionResult.Failure, CustomActions.RemoveCURegKeysAtUninstall(session));
+                Assert.Equal(ActionResult.Success, CustomActions.RemoveCURegKeysAtUninstall(session));
             }
             finally
             {

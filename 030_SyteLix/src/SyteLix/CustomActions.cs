@@ -325,8 +325,8 @@ namespace SyteLix
         }
 
         /// <summary>
-        /// Removes only the CloudStorage subtree for the current MAJOR_VERSION. A missing key makes
-        /// DeleteSubKeyTree throw, which yields Failure.
+        /// Removes only the CloudStorage subtree for the current MAJOR_VERSION. A missing key is
+        /// ignored and yields Success.
         /// </summary>
         [CustomAction]
         public static ActionResult RemoveCURegKeysAtUninstall(Session session)
@@ -338,7 +338,7 @@ namespace SyteLix
 
             try
             {
-                Registry.CurrentUser.DeleteSubKeyTree(softwareRegKey);
+                Registry.CurrentUser.DeleteSubKeyTree(softwareRegKey, false);
                 session.Log("CA RemoveCURegKeysAtUninstall: Remove HKCU\\" + softwareRegKey);
             }
             catch (Exception e)
