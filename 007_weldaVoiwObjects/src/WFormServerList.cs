@@ -107,7 +107,7 @@ namespace weldaVo.iwObjects
     /// <summary>
     /// Return server address that matches the display name in Server Dialog Server List box in Desktop.
     /// Whenever this function is called, we re-login to make sure weldaVo token is still valid. 
-    /// This is to avoid the script failing with weldaVo Server token errors. (INFORM-10875)
+    /// This is to avoid the script failing with weldaVo Server token errors.
     /// </summary>
     /// <param name="name"></param>
     /// <returns></returns>

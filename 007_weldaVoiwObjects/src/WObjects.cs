@@ -231,7 +231,7 @@ namespace weldaVo.iwObjects
         {
             var shouldSort = true;
 
-            //Mantis 290252: If First document in the list is checked out and has checkout date empty or min value or max value donot sort
+            //If First document in the list is checked out and has checkout date empty or min value or max value donot sort
             if (m_list != null && m_list.Count > 0)
             {
                 var wObject = m_list[0] as IWObject;
@@ -249,7 +249,7 @@ namespace weldaVo.iwObjects
 
             if (shouldSort)
             {
-                //Mantis: 293154 - sorting logic changed to sort it as Folders, Workspace, Documents
+                //Sort as Folders, Workspace, Documents
                 m_list.Sort(new WTypenDatetimeComparer());
             }
         }
@@ -327,7 +327,7 @@ namespace weldaVo.iwObjects
         /// This is a schema where we are adding the same document from the different sources at the same time.
         /// - Smartview [XML/Filesystem]
         /// - + [XML DB] + [Lusca Versions DB] = Result in Smartview
-        /// Mantis: 299793 allow two different versions of same document to to added.
+        /// Allow two different versions of same document to to added.
         /// </summary>
         /// <param name="wObj">Object which we need to add to the collection</param>
         /// <returns>True if we already have same document (different version). False otherwise</returns>

@@ -353,7 +353,7 @@ namespace weldaVo.iwObjects
         }
 
         /// <summary>
-        /// This class contains the settings required by the information about weldaVo Work Enhanced Accessibility, DMSDSO-3282.
+        /// This class contains the settings required by the information about weldaVo Work Enhanced Accessibility.
         /// </summary>
         public static class Accessibility
         {
@@ -914,7 +914,7 @@ namespace weldaVo.iwObjects
             #endregion
         }
 
-        ///JIRA DMSDSO-3732 - A sub-class to manage the settings relating to weldaVo Work Logger.
+        /// A sub-class to manage the settings relating to weldaVo Work Logger.
         public static class Logger
         {
             private static DateTime GetValue(string valueName)

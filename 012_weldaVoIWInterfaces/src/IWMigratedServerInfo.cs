@@ -12,8 +12,6 @@ namespace weldaVo.IWInterfaces
     /// we have used registry key to provide option for resolving the worksite perferences to new worksite. 
     /// Plugins need to use IWMigratedServerInfo inteface to update worksite settings under Outlook profile settings. 
     /// </summary>
-    /// Status for DMS-2139 : Resolve Workspace Preferences - In Progress.
-    /// Requirement for DMS-2139 : Provide API which retrieve new and old worksite settings from Registry key.
     public interface IWMigratedServerInfo
     {
         /// <summary>

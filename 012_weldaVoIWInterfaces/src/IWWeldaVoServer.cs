@@ -216,7 +216,7 @@ namespace weldaVo.IWInterfaces
         }
 
         /// <summary>
-        /// Fix For issue # 25044645, 25044649 - Filing to wrong workspaces
+        /// Guards against filing to wrong workspaces
         /// <server>Server</server>
         /// </summary>
         bool HasSameUserID(IWWeldaVoServer server);

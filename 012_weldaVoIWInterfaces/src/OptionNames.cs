@@ -438,7 +438,6 @@ namespace weldaVo.IWInterfaces
         public const string g_VALUE_CHECK_EMBEDDED_WINWORD_IN_PPT = "CheckEmbeddedWordFile";
         public const string g_VALUE_WELDAVO_ENHANCED_ACCESSIBILITY = "weldaVoEnhancedAccessibility";
         
-        //  (JIRA TEAMIW-12035/ONEIW-7099)
         public const string g_VALUE_RESET_WEBVIEW2_CACHE_FOLDER_ON_STARTUP = "iwResetWebView2CacheFolderOnStartup";
         public const string g_VALUE_ADOBE_READER_INTEGRATED = "AdobeReaderIntegrated";
         public const string g_VALUE_ADOBE_INTEGRATED = "AdobeIntegrated";
