@@ -1,180 +1,307 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Numerics;
 
-namespace CaldaTra
+namespace CaldaTra;
+
+/// <summary>
+/// Registry for font family mappings from source to target font files.
+/// Thread-safe, with a shared instance for global font substitution management.
+/// </summary>
+public class FontSubstitutionRegistry
 {
+    private readonly ConcurrentDictionary<string, FontFamilyMapping> mappings;
+    private readonly ConcurrentDictionary<string, string> familyNameCache;
+    private readonly ConcurrentDictionary<(string FontName, FontStyle Style), FontStyle> enhancedStyleCache;
+
     /// <summary>
-    /// Represents font style attributes (bold, italic, weight) for matching.
+    /// Gets the single shared instance of the font substitution registry.
     /// </summary>
-    public record FontStyle(bool IsBold = false, bool IsItalic = false, FontWeight Weight = FontWeight.Normal)
+    public static FontSubstitutionRegistry Instance
     {
-        /// <summary>
-        /// Returns a string representation of the font style (e.g., "Bold Italic", "Regular").
-        /// </summary>
-        public override string ToString()
-        {
-            // For example, Light italic gives "Light Italic", and Normal weight with no flags
-            // gives "Regular".
-            var parts = new List<string>();
+        get => instance.Value;
+    }
 
-            if (Weight != FontWeight.Normal)
-            {
-                parts.Add(Weight.ToString());
-            }
-
-            if (IsBold)
-            {
-                parts.Add("Bold");
-            }
-
-            if (IsItalic)
-            {
-                parts.Add("Italic");
-            }
-
-            return parts.Any() ? string.Join(" ", parts) : "Regular";
-        }
+    public FontSubstitutionRegistry()
+    {
+        // Keys are normalized and compared ignoring case, so lookups tolerate differences in
+        // casing and separators.
+        mappings = new ConcurrentDictionary<string, FontFamilyMapping>(StringComparer.OrdinalIgnoreCase);
+        familyNameCache = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        enhancedStyleCache = new ConcurrentDictionary<(string, FontStyle), FontStyle>();
     }
 
     /// <summary>
-    /// Represents a mapping from a source font family to a target font family with available style variants.
+    /// Registers a font family mapping for global use.
     /// </summary>
-    public class FontFamilyMapping
+    /// <param name="mapping">The font family mapping to register.</param>
+    /// <exception cref="ArgumentNullException">Thrown when mapping is null.</exception>
+    /// <exception cref="ArgumentException">Thrown when SourceFamilyName is empty.</exception>
+    public void RegisterMapping(FontFamilyMapping mapping)
     {
-        /// <summary>
-        /// The source font family name to map from (e.g., "Atlas Grotesk", "Myriad Pro").
-        /// </summary>
-        public string SourceFamilyName { get; set; }
-
-        /// <summary>
-        /// The target font family name to map to (e.g., "Fira Sans", "Source Sans Pro").
-        /// </summary>
-        public string TargetFamilyName { get; set; }
-
-        /// <summary>
-        /// Dictionary mapping font styles to file paths in the target family.
-        /// </summary>
-        public Dictionary<FontStyle, string> StyleVariants { get; set; }
-
-        /// <summary>
-        /// Optional default font file path to use when requested style is not found.
-        /// </summary>
-        public string DefaultFontFile { get; set; }
-
-        /// <summary>
-        /// Gets or sets the base path from which target font files should be loaded relative to.
-        /// If set, font file names will be combined with this path when GetFontFileForStyle is called.
-        /// </summary>
-        public string BasePath { get; set; }
-
-        public FontFamilyMapping()
+        ArgumentNullException.ThrowIfNull(mapping);
+        
+        if (string.IsNullOrWhiteSpace(mapping.SourceFamilyName))
         {
-            StyleVariants = new Dictionary<FontStyle, string>();
+            throw new ArgumentException("Source family name cannot be empty.", nameof(mapping));
         }
 
-        public FontFamilyMapping(string sourceFamilyName, string targetFamilyName)
+        // Normalize family name for consistent lookup
+        var normalizedName = NormalizeFamilyKey(mapping.SourceFamilyName);
+        // Last registration wins. Names that differ only by case, spaces, hyphens or underscores,
+        // such as "Open Sans" and "open-sans", share one key.
+        mappings[normalizedName] = mapping;
+    }
+
+    /// <summary>
+    /// Removes a font family mapping from the registry.
+    /// </summary>
+    /// <param name="sourceFamilyName">The source family name to remove.</param>
+    /// <returns>True if the mapping was removed, false if it wasn't found.</returns>
+    public bool RemoveMapping(string sourceFamilyName)
+    {
+        return mappings.TryRemove(NormalizeFamilyKey(sourceFamilyName), out _);
+    }
+
+    /// <summary>
+    /// Clears all registered font mappings.
+    /// </summary>
+    public void ClearMappings()
+    {
+        // All three are cleared together. RemoveMapping leaves the caches alone, since they hold
+        // only name-derived values and no mapping data.
+        mappings.Clear();
+        familyNameCache.Clear();
+        enhancedStyleCache.Clear();
+    }
+
+    /// <summary>
+    /// Gets the count of registered mappings.
+    /// </summary>
+    public int Count => mappings.Count;
+
+    /// <summary>
+    /// Attempts to resolve a target font path for a given source font and style.
+    /// </summary>
+    /// <param name="sourceFontName">The original font name to look up.</param>
+    /// <param name="style">The font style (bold, italic) to match.</param>
+    /// <param name="substituteFontPath">The resolved target font path, or null if no mapping found.</param>
+    /// <returns>True if a mapping was found, false otherwise.</returns>
+    public bool TryResolveSubstitution(string sourceFontName, FontStyle style, out string? substituteFontPath)
+    {
+        substituteFontPath = null;
+
+        if (string.IsNullOrWhiteSpace(sourceFontName))
         {
-            SourceFamilyName = sourceFamilyName;
-            TargetFamilyName = targetFamilyName;
-            StyleVariants = new Dictionary<FontStyle, string>();
+            return false;
         }
 
-        /// <summary>
-        /// Adds a style variant mapping to this family.
-        /// </summary>
-        public FontFamilyMapping WithVariant(FontStyle style, string fontFileName)
+        // Extract base family name (remove style suffixes like "-Bold", "Italic")
+        // Use cached extracted name for better performance
+        var baseFamilyName = familyNameCache.GetOrAdd(sourceFontName, ExtractFamilyName);
+
+        // Look up mapping, trying the full name first so families whose name ends in a style word still match
+        if (mappings.TryGetValue(NormalizeFamilyKey(sourceFontName), out var mapping) ||
+            mappings.TryGetValue(NormalizeFamilyKey(baseFamilyName), out mapping))
         {
-            // A duplicate style replaces the earlier file. Because FontStyle is a record, styles
-            // that are equal in all three fields count as duplicates.
-            StyleVariants[style] = fontFileName;
-            return this;
+            // Enhance style detection from font name itself, not just the style parameter
+            // Cache enhanced styles for frequently looked-up fonts to avoid repeated string operations
+            var cacheKey = (sourceFontName, style);
+            // Keyed by the exact incoming name and style, so "Arial Bold" and "ARIAL BOLD" get
+            // separate entries, unlike the case-insensitive family cache. The stored style depends
+            // only on the name and style, never on the mappings, so entries stay valid after
+            // registration changes.
+            var enhancedStyle = enhancedStyleCache.GetOrAdd(cacheKey, key => EnhanceStyleFromFontName(key.FontName, key.Style));
+            substituteFontPath = mapping.GetFontFileForStyle(enhancedStyle);
+            // A mapping can exist with no file for the resolved style, and that case also returns
+            // false.
+            return substituteFontPath != null;
         }
 
-        /// <summary>
-        /// Sets the default font file for this family.
-        /// </summary>
-        public FontFamilyMapping WithDefault(string fontFileName)
+        return false;
+    }
+    
+    /// <summary>
+    /// Extracts base font family name by removing style suffixes like "-Bold", "Italic", etc.
+    /// </summary>
+    /// <param name="fontName">Original font name.</param>
+    /// <returns>Base family name.</returns>
+    private static string ExtractFamilyName(string fontName)
+    {
+        var result = fontName.Trim();
+        
+        // Common style suffixes to remove
+        var changed = true;
+        while (changed)
         {
-            DefaultFontFile = fontFileName;
-            return this;
-        }
-
-        /// <summary>
-        /// Sets the base path for loading font files. All font file names will be combined with this path.
-        /// </summary>
-        public FontFamilyMapping WithBasePath(string basePath)
-        {
-            BasePath = basePath;
-            return this;
-        }
-
-        /// <summary>
-        /// Finds the appropriate font file for the requested style, or returns the closest match.
-        /// </summary>
-        public string GetFontFileForStyle(FontStyle requestedStyle)
-        {
-            // Exact match first
-            if (StyleVariants.TryGetValue(requestedStyle, out var exactMatch))
+            changed = false;
+            foreach (var suffix in CommonSuffixes)
             {
-                // An exact match needs all three fields to be equal. For example, a Myriad Pro
-                // bold request at Normal weight finds no entry.
-                return CombinePath(exactMatch);
-            }
-
-            // Find closest match by prioritizing weight matches, then bold/italic
-            var bestMatch = new KeyValuePair<FontStyle, string>();
-            // Each unit of weight difference costs 10 and each bold or italic mismatch costs 1, so
-            // the flags only decide between equal weight distances. A difference of 1 with both
-            // flags wrong (score 12) still beats a difference of 2 with both flags right (score
-            // 20). On a tie, the first variant enumerated is kept, since only a strictly lower
-            // score replaces it.
-            var bestScore = int.MaxValue;
-
-            foreach (var variant in StyleVariants)
-            {
-                var score = 0;
-
-                // Weight matching is most important
-                var weightDiff = Math.Abs((int)variant.Key.Weight - (int)requestedStyle.Weight);
-                score += weightDiff * 10;
-
-                // Bold/Italic matching
-                if (variant.Key.IsBold != requestedStyle.IsBold) score += 1;
-                if (variant.Key.IsItalic != requestedStyle.IsItalic) score += 1;
-
-                if (score < bestScore)
+                // Match both space-separated (FontName Bold) and hyphenated (FontName-Bold)
+                var spaceSeparatedHyphenated = "-" + suffix.TrimStart();
+                string? foundSuffix = null;
+                
+                if (result.EndsWith(suffix, StringComparison.OrdinalIgnoreCase))
                 {
-                    bestScore = score;
-                    bestMatch = variant;
+                    foundSuffix = suffix;
+                }
+                else if (result.EndsWith(spaceSeparatedHyphenated, StringComparison.OrdinalIgnoreCase))
+                {
+                    foundSuffix = spaceSeparatedHyphenated;
+                }
+                
+                if (foundSuffix is not null)
+                {
+                    result = result[..^foundSuffix.Length].Trim();
+                    changed = true;
+                    // Restarting from the top of the list keeps the longest-first order in force
+                    // for every pass. "Foo Bold Italic" therefore needs two passes.
+                    break; // Restart loop to handle nested suffixes
                 }
             }
-
-            // The value stays null only when no variant is registered or the winning variant has a
-            // null file name. Only then is the default file used.
-            if (bestMatch.Value != null)
-            {
-                return CombinePath(bestMatch.Value);
-            }
-
-            return string.IsNullOrEmpty(DefaultFontFile) ? null : CombinePath(DefaultFontFile);
         }
 
-        private string CombinePath(string fontFileName)
+        return result;
+    }
+    
+    /// <summary>
+    /// Normalizes a font family name for consistent dictionary keys by removing whitespace, hyphens and underscores.
+    /// </summary>
+    /// <param name="familyName">Font family name to normalize.</param>
+    /// <returns>Normalized family name (whitespace/hyphens/underscores removed).</returns>
+    private static string NormalizeFamilyKey(string familyName)
+    {
+        if (string.IsNullOrEmpty(familyName))
         {
-            // Null or empty names give null, so callers never receive the bare base path.
-            if (string.IsNullOrEmpty(fontFileName))
-            {
-                return null;
-            }
-
-            if (!string.IsNullOrEmpty(BasePath))
-            {
-                return System.IO.Path.Combine(BasePath, fontFileName);
-            }
-
-            return fontFileName;
+            // Null or empty input is returned unchanged.
+            return familyName;
         }
+        
+        var result = new char[familyName.Length];
+        var resultIndex = 0;
+        foreach (var c in familyName)
+        {
+            if (!char.IsWhiteSpace(c) && c != '-' && c != '_')
+            {
+                result[resultIndex++] = c;
+            }
+        }
+
+        // Returns the original string when nothing was removed, so no new string is allocated.
+        // Example: "Open Sans" becomes "OpenSans".
+        if (resultIndex != familyName.Length)
+        {
+            return new string(result, 0, resultIndex);
+        }
+
+        return familyName;
+    }
+    
+    /// <summary>
+    /// Common font weight/style suffixes to remove when extracting base family name.
+    /// </summary>
+    private static readonly string[] CommonSuffixes =
+    [
+        // Longer matches first to prevent partial stripping
+        " Extra Light", " ExtraLight", " Extra Bold", " ExtraBold",
+        " Semi Bold", " SemiBold",
+        " Condensed", " Extended",
+        " Black", " Bold", " Medium", " Regular", " Light", " Thin",
+        " Italic", " Oblique"
+    ];
+
+    /// <summary>
+    /// Lazy's default mode is thread-safe, so concurrent first accesses create only one instance.
+    /// </summary>
+    private static readonly Lazy<FontSubstitutionRegistry> instance = new(() => new FontSubstitutionRegistry());
+
+    /// <summary>
+    /// Enhances font style detection by examining the font name itself.
+    /// Font names often contain style keywords that should override the generic style detection.
+    /// </summary>
+    private static FontStyle EnhanceStyleFromFontName(string fontName, FontStyle baseStyle)
+    {
+        var lowerName = fontName.ToLowerInvariant();
+        
+        // Check for italic keywords
+        var isItalic = baseStyle.IsItalic || 
+                      lowerName.Contains("italic") || 
+                      lowerName.Contains("oblique");
+        
+        // Check for bold-related keywords
+        var isBold = baseStyle.IsBold;
+        var weight = baseStyle.Weight;
+        
+        // Specific checks for font weight keywords in the font name
+        if (lowerName.Contains("black"))
+        {
+            weight = FontWeight.Black;
+            isBold = true;
+        }
+        else if (lowerName.Contains("extrabold") || lowerName.Contains("extra bold"))
+        {
+            weight = FontWeight.ExtraBold;
+            isBold = true;
+        }
+        else if (lowerName.Contains("semibold") || lowerName.Contains("semi bold"))
+        {
+            // SemiBold and lighter weights keep the caller's bold flag instead of forcing it on.
+            weight = FontWeight.SemiBold;
+        }
+        else if (lowerName.Contains("bold"))
+        {
+            weight = FontWeight.Bold;
+            isBold = true;
+        }
+        else if (lowerName.Contains("medium"))
+        {
+            weight = FontWeight.Medium;
+        }
+        else if (lowerName.Contains("extralight") || lowerName.Contains("extra light"))
+        {
+            weight = FontWeight.ExtraLight;
+        }
+        else if (lowerName.Contains("light"))
+        {
+            weight = FontWeight.Light;
+        }
+        else if (lowerName.Contains("thin"))
+        {
+            weight = FontWeight.Thin;
+        }
+        else if (baseStyle.IsBold)
+        {
+            weight = FontWeight.Bold;
+        }
+        
+        return new FontStyle(isBold, isItalic, weight);
+    }
+
+    /// <summary>
+    /// Gets all registered mapping family names.
+    /// </summary>
+    public IEnumerable<string> GetRegisteredFamilies()
+    {
+        // Copied into a list so callers get a snapshot, with names in the casing they were
+        // registered with.
+        return mappings.Values.Select(m => m.SourceFamilyName).ToList();
+    }
+
+    /// <summary>
+    /// Checks if a mapping exists for a given source family name.
+    /// </summary>
+    public bool HasMapping(string sourceFamilyName)
+    {
+        return mappings.ContainsKey(NormalizeFamilyKey(sourceFamilyName));
+    }
+
+    /// <summary>
+    /// Gets the mapping for a given source family name, or null if not found.
+    /// </summary>
+    public FontFamilyMapping? GetMapping(string sourceFamilyName)
+    {
+        mappings.TryGetValue(NormalizeFamilyKey(sourceFamilyName), out var mapping);
+        return mapping;
     }
 }
