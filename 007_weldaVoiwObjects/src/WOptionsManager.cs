@@ -85,11 +85,11 @@ namespace weldaVo.iwObjects
 
                 if (option != null)
                 {
-                    IWOptionKeys optiojnList = option.OptionNameValueCollection;
-                    if (optiojnList != null && optiojnList.Count > 0)
+                    IWOptionKeys optionList = option.OptionNameValueCollection;
+                    if (optionList != null && optionList.Count > 0)
                     {
                         IWContextItem iwContextItem = null;
-                        iwContextItem = optiojnList.ItemByName(optionKey);
+                        iwContextItem = optionList.ItemByName(optionKey);
 
                         if (iwContextItem != null && iwContextItem.Object != null)
                         {

@@ -82,16 +82,16 @@ namespace TorlaRa
         /// </summary>
         private static string ReadNumberParam(Stream stream)
         {
-            int region;
+            int nextByte;
             string data = "";
-            while ((region = stream.ReadByte()) != -1)
+            while ((nextByte = stream.ReadByte()) != -1)
             {
-                if ((char)region == ']')
+                if ((char)nextByte == ']')
                     return data;
 
-                if (char.IsDigit((char)region) || (char)region == '-' || (char)region == '.')
+                if (char.IsDigit((char)nextByte) || (char)nextByte == '-' || (char)nextByte == '.')
                 {
-                    data += (char)region;
+                    data += (char)nextByte;
                 }
             }
 
@@ -102,16 +102,16 @@ namespace TorlaRa
         /// </summary>
         private static string ReadBooleanParam(Stream stream)
         {
-            int region;
+            int nextByte;
             string data = "";
-            while ((region = stream.ReadByte()) != -1)
+            while ((nextByte = stream.ReadByte()) != -1)
             {
-                if ((char)region == ']')
+                if ((char)nextByte == ']')
                     return data;
 
-                if (char.IsLetter((char)region))
+                if (char.IsLetter((char)nextByte))
                 {
-                    data += (char)region;
+                    data += (char)nextByte;
                 }
             }
 
@@ -125,19 +125,19 @@ namespace TorlaRa
         private static CabinetValue GetCabinetValue(Stream fs)
         {
             CabinetValue cabinet = new CabinetValue();
-            int region;
+            int nextByte;
             string key = "";
-            while ((region = fs.ReadByte()) != -1)
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if ((char)region == '/')
+                if ((char)nextByte == '/')
                 {
                     key = GetKey(fs);
                 }
-                else if ((char)region == '[')
+                else if ((char)nextByte == '[')
                 {
                     cabinet.Value[key] = GetValue(fs, GetType(fs));
                 }
-                else if ((char)region == '>') 
+                else if ((char)nextByte == '>') 
                 {
                     // The byte after '>' is consumed as well, whatever it is, so a nested cabinet
                     // returns with its end marker and one more byte read.
@@ -205,16 +205,16 @@ namespace TorlaRa
         private static string ReadStringParam(Stream fs, bool unicode)
         {
             List<byte> bytes = new List<byte>();
-            int region;
+            int nextByte;
             char lastch = '\0';
-            while ((region = fs.ReadByte()) != -1)
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if (lastch != '\\' && region == (int)')')
+                if (lastch != '\\' && nextByte == (int)')')
                 {
                     return unicode ? System.Text.Encoding.Unicode.GetString(bytes.ToArray()) : System.Text.Encoding.ASCII.GetString(bytes.ToArray());
                 }
-                bytes.Add((byte)region);
-                lastch = (char)region;
+                bytes.Add((byte)nextByte);
+                lastch = (char)nextByte;
             }
             throw new ArgumentOutOfRangeException("Couldn't find a closing bracket and hit the end of the file");
         }
@@ -227,10 +227,10 @@ namespace TorlaRa
         {
             StringValue value = new StringValue();
             value.Value = "";
-            int region;
-            while ((region = fs.ReadByte()) != -1)
+            int nextByte;
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if ((char)region == '(')
+                if ((char)nextByte == '(')
                 {
                     value.Value = ReadStringParam(fs, unicode);
                     break;
@@ -248,11 +248,11 @@ namespace TorlaRa
         {
             List<byte> bytes = new List<byte>();
             char[] lastchA = new char[2] { '\0', '\0' };
-            int region;
-            while ((region = fs.ReadByte()) != -1)
+            int nextByte;
+            while ((nextByte = fs.ReadByte()) != -1)
             {
                 bool escaped = false;
-                if (region == '\\' || region == '(' || region == ')')
+                if (nextByte == '\\' || nextByte == '(' || nextByte == ')')
                 {
                     if (lastchA[1] == '\\')
                     {
@@ -260,11 +260,11 @@ namespace TorlaRa
                         escaped = true;
                     }
                 }
-                if (lastchA[0] != '\\' && lastchA[1] == ')' && region == ']')
+                if (lastchA[0] != '\\' && lastchA[1] == ')' && nextByte == ']')
                     break;
-                bytes.Add((byte)region);
-                lastchA[0] = (char)lastchA[1];
-                lastchA[1] = escaped ? '\0' : (char)region;
+                bytes.Add((byte)nextByte);
+                lastchA[0] = lastchA[1];
+                lastchA[1] = escaped ? '\0' : (char)nextByte;
             }
             for (int i = bytes.Count - 1; i >= 0; i--)
             {
@@ -283,10 +283,10 @@ namespace TorlaRa
         private static BinaryValue GetBinaryValue(Stream fs)
         {
             BinaryValue value = new BinaryValue();
-            int region;
-            while ((region = fs.ReadByte()) != -1)
+            int nextByte;
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if ((char)region == '(')
+                if ((char)nextByte == '(')
                 {
                     value.Value = ReadBinaryParam(fs);
                     break;
@@ -301,11 +301,11 @@ namespace TorlaRa
         private static string GetKey(Stream fs)
         {
             string key = "";
-            int region;
-            while ((region = fs.ReadByte()) != -1)
+            int nextByte;
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if (char.IsWhiteSpace((char)region)) break;
-                key += (char)region;
+                if (char.IsWhiteSpace((char)nextByte)) break;
+                key += (char)nextByte;
             }
             return key;
         }
@@ -315,12 +315,12 @@ namespace TorlaRa
         /// </summary>
         private static ValueType GetType(Stream fs)
         {
-            int region;
-            while ((region = fs.ReadByte()) != -1)
+            int nextByte;
+            while ((nextByte = fs.ReadByte()) != -1)
             {
-                if (char.IsLetter((char)region))
+                if (char.IsLetter((char)nextByte))
                 {
-                    switch ((char)region)
+                    switch ((char)nextByte)
                     {
                         case 'n': return ValueType.NullType;
                         case 'a': return ValueType.AtomType;
