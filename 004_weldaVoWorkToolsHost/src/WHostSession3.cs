@@ -36,25 +36,13 @@ namespace weldaVo.Work.Tools.Host
 
         protected void InitializeInnerServer()
         {
+            // Built only once; every connect refreshes its Url, endpoint and token values.
             if (_innerServer == null)
-            {
-                // Built only once; later connects keep the first server object and refresh its Url,
-                // endpoint and token values.
-                _innerServer = new WWeldaVoServer(RegisteredClientID)
-                {
-                    Url = Url,
-                    RestUrl = RestHostUrl,
-                    CustomerRestEndPoint = CustomerRestEndPoint,
-                    Token = AuthToken
-                };
-            }
-            else
-            {
-                _innerServer.Url = Url;
-                _innerServer.RestUrl = RestHostUrl;
-                _innerServer.CustomerRestEndPoint = CustomerRestEndPoint;
-                _innerServer.Token = AuthToken;
-            }
+                _innerServer = new WWeldaVoServer(RegisteredClientID);
+            _innerServer.Url = Url;
+            _innerServer.RestUrl = RestHostUrl;
+            _innerServer.CustomerRestEndPoint = CustomerRestEndPoint;
+            _innerServer.Token = AuthToken;
 
             // The login user is set once and not refreshed on reconnect; Logout clears it so the
             // next user's details are taken on the following connect.
