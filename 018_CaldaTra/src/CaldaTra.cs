@@ -548,27 +548,24 @@ public class CustomJSDoc : Doc {
       return false;
     }
     // A path supplied by the script is not used; the user always picks the file.
-    path = null;
-    if (path == null) {
-      var (paths, importedFiles) = doc.RequestFiles(FilePickerType.Open, "All Files (*.*)|*.*", false, true);
-      // When the picker returns file data, the paths list is ignored and only the first picked
-      // file is embedded.
-      if (importedFiles.Count > 0) // Mobile only - import the selected file.
-        return ImportPickedFile(name, importedFiles[0]);
-      if (paths.Count == 0)
-        return false;
-      var filename = paths[0];
-      if (OperatingSystem.IsWindows()) {
-        // Converts a Windows path to the slash form the base import expects. For example,
-        // `C:\Docs\a.pdf` becomes `C:/Docs/a.pdf` and then `/c/Docs/a.pdf`.
-        path = filename.TrimStart(Path.DirectorySeparatorChar, '/').Replace(Path.DirectorySeparatorChar, '/');
-        if (path.Length >= 2 && path[1] == ':') {
-          var drive = path[..1].ToLower();
-          path = "/" + drive + path[2..];
-        }
-      } else {
-        path = filename;
+    var (paths, importedFiles) = doc.RequestFiles(FilePickerType.Open, "All Files (*.*)|*.*", false, true);
+    // When the picker returns file data, the paths list is ignored and only the first picked
+    // file is embedded.
+    if (importedFiles.Count > 0) // Mobile only - import the selected file.
+      return ImportPickedFile(name, importedFiles[0]);
+    if (paths.Count == 0)
+      return false;
+    var filename = paths[0];
+    if (OperatingSystem.IsWindows()) {
+      // Converts a Windows path to the slash form the base import expects. For example,
+      // `C:\Docs\a.pdf` becomes `C:/Docs/a.pdf` and then `/c/Docs/a.pdf`.
+      path = filename.TrimStart(Path.DirectorySeparatorChar, '/').Replace(Path.DirectorySeparatorChar, '/');
+      if (path.Length >= 2 && path[1] == ':') {
+        var drive = path[..1].ToLower();
+        path = "/" + drive + path[2..];
       }
+    } else {
+      path = filename;
     }
     // The blocked-type check applies to the path picked by the user.
     if (BlockedAttachmentExtensions.IsBlocked(
