@@ -323,10 +323,10 @@ namespace weldaVo.Work.Tools.Host
             if (_innerServer.Databases != null && _innerServer.FarDatabases != null)
                 return;
 
-            ArrayList databases, farDatabase;
+            ArrayList databases, farDatabases;
             string regionName;
 
-            var ret = _innerServer.RestService.GetDatabasesWithRegion(out databases, out farDatabase, out regionName);
+            var ret = _innerServer.RestService.GetDatabasesWithRegion(out databases, out farDatabases, out regionName);
             // On a non-zero return code the lists stay as they were, which may be null.
             if (ret != 0)
                 return; // include an empty implemenation to be safe
@@ -335,10 +335,10 @@ namespace weldaVo.Work.Tools.Host
             if (databases != null)
                 _innerServer.Databases = (string[])databases.ToArray(typeof(string));
 
-            if (farDatabase == null)
+            if (farDatabases == null)
                 return;
 
-            _innerServer.FarDatabases = (string[])farDatabase.ToArray(typeof(string));
+            _innerServer.FarDatabases = (string[])farDatabases.ToArray(typeof(string));
         }
 
         private void GetAppTypes()
@@ -356,8 +356,8 @@ namespace weldaVo.Work.Tools.Host
             if (string.IsNullOrEmpty(appTypeJson))
                 return;
 
-            JavaScriptSerializer deserlalizer = new JavaScriptSerializer();
-            _appTypes = deserlalizer.Deserialize<WAppTypes>(appTypeJson);
+            JavaScriptSerializer deserializer = new JavaScriptSerializer();
+            _appTypes = deserializer.Deserialize<WAppTypes>(appTypeJson);
         }
     }
 }

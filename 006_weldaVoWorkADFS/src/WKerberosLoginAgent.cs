@@ -33,8 +33,8 @@ namespace weldaVo.Work.ADFS
             bool ret = false;
             try
             {
-                string kerberoseToken = GetKerberosToken();
-                if (String.IsNullOrWhiteSpace(kerberoseToken))
+                string kerberosToken = GetKerberosToken();
+                if (String.IsNullOrWhiteSpace(kerberosToken))
                 {
                     // Code 1 is the generic failure code used throughout these agents; LastError
                     // is not set on this path.
@@ -44,7 +44,7 @@ namespace weldaVo.Work.ADFS
 
                 // The cache object receives the exchanged refresh token; on failure its HTTP code
                 // and response body are copied as the agent's error.
-                ret = rtoken.FromKerberosToken(kerberoseToken);
+                ret = rtoken.FromKerberosToken(kerberosToken);
                 if (!ret)
                 {
                     LastErrorCode = rtoken.LastReturnCode;
@@ -78,7 +78,7 @@ namespace weldaVo.Work.ADFS
         /// </summary>
         protected string GetKerberosToken()
         {
-            string kerberoseToken = null;
+            string kerberosToken = null;
             // Throws UriFormatException when HostUri is not absolute; GetRefreshToken catches
             // this.
             Uri myUri = new Uri(HostUri);
@@ -93,20 +93,20 @@ namespace weldaVo.Work.ADFS
                 var reqtoken = tokenProvider.GetToken(TimeSpan.FromMinutes(1)) as System.IdentityModel.Tokens.KerberosRequestorSecurityToken;
                 if (reqtoken != null)
                 {
-                    kerberoseToken = Convert.ToBase64String(reqtoken.GetRequest());
+                    kerberosToken = Convert.ToBase64String(reqtoken.GetRequest());
                 }
             }
 
-            if (String.IsNullOrEmpty(kerberoseToken))
+            if (String.IsNullOrEmpty(kerberosToken))
             {
                 String s2 = "Failed to get Kerberos token for host " + hostName;
                 Logger.LogMessage(s2, "GetKerberosToken");
                 WProdCloudLog.Error(s2, false);
             }
             else
-                Logger.LogMessage(string.Format("got kerberos token for host {0}, length: {1}", hostName, kerberoseToken.Length), "GetKerberosToken");
+                Logger.LogMessage(string.Format("got kerberos token for host {0}, length: {1}", hostName, kerberosToken.Length), "GetKerberosToken");
 
-            return kerberoseToken;
+            return kerberosToken;
         }
     }
 }

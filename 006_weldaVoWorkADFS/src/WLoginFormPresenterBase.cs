@@ -358,12 +358,12 @@ namespace weldaVo.Work.ADFS
             // Data comes from the Login form html
             // Here should be the workspace url
             //
-            String documentTile = WebBrowser.DocumentTitle;
+            String documentTitle = WebBrowser.DocumentTitle;
 
-            Logger.LogMessage(String.Format("document title: {0}", documentTile));
+            Logger.LogMessage(String.Format("document title: {0}", documentTitle));
 
-            if (!String.IsNullOrEmpty(documentTile))
-                FormView.FormCaption = documentTile;
+            if (!String.IsNullOrEmpty(documentTitle))
+                FormView.FormCaption = documentTitle;
         }
     }
 }

@@ -111,10 +111,10 @@ namespace weldaVo.Work.ADFS
             {
                 // The CryptoStream must be disposed before ToArray so the final padded block is
                 // flushed.
-                using (var crypStream = new CryptoStream
+                using (var cryptoStream = new CryptoStream
                     (memStream, selectCryptoTransform(), CryptoStreamMode.Write))
                 {
-                    crypStream.Write(bytes, 0, bytes.Length);
+                    cryptoStream.Write(bytes, 0, bytes.Length);
                 }
                 return memStream.ToArray();
             }

@@ -56,18 +56,18 @@ namespace weldaVo.Work.ADFS
             // ends the chain without falling back.
             if (IsLoginTypeSupported(CommonLoginTypes.Saml))
             {
-                WLoginAgentBase sAgent1 = WLoginAgentFactory.CreateAgent(CommonLoginTypes.Saml);
-                InitAgent(sAgent1);
-                if (sAgent1.GetRefreshToken())
+                WLoginAgentBase samlAgent = WLoginAgentFactory.CreateAgent(CommonLoginTypes.Saml);
+                InitAgent(samlAgent);
+                if (samlAgent.GetRefreshToken())
                 {
-                    LastSucceededAgent = sAgent1;
+                    LastSucceededAgent = samlAgent;
                     _loginType = CommonLoginTypes.Saml;
                     return true;
                 }
                 else
                 {
-                    LastErrorCode = sAgent1.LastErrorCode;
-                    LastError = sAgent1.LastError;
+                    LastErrorCode = samlAgent.LastErrorCode;
+                    LastError = samlAgent.LastError;
                 }
             }
             else

@@ -93,7 +93,7 @@ namespace weldaVo.iwObjects
 
         public DateTime ActivityDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.WSProfile_ActivityDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.WSProfile_ActivityDate);
             set => SetAttributeByID(WSProfileAttributeID.WSProfile_ActivityDate, value);
         }
 
@@ -139,7 +139,7 @@ namespace weldaVo.iwObjects
 
         public DateTime EditDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.WSProfile_EditDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.WSProfile_EditDate);
             set => SetAttributeByID(WSProfileAttributeID.WSProfile_EditDate, value);
         }
 
@@ -417,7 +417,7 @@ namespace weldaVo.iwObjects
         /// If both fail or the attribute is missing, it returns DateTime ticks 0 rather than
         /// throwing.
         /// </summary>
-        private DateTime GetDataTimeValueByAttribute(WSProfileAttributeID attribute)
+        private DateTime GetDateTimeValueByAttribute(WSProfileAttributeID attribute)
         {
             var obj = GetAttributeValueByID(attribute);
             if (obj != null)

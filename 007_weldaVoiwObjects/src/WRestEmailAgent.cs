@@ -342,13 +342,13 @@ namespace weldaVo.iwObjects
 				wReturnEmails = new List<IWEmail>();
 				foreach ( var emailProfile in retData.Results.Items )
 				{
-					IWEmail wWinkemail = null;
+					IWEmail email = null;
 
 					if (emailProfile != null)
 					{
-						wWinkemail = new WEmail( emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>( ) );
+						email = new WEmail( emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>( ) );
 					}
-					wReturnEmails.Add(wWinkemail);
+					wReturnEmails.Add(email);
 				}
 			}
 
@@ -388,13 +388,13 @@ namespace weldaVo.iwObjects
 			{
 				foreach (var emailProfile in responseData)
 				{
-					IWEmail wWinkemail = null;
+					IWEmail email = null;
 
 					if (emailProfile != null)
 					{
-						wWinkemail = new WEmail(emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>());
+						email = new WEmail(emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>());
 					}
-					wReturnEmails.Add(wWinkemail);
+					wReturnEmails.Add(email);
 				}
 			}
 
@@ -436,13 +436,13 @@ namespace weldaVo.iwObjects
 				wReturnEmails = new List<IWEmail>();
 				foreach (var emailProfile in responseData)
 				{
-					IWEmail wWinkemail = null;
+					IWEmail email = null;
 
 					if (emailProfile != null)
 					{
-						wWinkemail = new WEmail(emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>());
+						email = new WEmail(emailProfile.ToJsonString<WRestResponseContracts.EmailProfileEx>());
 					}
-					wReturnEmails.Add(wWinkemail);
+					wReturnEmails.Add(email);
 				}
 			}
 

@@ -365,13 +365,13 @@ namespace weldaVo.iwObjects
         {
             get
             {
-                string seltedServerUrl;
-                if (!IsSelectedUrlValid(out seltedServerUrl))
+                string selectedServerUrl;
+                if (!IsSelectedUrlValid(out selectedServerUrl))
                 {
                     return false;
                 }
 
-                SetConnectionStatusUrl(seltedServerUrl);
+                SetConnectionStatusUrl(selectedServerUrl);
 
                 if (IsOfflineTestingModeOn)
                 {
@@ -386,13 +386,13 @@ namespace weldaVo.iwObjects
         {
             get
             {
-                string seltedServerUrl;
-                if (!IsSelectedUrlValid(out seltedServerUrl))
+                string selectedServerUrl;
+                if (!IsSelectedUrlValid(out selectedServerUrl))
                 {
                     return (int)IWEnumReachableStatus.NetworkError;
                 }
 
-                SetConnectionStatusUrl(seltedServerUrl);
+                SetConnectionStatusUrl(selectedServerUrl);
 
                 if (IsOfflineTestingModeOn)
                 {
@@ -543,7 +543,7 @@ namespace weldaVo.iwObjects
         {
             get
             {
-                GetTypeMappiing();
+                GetTypeMapping();
                 return _appTypesEx;
             }
         }
@@ -553,7 +553,7 @@ namespace weldaVo.iwObjects
             GetConfigurationFromCache(EnumConfigType.SystemConfigType, ref _sysConfigCache);
         }
 
-        private void GetTypeMappiing()
+        private void GetTypeMapping()
         {
             GetConfigurationFromCache(EnumConfigType.AppTypeMapping, ref _typeMappingCache);
         }
@@ -1424,20 +1424,20 @@ namespace weldaVo.iwObjects
             return string.Equals(Convert.ToString(SysConfigurations?.ValueByName("EnableAnalytics")), "true", StringComparison.OrdinalIgnoreCase);
         }
 
-        private bool IsSelectedUrlValid(out string seltedServerUrl)
+        private bool IsSelectedUrlValid(out string selectedServerUrl)
         {
-            seltedServerUrl = Url;
-            if (string.IsNullOrEmpty(seltedServerUrl))
+            selectedServerUrl = Url;
+            if (string.IsNullOrEmpty(selectedServerUrl))
             {
-                seltedServerUrl = RestUrl;
-                if (string.IsNullOrEmpty(seltedServerUrl))
+                selectedServerUrl = RestUrl;
+                if (string.IsNullOrEmpty(selectedServerUrl))
                 {
                     return false;
                 }
 
                 // Setting Url here runs the whole Url setter as a side effect of a reachability
                 // query. That includes cache resets when the value differs from the current one.
-                Url = seltedServerUrl;
+                Url = selectedServerUrl;
             }
 
             // The port is parsed only once per instance. Once _port is non-zero, later calls keep
@@ -1447,22 +1447,22 @@ namespace weldaVo.iwObjects
                 // 443 is the default when the URL has no trailing ":number".
                 _port = 443;
                 // detect if there is port after ":" in the end of the URL.
-                int position = seltedServerUrl.LastIndexOf(":");
+                int position = selectedServerUrl.LastIndexOf(":");
                 if (position > 0)
                 {
-                    string portString = seltedServerUrl.Substring(position + 1);
+                    string portString = selectedServerUrl.Substring(position + 1);
                     if (FileUtil.IsNumeric(portString))
                     {
                         _port = (int)Convert.ChangeType(portString, typeof(int));
 
                         // remove the port string from the Url string
-                        seltedServerUrl = seltedServerUrl.Substring(0, position);
+                        selectedServerUrl = selectedServerUrl.Substring(0, position);
                         _connectionStatus.Port = _port;
                     }
                 }
             }
 
-            if (!UrlUtil.IsValidURL(seltedServerUrl, true))
+            if (!UrlUtil.IsValidURL(selectedServerUrl, true))
             {
                 return false;
             }

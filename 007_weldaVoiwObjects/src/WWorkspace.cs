@@ -94,7 +94,7 @@ namespace weldaVo.iwObjects
         #region public DateTime ActivityDate
         public DateTime ActivityDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.ActivityDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.ActivityDate);
             set => SetAttributeByID(WSProfileAttributeID.ActivityDate, value);
         }
         #endregion
@@ -166,7 +166,7 @@ namespace weldaVo.iwObjects
         #region public DateTime CreateDate
         public DateTime CreateDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.CreateDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.CreateDate);
             set => SetAttributeByID(WSProfileAttributeID.CreateDate, value);
         }
         #endregion
@@ -174,7 +174,7 @@ namespace weldaVo.iwObjects
         #region public DateTime EditDate
         public DateTime EditDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.EditDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.EditDate);
             set => SetAttributeByID(WSProfileAttributeID.EditDate, value);
         }
         #endregion
@@ -262,7 +262,7 @@ namespace weldaVo.iwObjects
         #region public DateTime EditProfileDate
         public DateTime EditProfileDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.EditProfileDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.EditProfileDate);
             set => SetAttributeByID(WSProfileAttributeID.EditProfileDate, value);
         }
         #endregion
@@ -285,7 +285,7 @@ namespace weldaVo.iwObjects
         #region public DateTime FileCreateDate
         public DateTime FileCreateDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.FileCreateDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.FileCreateDate);
             set => SetAttributeByID(WSProfileAttributeID.FileCreateDate, value);
         }
         #endregion
@@ -293,7 +293,7 @@ namespace weldaVo.iwObjects
         #region public DateTime FileEditDate
         public DateTime FileEditDate
         {
-            get => GetDataTimeValueByAttribute(WSProfileAttributeID.FileEditDate);
+            get => GetDateTimeValueByAttribute(WSProfileAttributeID.FileEditDate);
             set => SetAttributeByID(WSProfileAttributeID.FileEditDate, value);
         }
         #endregion
@@ -702,12 +702,12 @@ namespace weldaVo.iwObjects
         #endregion
 
         #region Helpers
-        #region private DateTime GetDataTimeValueByAttribute(WSProfileAttributeID attribute)
+        #region private DateTime GetDateTimeValueByAttribute(WSProfileAttributeID attribute)
         /// <summary>
         /// Accepts either a value convertible to DateTime or a Unix time number. Anything that
         /// fails both conversions gives DateTime.MinValue rather than an exception.
         /// </summary>
-        private DateTime GetDataTimeValueByAttribute(WSProfileAttributeID attribute)
+        private DateTime GetDateTimeValueByAttribute(WSProfileAttributeID attribute)
         {
             object val = this.GetAttributeValueByID(attribute);
             if (val == null)

@@ -53,7 +53,7 @@ namespace CsImage2Html16
         {
             // Sets the defaults before any argument is read, so options missing from the command
             // line keep these values.
-            IntitializeParameters();
+            InitializeParameters();
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace CsImage2Html16
                 // Get the language index in the command line arguments
                 int iLangIndex = argCommandLineOptions.IndexOf("-language");
                 // Guards against "-language" being the last argument. In that case the language
-                // keeps its default from IntitializeParameters.
+                // keeps its default from InitializeParameters.
                 if ((iLangIndex + 1) < argCommandLineOptions.Count)
                 {
                     // Get the value provided for -language command line parameter
@@ -259,7 +259,7 @@ namespace CsImage2Html16
         /// <summary>
         /// Initialize class Parameters with default values
         /// </summary>
-        private void IntitializeParameters()
+        private void InitializeParameters()
         {
             // By default, perform no preprocessing
             m_bDeskew = m_bDetectTextOrientation = false;
@@ -290,7 +290,7 @@ namespace CsImage2Html16
                 // covers everything.
                 var objGlobalElapsedTimeWatch = new System.Diagnostics.Stopwatch();
                 var objLoadingElapsedTimeWatch = new System.Diagnostics.Stopwatch();
-                var objProcesssingElapsedTimeWatch = new System.Diagnostics.Stopwatch();
+                var objProcessingElapsedTimeWatch = new System.Diagnostics.Stopwatch();
                 var objWriteDocumentElapsedTimeWatch = new System.Diagnostics.Stopwatch();
 
                 // Loading time includes deskew and perspective correction, because this watch
@@ -338,13 +338,13 @@ namespace CsImage2Html16
                         {
                             // This covers only ProcessPage, which runs page analysis when enabled
                             // and then text recognition.
-                            objProcesssingElapsedTimeWatch.Start();
+                            objProcessingElapsedTimeWatch.Start();
 
                             //Call the Process method passing in parameter the CPage instance
                             argPageProcessing.ProcessPage(objPage);
 
                             // Reading time is measured here, before any output work starts.
-                            objProcesssingElapsedTimeWatch.Stop();
+                            objProcessingElapsedTimeWatch.Stop();
 
                             // Stopping and then restarting Stopwatch keeps the time already
                             // accumulated, so the total time continues without a reset.
@@ -381,7 +381,7 @@ namespace CsImage2Html16
                 // Timings are printed only when no CIDRSException was raised.
                 SampleUtils.ShowElapsedTime("Total elapsed time", objGlobalElapsedTimeWatch);
                 SampleUtils.ShowElapsedTime("File loading", objLoadingElapsedTimeWatch);
-                SampleUtils.ShowElapsedTime("Image reading", objProcesssingElapsedTimeWatch);
+                SampleUtils.ShowElapsedTime("Image reading", objProcessingElapsedTimeWatch);
                 SampleUtils.ShowElapsedTime("Generating output", objWriteDocumentElapsedTimeWatch);
 
             }

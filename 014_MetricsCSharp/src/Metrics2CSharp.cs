@@ -67,21 +67,20 @@ namespace MetricsCSharp
 		/// 621355968000000000 is the tick count of 1970-01-01 00:00 UTC, so subtracting it turns
 		/// .NET ticks into a Unix-epoch offset.
 		/// </summary>
-		private const long secondsTimeTime0 = 621355968000000000;
+		private const long unixEpochTicks = 621355968000000000;
 		/// <summary>
-		/// Despite the name, this is ticks per second: one tick is 100 ns, so 10,000,000 ticks make
-		/// a second.
+		/// One tick is 100 ns, so 10,000,000 ticks make a second.
 		/// </summary>
-		private const long nanoSecondsPerSec = 10000000;
+		private const long ticksPerSecond = 10000000;
 		private static long TicksTimeToSecondsTime(long ticks)
 		{
 			// Integer division truncates toward zero, so sub-second ticks are dropped; for
 			// example, 621355968000000000 + 25000000 gives 2.
-			return (ticks - secondsTimeTime0) / nanoSecondsPerSec;
+			return (ticks - unixEpochTicks) / ticksPerSecond;
 		}
 		public static long SecondsTimeToTicksTime(long time)
 		{
-			return time * nanoSecondsPerSec + secondsTimeTime0;
+			return time * ticksPerSecond + unixEpochTicks;
 		}
 	}
 

@@ -1134,9 +1134,9 @@ namespace weldaVo.Work.Tools
 			{
 				ArrayList retVal = new ArrayList();
 
-				foreach (string selInt in AllowedTypes)
+				foreach (string allowedType in AllowedTypes)
 				{
-					retVal.Add(selInt);
+					retVal.Add(allowedType);
 				}
 
 				return retVal;

@@ -95,9 +95,9 @@ namespace SystemTrayApplication
     {
       lastNotification = notification;
 
-      // The variable holds seconds despite its name; 5 * 1000 gives a 5000 ms timeout.
-      int timeoutInMs = 5; // seconds
-      notifyIcon.ShowBalloonTip(timeoutInMs * 1000, String.Empty, notification.Text, ToolTipIcon.None);
+      // 5 * 1000 gives a 5000 ms timeout.
+      int timeoutInSeconds = 5;
+      notifyIcon.ShowBalloonTip(timeoutInSeconds * 1000, String.Empty, notification.Text, ToolTipIcon.None);
 
       // Send metrics
       string eventLocation = "SysTray";
@@ -155,28 +155,28 @@ namespace SystemTrayApplication
     private void DelayNotifyIconClickedAction()
     {
       // 1 * 100 gives a 100 ms delay.
-      int timeoutInMs = 1;
+      int delayInTenthsOfSecond = 1;
       if (delayNotifyIconClickedActionTimer == null)
       {
-        delayNotifyIconClickedActionTimer = new Timer(NotifyIconClickedAction, null, timeoutInMs * 100, System.Threading.Timeout.Infinite);
+        delayNotifyIconClickedActionTimer = new Timer(NotifyIconClickedAction, null, delayInTenthsOfSecond * 100, System.Threading.Timeout.Infinite);
       }
       else
       {
-        delayNotifyIconClickedActionTimer.Change(timeoutInMs * 100, System.Threading.Timeout.Infinite);
+        delayNotifyIconClickedActionTimer.Change(delayInTenthsOfSecond * 100, System.Threading.Timeout.Infinite);
       }
     }
 
     private void DelayBalloonClickedAction()
     {
       // 1 * 1000 gives a 1000 ms delay, long enough for a following right click to cancel it.
-      int timeoutInMs = 1;
+      int delayInSeconds = 1;
       if (delayBalloonClickedActionTimer == null)
       {
-        delayBalloonClickedActionTimer = new Timer(BalloonClickedAction, null, timeoutInMs * 1000, System.Threading.Timeout.Infinite);
+        delayBalloonClickedActionTimer = new Timer(BalloonClickedAction, null, delayInSeconds * 1000, System.Threading.Timeout.Infinite);
       }
       else
       {
-        delayBalloonClickedActionTimer.Change(timeoutInMs * 1000, System.Threading.Timeout.Infinite);
+        delayBalloonClickedActionTimer.Change(delayInSeconds * 1000, System.Threading.Timeout.Infinite);
       }
     }
 

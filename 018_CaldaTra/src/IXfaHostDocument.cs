@@ -10,8 +10,8 @@ public interface IXfaHostDocument : IAttachmentOpener
     /// SetFocus and GotoPage.
     /// </summary>
     bool RequestNavigation(NavigationType navigationType, string destination, int? widgetIndex = null, int? pageNumber = null);
-    AlertResult RequestMessageBox(string type, string title, string decription, IList<string> buttonLabels);
-    void RequestPrint(PrintParameters printParamaters);
+    AlertResult RequestMessageBox(string type, string title, string description, IList<string> buttonLabels);
+    void RequestPrint(PrintParameters printParameters);
     void ExecuteMenuItem(MenuItem menuItem);
     void RequestExecDialog(DialogDescription description);
     /// <summary>

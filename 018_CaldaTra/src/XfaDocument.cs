@@ -1401,12 +1401,12 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
     /// Handles message box request in document and raises MessageBoxRequested to
     /// relay it up to host and its result back to the JavaScript environment.
     /// </summary>
-    public AlertResult RequestMessageBox(string type, string title, string decription, IList<string> buttonLabels)
+    public AlertResult RequestMessageBox(string type, string title, string description, IList<string> buttonLabels)
     {
         MessageBoxRequested?.Invoke(this, new MessageBoxEventArgs()
         {
             ButtonLabels = buttonLabels,
-            Description = decription,
+            Description = description,
             Title = title,
             Type = type
         });
@@ -1417,9 +1417,9 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
     /// <summary>
     /// Prints a xfa document.
     /// </summary>
-    public void RequestPrint(PrintParameters printParamaters)
+    public void RequestPrint(PrintParameters printParameters)
     {
-        PrintRequested?.Invoke(this, printParamaters);
+        PrintRequested?.Invoke(this, printParameters);
     }
 
     public void ExecuteMenuItem(MenuItem menuItem)
@@ -1620,7 +1620,7 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
     /// <returns>A collection of annotations on a page.</returns>
     private static IList<BaseAnnotation> GetAnnotations(Page page, IDictionary<int, ExtractedAnnotationData> tcAnnotations, XfaDocument document)
     {
-        var javaList = new List<BaseAnnotation>();
+        var annotations = new List<BaseAnnotation>();
         foreach (var annotation in tcAnnotations.Values)
         {
             // Annotations whose creator returns null are left out.
@@ -1629,11 +1629,11 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
                 var createAnnotation = annotationCreator.Create(page, annotation.Annotation, document);
                 if (createAnnotation != null)
                 {
-                    javaList.Add(createAnnotation);
+                    annotations.Add(createAnnotation);
                 }
             }
         }
-        return javaList;
+        return annotations;
     }
 
     public void DeleteAnnotation(int pageIndex, string id)

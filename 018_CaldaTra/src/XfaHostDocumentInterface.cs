@@ -15,9 +15,9 @@ public interface XfaHostDocumentInterface
 
     bool RequestNavigation(NavigationType navigationType, string somExpression);
     
-    AlertResult RequestMessageBox(string type, string title, string decription, IList<string> buttonLabels);
+    AlertResult RequestMessageBox(string type, string title, string description, IList<string> buttonLabels);
 
-    void RequestPrint(PrintParameters printParamaters);
+    void RequestPrint(PrintParameters printParameters);
 
     void ExecuteMenuItem(MenuItem menuItem);
 

@@ -55,8 +55,8 @@ namespace LibMessage {
             // ToString of the whole chain.
             string message = string.Format(Resources.msgUnexpected, ex.GetOriginalException().Message);
             var title = AssemblyHelper.Product;
-            var detaul = ex.ToString();
-            var vm = new MessageBoxDetailViewModel(title, message, detaul);
+            var detail = ex.ToString();
+            var vm = new MessageBoxDetailViewModel(title, message, detail);
             // With no WPF Application, the window is created on the calling thread, which must
             // then be STA.
             if (Application.Current is object) {

@@ -324,7 +324,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 			return Welvitor.OfficeAddin.Net.Wrappers.ResultIsSelectedText.ExistsSelection;
 		}
 
-		private bool HasNonEmbeddedAttachement(object OutlookItem)
+		private bool HasNonEmbeddedAttachment(object OutlookItem)
 		{
 			if (OutlookItem != null)
 			{
@@ -363,7 +363,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 					{
 						using (Welvitor.OfficeAddin.Net.Wrappers.ComUtils.AutoReleaseNetOffice<object> selectedItem = new Welvitor.OfficeAddin.Net.Wrappers.ComUtils.AutoReleaseNetOffice<object>(selectedItems[i]))
 						{
-							if (HasNonEmbeddedAttachement(selectedItem.NetOfficeObject)) 
+							if (HasNonEmbeddedAttachment(selectedItem.NetOfficeObject)) 
 							{
 								bResult = true;
 							}
@@ -414,22 +414,22 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 			if ((null != pdfCreatorSettings) &&
 				(CPrintProviderType.Outlook == pdfCreatorSettings.SettingsType()))
 			{
-				SettingsOutlook soso = SettingsCreatePDF as SettingsOutlook;
+				SettingsOutlook outlookSettings = SettingsCreatePDF as SettingsOutlook;
 
-				if (null != soso)
+				if (null != outlookSettings)
 				{
 					// Attaching originals needs a temp directory path; an empty string turns the
 					// feature off.
-					pdfCreatorSettings.SetAttachOriginalFile(soso.EmbedAttachments ? FileUtilities.GetTempDirectoryPath() : string.Empty);
+					pdfCreatorSettings.SetAttachOriginalFile(outlookSettings.EmbedAttachments ? FileUtilities.GetTempDirectoryPath() : string.Empty);
 
-					IOutlookConverterSettings ppowSettings = SWIG_ConverterSettingsCaster.CastOutlook(pdfCreatorSettings);
+					IOutlookConverterSettings outlookConverterSettings = SWIG_ConverterSettingsCaster.CastOutlook(pdfCreatorSettings);
 
-					if (null != ppowSettings)
+					if (null != outlookConverterSettings)
 					{
-						ppowSettings.SetLinks(soso.ConvertLinks);
+						outlookConverterSettings.SetLinks(outlookSettings.ConvertLinks);
 						// Bookmarks follow the ConvertLinks setting as well; there is no separate
 						// bookmark option here.
-						ppowSettings.SetBookmarks(soso.ConvertLinks);
+						outlookConverterSettings.SetBookmarks(outlookSettings.ConvertLinks);
 					}
 				}
 			}

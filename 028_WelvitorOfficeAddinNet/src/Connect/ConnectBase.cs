@@ -428,7 +428,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
         [PermissionSet(SecurityAction.LinkDemand, XML = "<PermissionSet class=\"System.Security.PermissionSet\"\r\nversion=\"1\">\r\n<IPermission class=\"System.Security.Permissions.FileIOPermission, mscorlib, Version=1.0.3300.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\"\r\nversion=\"1\"\r\nPathDiscovery=\"c:\" />\r\n</PermissionSet>\r\n")]
         public virtual string GetItemLabel(IRibbonControl control, int index)
         {
-            string teiid = string.Empty;
+            string itemLabel = string.Empty;
             try
             {
                 if (control.Id.EndsWith("General_Settings_TargetPath_ComboBox"))
@@ -439,16 +439,16 @@ namespace Welvitor.OfficeAddin.Net.Connect
                     switch (index)
                     {
                         case 0:
-                            teiid = mapStrings["General_Settings_TargetPath_SystemFolder"];
+                            itemLabel = mapStrings["General_Settings_TargetPath_SystemFolder"];
                             break;
                         case 1:
-                            teiid = mapStrings["General_Settings_TargetPath_SpecificFolder"];
+                            itemLabel = mapStrings["General_Settings_TargetPath_SpecificFolder"];
                             break;
                         case 2:
-                            teiid = mapStrings["General_Settings_TargetPath_RecentFolder"];
+                            itemLabel = mapStrings["General_Settings_TargetPath_RecentFolder"];
                             break;
                         case 3:
-                            teiid = mapStrings["General_Settings_TargetPath_OriginalFileFolder"];
+                            itemLabel = mapStrings["General_Settings_TargetPath_OriginalFileFolder"];
                             break;
 
                     }
@@ -459,7 +459,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
                 String message = string.Format("{0}{1}{1}{2}", Welvitor.OfficeAddin.Net.UI.Properties.Strings.Msg_Error_ErrorOccured, Environment.NewLine, exception.Message);
                 Logger.Log(Level.ERROR, "Exception: {0}", exception.ToString());
             }
-            return teiid;
+            return itemLabel;
         }
 
 
@@ -467,7 +467,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
         [PermissionSet(SecurityAction.LinkDemand, XML = "<PermissionSet class=\"System.Security.PermissionSet\"\r\nversion=\"1\">\r\n<IPermission class=\"System.Security.Permissions.FileIOPermission, mscorlib, Version=1.0.3300.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\"\r\nversion=\"1\"\r\nPathDiscovery=\"c:\" />\r\n</PermissionSet>\r\n")]
         public virtual string GetItemID(IRibbonControl control, int index)
         {
-            string teiid = string.Empty;
+            string itemId = string.Empty;
             try
             {
                 if (control.Id.EndsWith("General_Settings_TargetPath_ComboBox"))
@@ -476,7 +476,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
                     // "General_Settings_TargetPath_ComboBox3" for index 3. GetSelectedItemID
                     // builds the same form from the stored enum value, which is how the ribbon
                     // finds the current choice.
-                    teiid = "General_Settings_TargetPath_ComboBox" + index;
+                    itemId = "General_Settings_TargetPath_ComboBox" + index;
                 }
             }
             catch (Exception exception)
@@ -484,7 +484,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
                 String message = string.Format("{0}{1}{1}{2}", Welvitor.OfficeAddin.Net.UI.Properties.Strings.Msg_Error_ErrorOccured, Environment.NewLine, exception.Message);
                 Logger.Log(Level.ERROR, "Exception: {0}", exception.ToString());
             }
-            return teiid;
+            return itemId;
         }
 
         /// <remarks/>

@@ -14,9 +14,9 @@ namespace Welvitor.OfficeAddin.Net.Wrappers
         /// <summary>
         /// The instance must not be null, because every handler below dereferences ConnectOutlook.
         /// </summary>
-        public UIClassicEventHandler(ConnectOutlook inctance)
+        public UIClassicEventHandler(ConnectOutlook instance)
         {
-            ConnectOutlook = inctance;
+            ConnectOutlook = instance;
         }
 
         /// <summary>

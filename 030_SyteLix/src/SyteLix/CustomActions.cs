@@ -612,7 +612,7 @@ namespace SyteLix
     public class PromptCloseApplication
     {
 
-        private List<ProcessToKill> _lPRocessesToKill;
+        private List<ProcessToKill> _processesToKill;
         private Session _lSession;
         bool isBootstrapperRun = false;
 
@@ -620,7 +620,7 @@ namespace SyteLix
         {
             _lSession = session;
             isBootstrapperRun = bootstrapperRun;
-            _lPRocessesToKill = processesToKill;
+            _processesToKill = processesToKill;
         }
         
 
@@ -709,7 +709,7 @@ namespace SyteLix
                 // Mono reads the name only now: a process that exited since the list was taken is passed over.
                 string processName;
                 try { processName = p.ProcessName; } catch (InvalidOperationException) { continue; }
-                foreach (var name in _lPRocessesToKill)
+                foreach (var name in _processesToKill)
                 {
                     if (processName == name.ProcessName)
                     {

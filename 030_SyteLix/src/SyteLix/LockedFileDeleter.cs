@@ -45,8 +45,8 @@ namespace SyteLix
 			installerSession.Log("Moving " + fileToMove + " to " + tempFileLocation);
 			// Without MOVEFILE_COPY_ALLOWED the move fails if the temp folder is on another
 			// volume.
-			var moveSucess = LockedFileDeleter.MoveFileEx(fileToMove, tempFileLocation, LockedFileDeleter.MoveFileFlags.MOVEFILE_WRITE_THROUGH);
-			if (moveSucess)
+			var moveSucceeded = LockedFileDeleter.MoveFileEx(fileToMove, tempFileLocation, LockedFileDeleter.MoveFileFlags.MOVEFILE_WRITE_THROUGH);
+			if (moveSucceeded)
 			{
 				installerSession.Log("Moved file sucessfully.");
 				markForDeletionOnReboot(tempFileLocation);
@@ -63,8 +63,8 @@ namespace SyteLix
         {
 			// A null target with delay-until-reboot schedules deletion at the next restart;
 			// failure is only logged because the file has already left its path.
-			var deleteSucess = LockedFileDeleter.MoveFileEx(tempDestination, null, LockedFileDeleter.MoveFileFlags.MOVEFILE_DELAY_UNTIL_REBOOT);
-			if (deleteSucess)
+			var deleteScheduled = LockedFileDeleter.MoveFileEx(tempDestination, null, LockedFileDeleter.MoveFileFlags.MOVEFILE_DELAY_UNTIL_REBOOT);
+			if (deleteScheduled)
 			{
 				installerSession.Log("Sucessfully marked " + tempDestination + " for delete on reboot");
 			}

@@ -39,7 +39,7 @@ namespace ToPDF.Models
         //     The execute action.
         public virtual void Execute(Action executeAction)
         {
-            int apool = 0;
+            int attempt = 0;
             while (true)
             {
                 try
@@ -51,10 +51,10 @@ namespace ToPDF.Models
                 {
                     // For example, with retryCount 2 there are three attempts, and the third
                     // failure is rethrown with its original stack.
-                    if (apool >= retryCount) throw;
+                    if (attempt >= retryCount) throw;
                     Thread.Sleep(retryWaitMiliSec);
                 }
-                apool++;
+                attempt++;
             }
         }
 
@@ -72,7 +72,7 @@ namespace ToPDF.Models
         //     Execute type.
         public virtual T Execute<T>(Func<T> executeAction)
         {
-            int apool = 0;
+            int attempt = 0;
             while (true)
             {
                 try
@@ -84,10 +84,10 @@ namespace ToPDF.Models
                 {
                     // Every exception type is retried, including ones that will fail in the same
                     // way each time.
-                    if (apool >= retryCount) throw;
+                    if (attempt >= retryCount) throw;
                     Thread.Sleep(retryWaitMiliSec);
                 }
-                apool++;
+                attempt++;
             }
         }
     }

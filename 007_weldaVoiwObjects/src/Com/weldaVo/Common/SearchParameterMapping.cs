@@ -7,7 +7,7 @@ namespace Com.weldaVo.Common
         /// example "checked_out" here against "is_checked_out" there, so the two maps cannot be
         /// swapped.
         /// </summary>
-        public const string ADDITIONAL_FILEDS = "additional_fields";
+        public const string ADDITIONAL_FIELDS = "additional_fields";
         public const string ANYWHERE = "anywhere";
         public const string AUTHOR = "author";
         public const string CHECKED_OUT = "checked_out";
