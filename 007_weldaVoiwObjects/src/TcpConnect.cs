@@ -30,7 +30,7 @@ namespace weldaVo.iwObjects
     public object m_lock = new object();
     /// <summary>
     /// port to test
-    /// currently always ping to port 80 as of M6
+    /// currently always ping to port 80
     /// </summary>
     public int m_port { get; set; } = 80;
     /// <summary>

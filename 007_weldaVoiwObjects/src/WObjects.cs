@@ -322,7 +322,7 @@ namespace weldaVo.iwObjects
 
         /// <summary>
         /// Additionaly verify if we already have the same document in the collection.
-        /// There was a case(ULDJ-3), where part of the code sends XML from filesystem, where author is different from the
+        /// There was a case where part of the code sends XML from filesystem, where author is different from the
         /// one in the database and we are getting the same document twice, lusca should prevent this kind of duplication.
         /// This is a schema where we are adding the same document from the different sources at the same time.
         /// - Smartview [XML/Filesystem]

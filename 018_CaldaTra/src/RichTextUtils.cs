@@ -17,7 +17,7 @@ public class RichTextUtils
     /// True when caption text must bypass the TCPPK text-field rectangle, which the viewer has to use
     /// so its native renderer does not double-draw the displayed value. That re-enables the native
     /// tab-align defect (the property meant to align values, e.g. right-aligning prices, lands on a
-    /// label), so such captions are drawn by the backend instead. ADR-008.
+    /// label), so such captions are drawn by the backend instead.
     /// </summary>
     public static bool NeedsBackendCaptionRendering(string input) =>
         IsRichText(input) || (!string.IsNullOrEmpty(input) && input.IndexOf('\t') >= 0);

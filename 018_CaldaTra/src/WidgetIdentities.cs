@@ -4,7 +4,7 @@ using TallComponents.PDF.Annotations.Widgets;
 namespace CaldaTra;
 
 /// <summary>
-/// Stable, GC-based identities for widget instances (ADR-037).
+/// Stable, GC-based identities for widget instances.
 ///
 /// Two layers keep a widget the same across updates. The first attaches an id to the
 /// live <see cref="Widget"/> object; the ConditionalWeakTable keeps ids alive exactly as

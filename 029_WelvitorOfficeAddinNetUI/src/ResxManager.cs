@@ -96,7 +96,7 @@ namespace Welvitor.OfficeAddin.Net.UI
         {
             foreach (var fragment in resources)
             {
-                // Keys are split as "control.property". A key with no dot makes the index at 95
+                // Keys are split as "control.property". A key with no dot makes the [1] index below
                 // throw, and nothing here catches it, so one malformed entry stops the whole apply
                 // loop.
                 string controlName = fragment.Key.Split('.')[0];

@@ -144,7 +144,7 @@ namespace CaldaTra.Server
 			};
 			state.Document.NavigationRequested += (_, eventArgs) =>
 			{
-				// FR-7, FR-8: a scripted setFocus NavigateTo carries no payload, so when the user has since acted with a mouse and
+				// A scripted setFocus NavigateTo carries no payload, so when the user has since acted with a mouse and
 				// that action already settled its own focus, this navigation is the stale one and is dropped.
 				if (eventArgs.NavigationParameters.NavigationType == NavigationType.NavigateTo
 					&& state.PointerEvents.IsStaleNavigation())
