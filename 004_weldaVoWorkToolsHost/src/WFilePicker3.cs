@@ -20,8 +20,7 @@ namespace weldaVo.Work.Tools.Host
         private void Initialize()
         {
             // Destroy the old one
-            var d = Picker as IDisposable;
-            d?.Dispose();
+            (Picker as IDisposable)?.Dispose();
 
             // Recreate it
             Picker = WPickerFactory.CreateFilePicker3(PickerServers);

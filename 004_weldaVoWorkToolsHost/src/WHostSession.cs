@@ -116,7 +116,7 @@ namespace weldaVo.Work.Tools.Host {
             loginAuthenticator.ClientProcId = System.Diagnostics.Process.GetCurrentProcess().Id;
             loginAuthenticator.HostUri = serverUrl;
             loginAuthenticator.LoginType = CommonLoginTypes.EWSO;
-            loginAuthenticator.RestApiVersion = (long)RestApiVersion;
+            loginAuthenticator.RestApiVersion = RestApiVersion;
             loginAuthenticator.TimeOut = (int)TimeSpan.FromSeconds(60).TotalSeconds;
 
             var authToken = loginAuthenticator.Execute();

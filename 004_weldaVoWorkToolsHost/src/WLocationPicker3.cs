@@ -20,8 +20,7 @@ namespace weldaVo.Work.Tools.Host
         private void Initialize()
         {
             // destroy old one
-            var d = Picker as IDisposable;
-            d?.Dispose();
+            (Picker as IDisposable)?.Dispose();
 
             Picker = WPickerFactory.CreateLocationPicker3(PickerServers);
         }

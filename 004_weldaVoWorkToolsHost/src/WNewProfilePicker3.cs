@@ -27,8 +27,7 @@ namespace weldaVo.Work.Tools.Host
         private void Initialize()
         {
             // Destroy it
-            var d = Picker as IDisposable;
-            d?.Dispose();
+            (Picker as IDisposable)?.Dispose();
 
             // recreate it
             Picker = WPickerFactory.CreateNewProfilePicker3(PickerServers);

@@ -884,7 +884,7 @@ namespace weldaVo.Work.ADFS
             string strQueryParams = string.Empty;
             if (string.IsNullOrEmpty(authToken))
             {
-                Logger.Debug($"call {"api"} without auth token", "Api");
+                Logger.Debug("call api without auth token", "Api");
                 apiRequest.AuthTokenRequired = false;
             }
             else

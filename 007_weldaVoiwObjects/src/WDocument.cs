@@ -64,7 +64,7 @@ namespace weldaVo.iwObjects
                 var value = token[pair.Key];
                 if (value != null && value.Type != JTokenType.Null)
                 {
-                    SetAttributeByID(pair.Value, ((JValue)(value as JValue ?? new JValue(value.ToString()))).Value);
+                    SetAttributeByID(pair.Value, (value as JValue ?? new JValue(value.ToString())).Value);
                 }
             }
 

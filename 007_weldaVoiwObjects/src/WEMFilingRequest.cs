@@ -125,7 +125,7 @@ namespace weldaVo.iwObjects
             {
                 // Server, Database and ServerName all delegate to the document profile; when it is
                 // absent the getters return null and the setters do nothing.
-                var doc = this.DocProfile as IWDocument;
+                var doc = this.DocProfile;
                 return doc?.Server;
             }
         }
@@ -134,12 +134,12 @@ namespace weldaVo.iwObjects
         {
             get
             {
-                var doc = this.DocProfile as IWDocument;
+                var doc = this.DocProfile;
                 return doc?.Database;
             }
             set
             {
-                var doc = this.DocProfile as IWDocument;
+                var doc = this.DocProfile;
                 if (doc != null)
                     doc.Database = value;
             }
@@ -149,12 +149,12 @@ namespace weldaVo.iwObjects
         {
             get
             {
-                var doc = this.DocProfile as IWDocument;
+                var doc = this.DocProfile;
                 return doc?.ServerName;
             }
             set
             {
-                var doc = this.DocProfile as IWDocument;
+                var doc = this.DocProfile;
                 if (doc != null)
                     doc.ServerName = value;
             }

@@ -124,7 +124,6 @@ namespace weldaVo.iwObjects
                 }
                 else if (m == 3 && string.IsNullOrEmpty(prop.Database)) // Possibly Mailed Files of older format (w/o `database`)
                 {
-                    InternalUtil _ = new InternalUtil();
                     var wpDoc = new WPartialDocument(prop.DocumentId);
                     // The is-not-null test is always true for a freshly constructed object; only
                     // the Database check decides.

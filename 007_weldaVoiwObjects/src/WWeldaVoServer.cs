@@ -677,7 +677,7 @@ namespace weldaVo.iwObjects
                                     // value read is kept.
                                     if (prop != null && _sysConfig.ItemByName(prop.Name) == null)
                                     {
-                                        _sysConfig.Add(prop.Name, ((JToken)prop.Value).ToString());
+                                        _sysConfig.Add(prop.Name, prop.Value.ToString());
                                     }
                                 }
                             }

@@ -467,7 +467,7 @@ namespace weldaVo.Work.RestServices
 
                     httpRequest.KeepAlive = true;
                     httpRequest.AllowWriteStreamBuffering = false;
-                    httpRequest.ContentLength = stream.Length + fileInfo.Length + (long)footer.Length;
+                    httpRequest.ContentLength = stream.Length + fileInfo.Length + footer.Length;
 
                     Log.Info("Open the stream for HTTP request object");
                     var getStreamTask = httpRequest.GetRequestStreamAsync();

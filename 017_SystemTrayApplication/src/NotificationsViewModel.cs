@@ -159,7 +159,7 @@ namespace SystemTrayApplication
 				timerOptions = (System.Windows.Application.Current as App).GetTimerOptions ("notification_area_timer", 0, 30);
 			}
 			this.notificationViewUpdateTimer = new Timer (new TimerCallback (UpdateNotifications), null,
-				((int)timerOptions.DueTimeInSeconds) * 1000, ((int)timerOptions.PeriodInSeconds) * 1000);
+				timerOptions.DueTimeInSeconds * 1000, timerOptions.PeriodInSeconds * 1000);
 		}
 	}
 }

@@ -2355,7 +2355,7 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
             var id = rootId + (String.IsNullOrEmpty(rootId) ? "" : "_") + GenerateShapeID(shape, idx);
             if (shape is IEnumerable<Shape> shapeCollection)
             {
-                ExtractShapes(shape as IEnumerable<Shape>, shapeList, id, pageIdx, zIndex, widgetID);
+                ExtractShapes(shapeCollection, shapeList, id, pageIdx, zIndex, widgetID);
             }
             else
             {

@@ -209,7 +209,7 @@ namespace TorlaRa
             char lastch = '\0';
             while ((nextByte = fs.ReadByte()) != -1)
             {
-                if (lastch != '\\' && nextByte == (int)')')
+                if (lastch != '\\' && nextByte == ')')
                 {
                     return unicode ? System.Text.Encoding.Unicode.GetString(bytes.ToArray()) : System.Text.Encoding.ASCII.GetString(bytes.ToArray());
                 }

@@ -83,7 +83,7 @@ namespace Welvitor.OfficeAddin.Net.AddinManager
 
 			try
 			{
-				switch (((Welvitor.OfficeAddin.Net.Common.Enums.PDFDataSource)SettingsCreatePDF.PDFDataSource))
+				switch (SettingsCreatePDF.PDFDataSource)
 				{
 					// Convert emails to pdfs
 					case Welvitor.OfficeAddin.Net.Common.Enums.PDFDataSource.Email:
