@@ -1,4 +1,5 @@
 using System;
+using weldaVo.iwRestServices;
 
 namespace weldaVo.Work.ADFS
 {
@@ -17,7 +18,7 @@ namespace weldaVo.Work.ADFS
             if (host != "*" && !string.Equals(host, new Uri(hostUri).DnsSafeHost, StringComparison.OrdinalIgnoreCase))
                 return false;
 
-            code = 401;
+            code = Constants.HTTP_UNAUTHORIZED_401;
             error = "simulated token revocation";
             Logger.LogMessage("simulating revoked token for " + hostUri, nameof(SimulateTokenRevoked));
             return true;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using weldaVo.Utilities;
+using weldaVo.iwRestServices;
 using weldaVo.Work.RestServices;
 using static weldaVo.Work.RestServices.WRestResponseContracts;
 
@@ -198,7 +199,7 @@ namespace weldaVo.Work.ADFS
         private bool Exchange(int code, string token)
         {
             LastReturnCode = code;
-            if (code != 200 || string.IsNullOrEmpty(token))
+            if (code != Constants.HTTP_OK_200 || string.IsNullOrEmpty(token))
             {
                 LastRequestResponse = WRestLogin.LastError;
                 return false;
@@ -278,7 +279,7 @@ namespace weldaVo.Work.ADFS
         {
             int code = WRestLogin.PostLoginApi(HostUri, appToken, out JsonApiOutput api, out string apiJson);
             LastReturnCode = code;
-            if (code != 200 || api?.Data == null)
+            if (code != Constants.HTTP_OK_200 || api?.Data == null)
             {
                 LastRequestResponse = WRestLogin.LastError;
                 return false;
@@ -307,7 +308,7 @@ namespace weldaVo.Work.ADFS
 
             code = WRestLogin.UserMe(CustomerRestEndPoint, appToken, out WRestLogin.JsonUserMeData me, out string meJson);
             LastReturnCode = code;
-            if (code != 200 || me?.Data == null)
+            if (code != Constants.HTTP_OK_200 || me?.Data == null)
             {
                 LastRequestResponse = WRestLogin.LastError;
                 return false;

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using weldaVo.iwObjects;
+using weldaVo.iwRestServices;
 
 namespace weldaVo.Work.ADFS
 {
@@ -100,7 +101,7 @@ namespace weldaVo.Work.ADFS
             revoked = false;
             RefreshToken myToken = CreateRefreshToken();
             int code = WRestLogin.ApplicationOauthLogin(HostUri, ClientID, ExtensionID, myToken.Token, out WRestLogin.JsonOauthAccessTokenOutput outObj);
-            if (code != 200)
+            if (code != Constants.HTTP_OK_200)
             {
                 LastErrorCode = code;
                 LastError = WRestLogin.LastError;

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Text;
 using weldaVo.iwObjects;
+using weldaVo.iwRestServices;
 using weldaVo.Work.RestServices;
 using static weldaVo.Work.RestServices.WRestRequestContracts;
 using static weldaVo.Work.RestServices.WRestResponseContracts;
@@ -289,7 +290,7 @@ namespace weldaVo.Work.ADFS
                     // request instead of failing the login.
                     if (jsonOutput != null)
                     {
-                        return 200;
+                        return Constants.HTTP_OK_200;
                     }
                 }
                 catch (Exception ex1)
@@ -318,7 +319,7 @@ namespace weldaVo.Work.ADFS
                 request.Execute(strUrl, WRestJsonConvert.ToJsonString(jsonInput), ref strJsonResponse);
                 // Only a 200 caches the response; any other status leaves jsonOutput null and
                 // keeps the raw response body in LastError.
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonAppLoginOutput>(strJsonResponse);
                     // The cache entry is keyed by host and application name and records the auth
@@ -373,7 +374,7 @@ namespace weldaVo.Work.ADFS
                 string strUrl = string.Format("{0}/api/v1/{1}", hostUri.TrimEnd('/'), "session/logout");
                 string strJsonResponse = string.Empty;
                 request.Execute(strUrl, ref strJsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     // Recording the logged-out token lets a repeated logout of the same token
                     // return 202 instead of calling the server again.
@@ -468,7 +469,7 @@ namespace weldaVo.Work.ADFS
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonApiOutput>(jsonResponse);
                     if (jsonOutput != null)
                     {
-                        return 200;
+                        return Constants.HTTP_OK_200;
                     }
                 }
                 catch (Exception ex1)
@@ -483,7 +484,7 @@ namespace weldaVo.Work.ADFS
             // the features query.
             int n = Api(hostUri, null, out jsonOutput, out jsonResponse);
             // Only a non-empty body from a 200 reply is cached, so an error reply is never reused.
-            if (n == 200 && !string.IsNullOrEmpty(jsonResponse))
+            if (n == Constants.HTTP_OK_200 && !string.IsNullOrEmpty(jsonResponse))
             {
                 RestCache.AddPreLoginApiResponse(hostUri, jsonResponse);
             }
@@ -513,7 +514,7 @@ namespace weldaVo.Work.ADFS
                 string jsonInput = oauth.GetRefreshTokenRequestBody();
                 string jsonResponse = string.Empty;
                 request.Execute(strUrl, jsonInput, ref jsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     try
                     {
@@ -593,7 +594,7 @@ namespace weldaVo.Work.ADFS
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonOauthAccessTokenOutput>(jsonResponse);
                     if (jsonOutput != null)
                     {
-                        return 200;
+                        return Constants.HTTP_OK_200;
                     }
                 }
                 catch (Exception ex1)
@@ -625,7 +626,7 @@ namespace weldaVo.Work.ADFS
                 string strJsonResponse = string.Empty;
 
                 request.Execute(strUrl, strRequestBody, ref strJsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonOauthAccessTokenOutput>(strJsonResponse);
                     // The access token is stored with the raw response. It is the same appToken
@@ -681,7 +682,7 @@ namespace weldaVo.Work.ADFS
                 string strResponse = string.Empty;
 
                 request.Execute(strUrl, requestBody, ref strResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     RestCache.AddAppLogoutToken(hostUri, appName, appToken);
                 }
@@ -725,7 +726,7 @@ namespace weldaVo.Work.ADFS
                 string jsonResponse = string.Empty;
 
                 request.Execute(strUrl, ref jsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonSysConfigOutput>(jsonResponse);
                 }
@@ -763,7 +764,7 @@ namespace weldaVo.Work.ADFS
             {
                 string strUrl = string.Format("{0}/{1}", restUrl.TrimEnd('/'), "users/me");
                 request.Execute(strUrl, ref jsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonUserMeData>(jsonResponse);
                 }
@@ -802,7 +803,7 @@ namespace weldaVo.Work.ADFS
                 // userId is inserted into the path unescaped.
                 string strUrl = string.Format("{0}/{1}/{2}", restUrl.TrimEnd('/'), "users", userId);
                 request.Execute(strUrl, ref jsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonUserData>(jsonResponse);
                 }
@@ -844,7 +845,7 @@ namespace weldaVo.Work.ADFS
                 Logger.LogMessage(uri, "Login");
                 string strJsonResponse = string.Empty;
                 request.Execute(uri, WRestJsonConvert.ToJsonString(jsonInput), ref strJsonResponse);
-                if ((nRetCode = request.LastReturnCode) == 200)
+                if ((nRetCode = request.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     // On success the refresh token is read from the auth token the request object
                     // captured, not from the JSON body.
@@ -900,7 +901,7 @@ namespace weldaVo.Work.ADFS
             {
                 string strUrl = string.Format("{0}/{1}{2}", hostUri.TrimEnd('/'), "api", strQueryParams);
                 apiRequest.Execute(strUrl, ref jsonResponse);
-                if ((nRetCode = apiRequest.LastReturnCode) == 200)
+                if ((nRetCode = apiRequest.LastReturnCode) == Constants.HTTP_OK_200)
                 {
                     jsonOutput = WRestJsonConvert.FromJsonString<JsonApiOutput>(jsonResponse);
                 }

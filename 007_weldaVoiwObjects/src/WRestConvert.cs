@@ -20,11 +20,11 @@ namespace weldaVo.iwObjects
         {
             switch (input)
             {
-                case (WSProfileAttributeID)3:
+                case WSProfileAttributeID.imProfileDescription:
                     return "description";
-                case (WSProfileAttributeID)13:
+                case WSProfileAttributeID.imProfileSize:
                     return "docsize";
-                case (WSProfileAttributeID)7:
+                case WSProfileAttributeID.imProfileType:
                     return "type";
                 default:
                     throw new NotImplementedException("ConvertProfileAttributeID");
@@ -50,16 +50,16 @@ namespace weldaVo.iwObjects
             profile.DocProfile = new CompactDocProfile()
             {
                 Extension = wDoc.DocExtension,
-                Name = wDoc.GetAttributeValueByID((WSProfileAttributeID)3)?.ToString(),
+                Name = wDoc.GetAttributeValueByID(WSProfileAttributeID.imProfileDescription)?.ToString(),
                 Type = wDoc.Type,
                 Content_Type = wDoc.content_type
             };
 
             // The attribute is read twice. Comment is assigned only when the first read is not
             // null.
-            if (wDoc.GetAttributeValueByID((WSProfileAttributeID)24) != null)
+            if (wDoc.GetAttributeValueByID(WSProfileAttributeID.imProfileComment) != null)
             {
-                profile.DocProfile.Comment = wDoc.GetAttributeValueByID((WSProfileAttributeID)24).ToString();
+                profile.DocProfile.Comment = wDoc.GetAttributeValueByID(WSProfileAttributeID.imProfileComment).ToString();
             }
         }
 
@@ -78,9 +78,9 @@ namespace weldaVo.iwObjects
             profile.DocProfile = new CompactDocProfile()
             {
                 Extension = wDoc.DocExtension,
-                Name = wDoc.GetAttributeValueByID((WSProfileAttributeID)3)?.ToString(),
+                Name = wDoc.GetAttributeValueByID(WSProfileAttributeID.imProfileDescription)?.ToString(),
                 Type = wDoc.Type,
-                Comment = wDoc.GetAttributeValueByID((WSProfileAttributeID)24)?.ToString(),
+                Comment = wDoc.GetAttributeValueByID(WSProfileAttributeID.imProfileComment)?.ToString(),
                 Content_Type = wDoc.content_type
             };
 
@@ -243,13 +243,13 @@ namespace weldaVo.iwObjects
             docProfile = new DocProfileAsReplaceOriginal();
             From(wDoc, docProfile);
 
-            docProfile.Custom31 = From<string>(wDoc, (WSProfileAttributeID)96);
+            docProfile.Custom31 = From<string>(wDoc, WSProfileAttributeID.imProfileCustom31);
             docProfile.EditDate = wDoc.EditDate;
             docProfile.EditProfileDate = wDoc.EditProfileTime;
             docProfile.DocumentNumber = wDoc.DocNum;
             docProfile.Version = wDoc.VersionNumber;
             docProfile.Id = wDoc.ID;
-            docProfile.Indexable = From<object>(wDoc, (WSProfileAttributeID)14);
+            docProfile.Indexable = From<object>(wDoc, WSProfileAttributeID.imProfileIndexable);
             docProfile.Iwl = wDoc.IWL;
         }
 
@@ -258,7 +258,7 @@ namespace weldaVo.iwObjects
             docProfile = new DocProfileAsNewDocument();
             From(wDoc, docProfile);
 
-            docProfile.Custom31 = From(wDoc, (WSProfileAttributeID)96);
+            docProfile.Custom31 = From(wDoc, WSProfileAttributeID.imProfileCustom31);
         }
 
         private static void From(IWDocument wDoc, out DocProfileAsNewVersion docProfile)
@@ -266,7 +266,7 @@ namespace weldaVo.iwObjects
             docProfile = new DocProfileAsNewVersion();
             From(wDoc, docProfile);
 
-            docProfile.Custom31 = From(wDoc, (WSProfileAttributeID)96);
+            docProfile.Custom31 = From(wDoc, WSProfileAttributeID.imProfileCustom31);
         }
 
         private static void From(IWDocument wDoc, out DocProfileAsEmail docProfile)
@@ -274,10 +274,10 @@ namespace weldaVo.iwObjects
             docProfile = new DocProfileAsEmail();
             From(wDoc, docProfile);
 
-            docProfile.Custom31 = From(wDoc, (WSProfileAttributeID)96);
-            docProfile.HasAttachment = From<object>(wDoc, (WSProfileAttributeID)102);
-            docProfile.MsgId = From(wDoc, (WSProfileAttributeID)100);
-            docProfile.SentDate = From<DateTime>(wDoc, (WSProfileAttributeID)200);
+            docProfile.Custom31 = From(wDoc, WSProfileAttributeID.imProfileCustom31);
+            docProfile.HasAttachment = From<object>(wDoc, WSProfileAttributeID.imProfileHasAttachment);
+            docProfile.MsgId = From(wDoc, WSProfileAttributeID.imProfileMessageUniqueID);
+            docProfile.SentDate = From<DateTime>(wDoc, WSProfileAttributeID.imProfileEmailSendTime);
         }
 
         /// <summary>
@@ -287,51 +287,51 @@ namespace weldaVo.iwObjects
         /// </summary>
         private static void From(IWDocument wDoc, DocProfileBase docProfile)
         {
-            docProfile.Author = From(wDoc, (WSProfileAttributeID)5);
-            docProfile.Class = From(wDoc, (WSProfileAttributeID)8);
-            docProfile.Comment = From<string>(wDoc, (WSProfileAttributeID)24);
+            docProfile.Author = From(wDoc, WSProfileAttributeID.imProfileAuthor);
+            docProfile.Class = From(wDoc, WSProfileAttributeID.imProfileClass);
+            docProfile.Comment = From<string>(wDoc, WSProfileAttributeID.imProfileComment);
             docProfile.CreateDate = wDoc.CreateDate;
-            docProfile.Custom1 = From(wDoc, (WSProfileAttributeID)25);
-            docProfile.Custom2 = From(wDoc, (WSProfileAttributeID)26);
-            docProfile.Custom3 = From(wDoc, (WSProfileAttributeID)27);
-            docProfile.Custom4 = From(wDoc, (WSProfileAttributeID)28);
-            docProfile.Custom5 = From(wDoc, (WSProfileAttributeID)29);
-            docProfile.Custom6 = From(wDoc, (WSProfileAttributeID)30);
-            docProfile.Custom7 = From(wDoc, (WSProfileAttributeID)31);
-            docProfile.Custom8 = From(wDoc, (WSProfileAttributeID)32);
-            docProfile.Custom9 = From(wDoc, (WSProfileAttributeID)33);
-            docProfile.Custom10 = From(wDoc, (WSProfileAttributeID)34);
-            docProfile.Custom11 = From(wDoc, (WSProfileAttributeID)35);
-            docProfile.Custom12 = From(wDoc, (WSProfileAttributeID)36);
-            docProfile.Custom13 = From(wDoc, (WSProfileAttributeID)37);
-            docProfile.Custom14 = From(wDoc, (WSProfileAttributeID)38);
-            docProfile.Custom15 = From(wDoc, (WSProfileAttributeID)39);
-            docProfile.Custom16 = From(wDoc, (WSProfileAttributeID)40);
-            docProfile.Custom17 = From<object>(wDoc, (WSProfileAttributeID)41);
-            docProfile.Custom18 = From<object>(wDoc, (WSProfileAttributeID)42);
-            docProfile.Custom19 = From<object>(wDoc, (WSProfileAttributeID)43);
-            docProfile.Custom20 = From<object>(wDoc, (WSProfileAttributeID)44);
-            docProfile.Custom21 = From<DateTime>(wDoc, (WSProfileAttributeID)45);
-            docProfile.Custom22 = From<DateTime>(wDoc, (WSProfileAttributeID)46);
-            docProfile.Custom23 = From<DateTime>(wDoc, (WSProfileAttributeID)47);
-            docProfile.Custom24 = From<DateTime>(wDoc, (WSProfileAttributeID)48);
-            docProfile.Custom25 = From<object>(wDoc, (WSProfileAttributeID)49);
-            docProfile.Custom26 = From<object>(wDoc, (WSProfileAttributeID)50);
-            docProfile.Custom27 = From<object>(wDoc, (WSProfileAttributeID)51);
-            docProfile.Custom28 = From<object>(wDoc, (WSProfileAttributeID)52);
-            docProfile.Custom29 = From(wDoc, (WSProfileAttributeID)53);
-            docProfile.Custom30 = From(wDoc, (WSProfileAttributeID)54);
-            docProfile.Database = From(wDoc, (WSProfileAttributeID)0);
-            docProfile.DefaultSecurity = From<string>(wDoc, (WSProfileAttributeID)17);
-            docProfile.Name = From(wDoc, (WSProfileAttributeID)3);
-            docProfile.Extension = From<string>(wDoc, (WSProfileAttributeID)82);
+            docProfile.Custom1 = From(wDoc, WSProfileAttributeID.imProfileCustom1);
+            docProfile.Custom2 = From(wDoc, WSProfileAttributeID.imProfileCustom2);
+            docProfile.Custom3 = From(wDoc, WSProfileAttributeID.imProfileCustom3);
+            docProfile.Custom4 = From(wDoc, WSProfileAttributeID.imProfileCustom4);
+            docProfile.Custom5 = From(wDoc, WSProfileAttributeID.imProfileCustom5);
+            docProfile.Custom6 = From(wDoc, WSProfileAttributeID.imProfileCustom6);
+            docProfile.Custom7 = From(wDoc, WSProfileAttributeID.imProfileCustom7);
+            docProfile.Custom8 = From(wDoc, WSProfileAttributeID.imProfileCustom8);
+            docProfile.Custom9 = From(wDoc, WSProfileAttributeID.imProfileCustom9);
+            docProfile.Custom10 = From(wDoc, WSProfileAttributeID.imProfileCustom10);
+            docProfile.Custom11 = From(wDoc, WSProfileAttributeID.imProfileCustom11);
+            docProfile.Custom12 = From(wDoc, WSProfileAttributeID.imProfileCustom12);
+            docProfile.Custom13 = From(wDoc, WSProfileAttributeID.imProfileCustom13);
+            docProfile.Custom14 = From(wDoc, WSProfileAttributeID.imProfileCustom14);
+            docProfile.Custom15 = From(wDoc, WSProfileAttributeID.imProfileCustom15);
+            docProfile.Custom16 = From(wDoc, WSProfileAttributeID.imProfileCustom16);
+            docProfile.Custom17 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom17);
+            docProfile.Custom18 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom18);
+            docProfile.Custom19 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom19);
+            docProfile.Custom20 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom20);
+            docProfile.Custom21 = From<DateTime>(wDoc, WSProfileAttributeID.imProfileCustom21);
+            docProfile.Custom22 = From<DateTime>(wDoc, WSProfileAttributeID.imProfileCustom22);
+            docProfile.Custom23 = From<DateTime>(wDoc, WSProfileAttributeID.imProfileCustom23);
+            docProfile.Custom24 = From<DateTime>(wDoc, WSProfileAttributeID.imProfileCustom24);
+            docProfile.Custom25 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom25);
+            docProfile.Custom26 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom26);
+            docProfile.Custom27 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom27);
+            docProfile.Custom28 = From<object>(wDoc, WSProfileAttributeID.imProfileCustom28);
+            docProfile.Custom29 = From(wDoc, WSProfileAttributeID.imProfileCustom29);
+            docProfile.Custom30 = From(wDoc, WSProfileAttributeID.imProfileCustom30);
+            docProfile.Database = From(wDoc, WSProfileAttributeID.imProfileDatabase);
+            docProfile.DefaultSecurity = From<string>(wDoc, WSProfileAttributeID.imProfileDefaultSecurity);
+            docProfile.Name = From(wDoc, WSProfileAttributeID.imProfileDescription);
+            docProfile.Extension = From<string>(wDoc, WSProfileAttributeID.imProfileExtension);
             docProfile.FileCreateDate = wDoc.FileCreateDate;
             docProfile.FileEditDate = wDoc.FileModifyDate;
             docProfile.ContentType = wDoc.content_type;
-            docProfile.Operator = From(wDoc, (WSProfileAttributeID)6);
+            docProfile.Operator = From(wDoc, WSProfileAttributeID.imProfileOperator);
             docProfile.Size = wDoc.Size;
-            docProfile.Subclass = From(wDoc, (WSProfileAttributeID)9);
-            docProfile.Type = From(wDoc, (WSProfileAttributeID)7);
+            docProfile.Subclass = From(wDoc, WSProfileAttributeID.imProfileSubClass);
+            docProfile.Type = From(wDoc, WSProfileAttributeID.imProfileType);
         }
 
         /// <summary>

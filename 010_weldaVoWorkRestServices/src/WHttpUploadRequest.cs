@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Net;
 using System.Diagnostics;
+using ImDMS;
 using weldaVo.Utilities;
 
 namespace weldaVo.Work.RestServices
@@ -56,7 +57,7 @@ namespace weldaVo.Work.RestServices
             {
                 Log.PublishException(ExceptionType.Error, e, string.Format("{0}::{1}", MethodBase.GetCurrentMethod().DeclaringType, MethodBase.GetCurrentMethod().Name));
                 responseAsJson = e.Message;
-                this.LastReturnCode = 1;
+                this.LastReturnCode = (int)iRestServiceApiReturnCodes.INTERNAL_ERROR;
                 this.LastException = e;
             }
             sw.Stop();

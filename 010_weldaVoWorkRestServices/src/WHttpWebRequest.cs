@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using ImDMS;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -64,7 +65,7 @@ namespace weldaVo.Work.RestServices
             {
                 Log.PublishException(ExceptionType.Error, e, string.Format("{0}::{1}", MethodBase.GetCurrentMethod().DeclaringType, MethodBase.GetCurrentMethod().Name));
                 responseAsJson = e.Message;
-                this.LastReturnCode = 1;
+                this.LastReturnCode = (int)iRestServiceApiReturnCodes.INTERNAL_ERROR;
                 this.LastException = e;
             }
             finally

@@ -1,5 +1,6 @@
 using weldaVo.Utilities;
 using System;
+using ImDMS;
 
 namespace weldaVo.Work.RestServices
 {
@@ -21,7 +22,7 @@ namespace weldaVo.Work.RestServices
             // or expired token like a server rejection.
             if (IsTokenInvalid())
             {
-                LastReturnCode = 401;
+                LastReturnCode = (int)iRestServiceApiReturnCodes.INVALID_AUTH_TOKEN;
                 Log.TraceExit("auth-token does not exist or has expired");
                 return;
             }
@@ -57,7 +58,7 @@ namespace weldaVo.Work.RestServices
                 // On a non-web failure the caller gets the exception message in place of JSON,
                 // with return code 1.
                 responseAsJson = ex.Message;
-                LastReturnCode = 1;
+                LastReturnCode = (int)iRestServiceApiReturnCodes.INTERNAL_ERROR;
                 LastException = ex;
             }
             // Reached after both catch blocks, so timing is logged for failed requests too.

@@ -23,7 +23,7 @@ namespace SystemTrayApplication
 		/// <summary>
 		/// The key includes a fixed version segment, so only that version's recent list is read.
 		/// </summary>
-		string recentFilesRegKey = string.Format ("Software\\Welvitor\\Pro\\{0}\\Recent File List", 13);
+		string recentFilesRegKey = string.Format ("Software\\Welvitor\\Pro\\{0}\\Recent File List", WelvitorVersion.MAJOR);
 		private List<RecentFile> recentFiles;
 
 		public RecentFilesModel ()

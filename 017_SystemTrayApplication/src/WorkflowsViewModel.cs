@@ -108,7 +108,7 @@ namespace SystemTrayApplication
 			});
 
 			// A period of -1 makes it fire exactly once after the due time.
-			delayWorkflowDoneUpdateTimer.Change ((int)workflowDoneUpdateOptions.DueTimeInSeconds * 1000, -1);
+			delayWorkflowDoneUpdateTimer.Change (workflowDoneUpdateOptions.DueTimeInSeconds * 1000, Timeout.Infinite);
 		}
 
 		/// <summary>

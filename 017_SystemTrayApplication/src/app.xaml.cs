@@ -21,7 +21,7 @@ namespace SystemTrayApplication
             // Produces %AppData%\Welvitor\Pro\13\configuration.json; the "13" is fixed here and
             // separately in GetSettingsFromRegistry.
             string configFilePath = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath
-                (Environment.SpecialFolder.ApplicationData), "Welvitor\\Pro\\"), $"13"), "configuration.json");
+                (Environment.SpecialFolder.ApplicationData), "Welvitor\\Pro\\"), WelvitorVersion.MAJOR_STRING), "configuration.json");
             // A config file that is missing or unreadable is not fatal: ConfigurationFile stays
             // null and every config lookup falls back to its default.
             try

@@ -67,7 +67,7 @@ public class DocumentHistory<DocumentDataSpecific> : INativeXfaHistory where Doc
     {
         this.document = document;
         // Without data, the document's own data becomes the original state, with id 0.
-        this.originalState = new DocumentData<DocumentDataSpecific>(data is null ? document.GetData() : data, 0);
+        this.originalState = new DocumentData<DocumentDataSpecific>(data is null ? document.GetData() : data, defaultStateId);
         this.currentState  = this.originalState;
         this.largestStateId = this.currentState.StateId;
     }

@@ -885,7 +885,7 @@ private static readonly IEqualityComparer<BaseWidget> widgetShallowComparer = ne
         var page = docProxy.Pages[pageIndex];
         var criteria = new TextFindCriteria(text, matchWholeWord, matchCase)
         {
-            PreviewContextLength = 40,
+            PreviewContextLength = SearchPreviewBuilder.ContextLength,
         };
 
         foreach (var match in page.Find(criteria))

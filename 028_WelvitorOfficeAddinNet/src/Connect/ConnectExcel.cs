@@ -105,7 +105,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
                 // Hosts below version 12 have no ribbon, so the command bar UI is built instead.
                 // This runs after StartUpApp so the base state exists before the classic GUI reads
                 // it.
-                if ((int)ApplicationVersion < 12)
+                if (ApplicationVersion < OfficeVersion.V12)
                 {
                     classicUI = new ClassicUIExcel(this);
                     classicUI.SetupClassicGui();
@@ -146,7 +146,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
 
                 // Versions below 14 get the 2006 schema form of the same resource. For example, a
                 // Version of "12.0" parses to 12, which is below 14, so the XML is downgraded.
-                return (int)ApplicationVersion < 14 ? DowngradeRibbonXmlTo2007(ribbonXML) : ribbonXML;
+                return ApplicationVersion < OfficeVersion.V14 ? DowngradeRibbonXmlTo2007(ribbonXML) : ribbonXML;
             }
             catch (Exception ex)
             {
