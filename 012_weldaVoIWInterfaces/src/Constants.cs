@@ -641,7 +641,7 @@ namespace weldaVo.IWInterfaces
         WS_ATTR_FROM = imProfileEmailFrom,
         WS_ATTR_TO = imProfileEmailTo,
         WS_ATTR_WORKSPACE_ID = imProfileWorkspaceID,
-        Custom14Description = 300,
+        Custom14Description = imProfileCustom30Description,
         WHEREUSED = 301,
         WSP_DOC_ISHCUSTOM_WSID = 302,
         WSP_DOC_IS_CONTAINER = 303,
