@@ -149,7 +149,9 @@ namespace weldaVo.Utilities
                     fullPath = FolderUtil.GetPath(KnownFolder.Downloads);
                 else
                 {
+                    // The whole path is kept, so no sub folder is added to it again.
                     fullPath = IWorkEnvironment.ExpandEnvironmentVariables(folder);
+                    subFolder = string.Empty;
                 }
             }
             catch (Exception e)
@@ -323,9 +325,9 @@ namespace weldaVo.Utilities
             }
             else
             {
-                using (var indKey = IWorkRegistry.CurrentUser().OpenSubKey(@"Software\weldaVo\Work\10.0\Client\", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete))
+                using (var indKey = IWorkRegistry.CurrentUser().OpenSubKey(@"Software\weldaVo\Work\10.0\Client\", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.SetValue))
                 {
-                    indKey?.DeleteValue(subKey);
+                    indKey?.DeleteValue(subKey, false);
                 }
             }
             Log.TraceExit($"Set '{subKey}' as '{value}'.");

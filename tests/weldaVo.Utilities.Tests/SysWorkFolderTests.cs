@@ -33,6 +33,8 @@ namespace weldaVo.Utilities.Tests
             string expected = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "WorkRecent") + Path.DirectorySeparatorChar;
 
             Assert.Equal(expected, SysWorkFolder.GetResolvedFolder("%HOME%/WorkRecent"));
+            // A relative path that starts with no special folder name is kept as given.
+            Assert.Equal("wv-relative/Recent/", SysWorkFolder.GetResolvedFolder("wv-relative/Recent"));
         }
 
         [Fact]
@@ -47,6 +49,11 @@ namespace weldaVo.Utilities.Tests
                 Assert.Equal(expected, SysWorkFolder.GetResolvedFolder("%temp%/" + name));
                 Assert.Equal(expected, SysWorkFolder.DocumentRoot);
                 Assert.True(Directory.Exists(expected));
+
+                // An empty value deletes the setting, also when it is no longer there.
+                SysWorkFolder.DocumentRegSetting = null;
+                SysWorkFolder.DocumentRegSetting = "";
+                Assert.Null(RegistryHandler.GetStringValue(ClientKey, "imRecentPath", null));
             }
             finally
             {
