@@ -130,7 +130,7 @@ namespace weldaVo.Work.ADFS
 
         /// <summary>
         /// Throws when no path is set. Any other failure, such as access denied, is logged and
-        /// swallowed, and the old file may already be deleted by then.
+        /// passed on to the caller; the old file may already be deleted by then.
         /// </summary>
         public void Save()
         {
@@ -159,6 +159,7 @@ namespace weldaVo.Work.ADFS
             catch (Exception ex)
             {
                 Logger.Debug(ex.Message);
+                throw;
             }
         }
 

@@ -78,6 +78,10 @@ namespace weldaVo.Work.ADFS.Tests
             Assert.Equal("Accedi", reloaded.Translate("it-IT", "Sign in"));
             Assert.Equal("Kennwort", reloaded.Translate("de-DE", "Password"));
             Directory.Delete(Path.GetDirectoryName(translation.TranslationFile), true);
+
+            // A save that can't be written is reported to the caller.
+            translation.TranslationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "iwLoginTranslation.xml", "iwLoginTranslation.xml");
+            Assert.ThrowsAny<IOException>(() => translation.Save());
         }
     }
 }
