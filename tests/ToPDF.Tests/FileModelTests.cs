@@ -85,6 +85,26 @@ namespace ToPDF.Tests
         }
 
         [Fact]
+        public void MailLeavesTheWebPageBesideItAndReportsAFailedExport()
+        {
+            var page = Text("mail.html", "<p>My own page</p>");
+            var mail = new FileModel(Text("mail.msg", "Quarterly figures"));
+            var blocked = new FileModel(Text("note.msg", "Quarterly figures"));
+            Directory.CreateDirectory(Path.Combine(dir, "note.pdf"));
+            using (var app = new AppManager())
+            {
+                mail.ToPdf(app);
+                blocked.ToPdf(app);
+            }
+
+            Assert.Equal(StatusTypes.Complete, mail.Status);
+            Assert.Equal(1, PageCount(Path.Combine(dir, "mail.pdf")));
+            Assert.Equal("<p>My own page</p>", File.ReadAllText(page));
+            // A PDF that can't be written is an error, not a completed file.
+            Assert.Equal(StatusTypes.Error, blocked.Status);
+        }
+
+        [Fact]
         public void UpperCaseExtensionsConvertAsTheirLowerCaseTwins()
         {
             var shot = new FileModel(Image("SHOT.JPG", ImageFormat.Jpeg));

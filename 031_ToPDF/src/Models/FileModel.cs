@@ -278,20 +278,27 @@ namespace ToPDF.Models
                         using (var item = app.Outlook.GetNamespace("MAPI").OpenSharedItem(FileName) as MailItem)
                         {
                             var tempFileNameOnly = Path.GetFileNameWithoutExtension(FileName);
-                            var tempHtmlFilePath = Path.Combine(Path.GetDirectoryName(FileName),
+                            // The temporary .html gets a folder of its own, so a file of the same
+                            // name beside the mail is left alone.
+                            var tempFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+                            var tempHtmlFilePath = Path.Combine(tempFolder,
                                 tempFileNameOnly + ".html");
                             item.SaveAs(tempHtmlFilePath, OlSaveAsType.olMHTML);
 
                             // The temporary .html is in WordFiles, so this nested call converts it
-                            // through Word. It has the mail's folder and base name, so it produces
-                            // the same PDF path as FileNamePdf above. It also applies the same
-                            // input post-processing to the temporary file, not to the .msg.
+                            // through Word. It has the mail's base name and writes to the folder
+                            // of FileNamePdf, so it produces the same PDF path as FileNamePdf
+                            // above. It also applies the same input post-processing to the
+                            // temporary file.
                             FileModel tmpItem = new FileModel(tempHtmlFilePath);
-                            tmpItem.ToPdf(app, input, output);
+                            tmpItem.ToPdf(app, input, new ArgOutputModel { Folder = OutputFolderEnum.SpecifiedFolder, FolderName = Path.GetDirectoryName(FileNamePdf), PreFix = output.PreFix, PostFix = output.PostFix });
 
                             // tmpItem.FileName reflects any rename or move done by the nested
                             // call. File.Delete does nothing if that path no longer exists.
                             System.IO.File.Delete(tmpItem.FileName);
+                            Directory.Delete(tempFolder, true);
+                            // The nested call keeps its failure in its own status.
+                            if (tmpItem.Status == StatusTypes.Error) throw new ApplicationException(tmpItem.FileNamePdf);
                         }
                         break;
                     case ApplicationTypes.Visio:

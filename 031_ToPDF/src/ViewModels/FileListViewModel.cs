@@ -412,7 +412,7 @@ namespace ToPDF.ViewModels
 									{
 										isError = false;
 										// When FinishOnComplete is set, no completion message is
-										// shown, but the window still closes if there were no
+										// shown, and the window closes since there were no
 										// errors.
 										if (!FinishOnComplete)
 										{
@@ -441,10 +441,10 @@ namespace ToPDF.ViewModels
 								tokenSource = new System.Threading.CancellationTokenSource();
 								token = tokenSource.Token;
 
-								// The window closes only after a run that had no faults and no
-								// item errors, and also after a cancelled run, since that branch
-								// leaves isError false.
-								if (!isError)
+								// With FinishOnComplete the window closes only after a run that
+								// had no faults and no item errors, and also after a cancelled
+								// run, since that branch leaves isError false.
+								if (!isError && FinishOnComplete)
 								{
 									Window.Dispatcher.Invoke(() =>
 									{
@@ -535,15 +535,22 @@ namespace ToPDF.ViewModels
 
 		/// <summary>
 		/// This adds the folder's files first, then recurses depth-first into its subfolders. An
-		/// unreadable subfolder throws out of the whole call.
+		/// unreadable folder is reported and the others are still added.
 		/// </summary>
 		public void AddFolder(string folderName)
 		{
-			AddFiles(Directory.GetFiles(folderName));
-			Directory.GetDirectories(folderName).ToList().ForEach(a =>
+			try
 			{
-				AddFolder(a);
-			});
+				AddFiles(Directory.GetFiles(folderName));
+				Directory.GetDirectories(folderName).ToList().ForEach(a =>
+				{
+					AddFolder(a);
+				});
+			}
+			catch (UnauthorizedAccessException ex)
+			{
+				MessageBox.Show(ex.Message, "ToPDF", MessageBoxButton.OK, MessageBoxImage.Error);
+			}
 		}
 
 		public void AddFiles(string[] files)
