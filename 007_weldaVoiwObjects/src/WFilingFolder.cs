@@ -202,6 +202,10 @@ namespace weldaVo.iwObjects
             }
             return false; 
         }
+        public override bool Equals(object obj)
+        {
+            return obj is IWFilingFolder other && Equals(other);
+        }
         public override int GetHashCode()
         {
             return sid.GetHashCode() ^ (Database == null ? 0 : Database.ToLower().GetHashCode());

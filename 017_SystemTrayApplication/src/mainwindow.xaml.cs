@@ -107,16 +107,16 @@ namespace SystemTrayApplication
         /// </summary>
         public void ShowProductScore()
         {
-            // Refreshes the open flag from the actual visibility before toggling, because
-            // ActivateMainWindow hides the popup.
-            this.UpdateImpactScorePopupIsOpen();
-
             // Activating first hides the popup, so the toggle that follows always shows it when
             // the window was closed.
             if (!this.IsActive)
             {
                 this.ActivateMainWindow();
             }
+
+            // Refreshes the open flag from the actual visibility before toggling, after
+            // ActivateMainWindow may have hidden the popup.
+            this.UpdateImpactScorePopupIsOpen();
 
             this.ToggleImpactScore();
         }

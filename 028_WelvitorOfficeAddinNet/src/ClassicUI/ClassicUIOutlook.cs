@@ -44,7 +44,15 @@ namespace Welvitor.OfficeAddin.Net.ClassicUI
                 catch (Exception)
                 {
                     // Added as a temporary bar, so Outlook does not keep it after the session.
-                    inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
+                    CommandBar toolBar = inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
+                    toolBar.Visible = true;
+                    // The buttons are kept per Inspector, so ReleaseInspectorResources detaches them.
+                    var buttons = InspectorDataHolder.GetData(inspector).CommandBarButtonList;
+                    buttons.Add(CreateWelvitorToolbarButton(toolBar, Strings.Button_CreatePDFFromEmail, @".UIResources.ContextMenu.context_create_pdf_from_email.png", @".UIResources.ContextMenu.context_create_pdf_from_email_mask.bmp", OnClickCreatePDFFromActiveDocument));
+                    buttons.Add(CreateWelvitorToolbarButton(toolBar, Strings.Button_CreatePDFFromAttachments, @".UIResources.ContextMenu.context_create_pdf_from_attachments.png", @".UIResources.ContextMenu.context_create_pdf_from_attachments_mask.bmp", OnClickCreatePDFFromAttachments));
+                    buttons.Add(CreateWelvitorToolbarButton(toolBar, Strings.Button_CreatePDFFromFolder, @".UIResources.ContextMenu.context_create_pdf_from_folder.png", @".UIResources.ContextMenu.context_create_pdf_from_folder_mask.bmp", OnClickCreatePDFFromFolder));
+                    buttons.Add(CreateWelvitorToolbarButton(toolBar, Strings.Button_CreatePDFFromTextSelected, @".UIResources.ContextMenu.context_create_pdf_from_selected_text.png", @".UIResources.ContextMenu.context_create_pdf_from_selected_text_mask.bmp", OnClickCreatePDFFromText));
+                    buttons.Add(CreateWelvitorToolbarButton(toolBar, Strings.Menu_Settings, @".UIResources.ContextMenu.settings.png", @".UIResources.ContextMenu.settings_mask.bmp", OnClickSettingsButton));
                 }
             }
         }

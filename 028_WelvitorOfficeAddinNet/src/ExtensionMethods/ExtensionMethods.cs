@@ -17,7 +17,7 @@ namespace Welvitor.OfficeAddin.Net.ExtensionMethods
 					// Marked saved so that Quit neither saves nor prompts for the normal template.
 					normalTemplate.Saved = true;
 				}
-				normalTemplate.Dispose();
+				normalTemplate?.Dispose();
 				App.Quit(false);
 				App.Dispose();
 				App = null;
